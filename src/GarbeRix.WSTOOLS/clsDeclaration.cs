@@ -1,0 +1,14 @@
+using System.Configuration;
+using System.Web;
+
+namespace GarbeRix.WSTOOLS
+{
+    public class clsDeclaration
+    {
+        // Folder of the e-mail templates (setting PATHhtmlTemplate), ending with a separator.
+        public static string PATHhtmlTemplate = ConfigurationManager.AppSettings["PATHhtmlTemplate"];
+        // The form's id_qr and uploaded file of the current pvgUPloadQRCODEFile call.
+        [System.ThreadStatic] public static string[] id_qr;
+        [System.ThreadStatic] public static HttpPostedFileBase DOCUMENT_FICHIER;
+    }
+}
