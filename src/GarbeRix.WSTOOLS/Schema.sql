@@ -5,14 +5,22 @@ CREATE TABLE Statustable (StatusID INTEGER PRIMARY KEY AUTOINCREMENT, StatusTitl
 
 -- B1 end
 
--- B2: shop catalogue, users, carts, orders, payments
+-- B2: shop catalogue, reviews
 
 -- B2 end
+
+-- B2b: users, carts, orders, payments
+
+-- B2b end
 
 -- B3: transport reference tables
 
 -- B3 end
 
--- B4: transport users, carriers, transfers, tracking, clients
+-- B4: transport users, dashboards, QR codes, carriers, prices
 
 -- B4 end
+
+-- B4b: tracking, transfers, follow-up, payment transactions, clients
+
+-- B4b end
