@@ -18,7 +18,7 @@ using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
 

@@ -17,7 +17,7 @@ using clsPaymentstatustable = GarbeRix.DTO.clsPaymentstatustable;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
 
         /// <summary>

@@ -7,7 +7,7 @@ using GarbeRix.WSBLL;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         #region Variable Declarations
         public clsDonnee clsDonnee { get; set; }

@@ -22,7 +22,7 @@ using clsStatustable = GarbeRix.DTO.clsStatustable;
 using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
 

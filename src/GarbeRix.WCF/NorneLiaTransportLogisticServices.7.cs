@@ -11,7 +11,7 @@ using System.Globalization;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
+    public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
 
 #region "Propriétes"

@@ -16,7 +16,7 @@ using clsTcpays = GarbeRix.DTO.clsTcpays;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
+    public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
         #region Variable Global
 

@@ -14,7 +14,7 @@ using clsTcmodelivraison = GarbeRix.DTO.clsTcmodelivraison;
 using clsTcmoyenpaiement = GarbeRix.DTO.clsTcmoyenpaiement;
 namespace GarbeRix.WCF
 {
-	public class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
+	public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
 	{
 		public clsDonnee clsDonnee
 		{

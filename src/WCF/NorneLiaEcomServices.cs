@@ -14,7 +14,7 @@ using clsUseraddresstable = GarbeRix.DTO.clsUseraddresstable;
 using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         /*** PROPRIETES ***/
 

@@ -21,7 +21,7 @@ using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
+    public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
         public clsDonnee clsDonnee { get; set; }
 

@@ -18,7 +18,7 @@ using clsObjetRetour = GarbeRix.BOJ.clsObjetRetour;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
        

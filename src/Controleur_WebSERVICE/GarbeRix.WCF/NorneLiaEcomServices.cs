@@ -15,7 +15,7 @@ using clsOrderheadertable = GarbeRix.DTO.clsOrderheadertable;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
 

@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
 

@@ -20,7 +20,7 @@ using clsResultat = GarbeRix.DTO.Common.clsResultat;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices  {    
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices  {    
                        
         public clsDonnee clsDonnee {get; set;}
        public List<clsShippingtypetable> pvgListeShippingtype(List<DTO.Common.clsObjetEnvoiListe> Objets)

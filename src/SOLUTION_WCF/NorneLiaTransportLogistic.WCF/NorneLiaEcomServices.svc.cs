@@ -19,7 +19,7 @@ using clsDonnee = GarbeRix.WSTOOLS.clsDonnee;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }     
         #region   ::::::::::::::::::::::::::::::::::: Size Type By Level

@@ -17,7 +17,7 @@ using clsTcutilisateursqrcodeoperateur = GarbeRix.DTO.clsTcutilisateursqrcodeope
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
+    public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
         public clsDonnee clsDonnee { get; set; }
         public List<clsTcutilisateursqrcodeoperateur> pvgListeTcutilisateursqrcodeoperateurCombo(List<clsObjetEnvoiListe> Objets)

@@ -21,7 +21,7 @@ using clsSubcategorytableBEAN = GarbeRix.BOJ.clsSubcategorytable;
 
 namespace GarbeRix.WCF
 {
-    public class NorneLiaEcomServices : INorneLiaEcomServices
+    public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public clsDonnee clsDonnee { get; set; }
 

@@ -1,0 +1,11 @@
+namespace GarbeRix.BOJ
+{
+    public class clsProductheaderimagetable
+    {
+        public string ProductHeaderID { get; set; }
+        public string ProductHeaderImageId { get; set; }
+        public string ProductHeaderImageSequence { get; set; }
+        public string ProductHeaderImageUrlImage { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace GarbeRix.BOJ
+{
+    public class clsSizetypebyleveltable
+    {
+        public string GenderID { get; set; }
+        public string SizeLevelID { get; set; }
+        public string SizeLevelValue { get; set; }
+        public string SizeTypeByLevelID { get; set; }
+        public string SizeTypeID { get; set; }
+        public string StatusID { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GarbeRix.BOJ
+{
+    public class clsTcagence
+    {
+        public string EMAIL_AGENCE { get; set; }
+        public string ID_AGENCE { get; set; }
+        public string ID_SOCIETE { get; set; }
+        public string LIBELLE_AGENCE { get; set; }
+        public string TELEPHONE_AGENCE { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GarbeRix.BOJ
+{
+    public class clsTccommune
+    {
+        public string ID_COMMUNE { get; set; }
+        public string ID_VILLE { get; set; }
+        public string LIBELLE_COMMUNE { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

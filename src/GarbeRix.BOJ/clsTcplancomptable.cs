@@ -1,0 +1,11 @@
+namespace GarbeRix.BOJ
+{
+    public class clsTcplancomptable
+    {
+        public string ID_PLANCOMPTABLE { get; set; }
+        public string ID_SOCIETE { get; set; }
+        public string LIBELLE_PLANCOMPTABLE { get; set; }
+        public string NUMCOMPTE_PLANCOMPTABLE { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace GarbeRix.BOJ
+{
+    public class clsTcutilisateurs
+    {
+        public string EMAIL_UTILISATEUR { get; set; }
+        public string ID_AGENCE { get; set; }
+        public string ID_UTILISATEUR { get; set; }
+        public string LOGIN_UTILISATEUR { get; set; }
+        public string MOTDEPASSE_UTILISATEUR1 { get; set; }
+        public string NOMPRENOMS_UTILISATEUR { get; set; }
+        public string QR_URLQRCODE { get; set; }
+        public string TELEPHONE_UTILISATEUR { get; set; }
+        public string UP_CODETCUTILISATEURSPRIFILE { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

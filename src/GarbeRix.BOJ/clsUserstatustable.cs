@@ -1,0 +1,9 @@
+namespace GarbeRix.BOJ
+{
+    public class clsUserstatustable
+    {
+        public string UserStatus { get; set; }
+        public string UserStatusID { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace GarbeRix.DTO
+{
+    public class clsCinetpay : clsEntityBase
+    {
+        public string CountryID { get; set; }
+        public string apikey { get; set; }
+        public string currency { get; set; }
+        public string customer_country { get; set; }
+        public string customer_state { get; set; }
+        public string customer_zip_code { get; set; }
+        public string id_cinetpay { get; set; }
+        public string site_id { get; set; }
+    }
+}

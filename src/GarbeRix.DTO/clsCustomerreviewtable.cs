@@ -1,0 +1,12 @@
+namespace GarbeRix.DTO
+{
+    public class clsCustomerreviewtable : clsEntityBase
+    {
+        public string CustomerReview { get; set; }
+        public string CustomerReviewID { get; set; }
+        public string CustomerReview_UserID { get; set; }
+        public string OrderHeaderID { get; set; }
+        public string ProductHeaderID { get; set; }
+        public string StatusID { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace GarbeRix.DTO
+{
+    public class clsExercice : clsEntityBase
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace GarbeRix.DTO
+{
+    public class clsPasswordrecoverytable : clsEntityBase
+    {
+        public string OldPassword { get; set; }
+        public string PasswordRecoveryID { get; set; }
+        public string RecoveryCode { get; set; }
+        public string RecoveryCodeExpiryDateTime { get; set; }
+        public string RecoveryStatus { get; set; }
+        public string UserID { get; set; }
+    }
+}

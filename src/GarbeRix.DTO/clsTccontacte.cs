@@ -1,0 +1,13 @@
+namespace GarbeRix.DTO
+{
+    public class clsTccontacte : clsEntityBase
+    {
+        public string CT_DATESAISIE { get; set; }
+        public string CT_EMAIL { get; set; }
+        public string CT_IDCONTACT { get; set; }
+        public string CT_MESSAGE { get; set; }
+        public string CT_NOMETPRENOMS { get; set; }
+        public string CT_PUBLIER { get; set; }
+        public string CT_TELEPHONE { get; set; }
+    }
+}

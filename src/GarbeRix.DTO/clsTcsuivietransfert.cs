@@ -1,0 +1,16 @@
+namespace GarbeRix.DTO
+{
+    public class clsTcsuivietransfert : clsEntityBase
+    {
+        public string DATESAISIE { get; set; }
+        public string ID_AGENCE { get; set; }
+        public string ID_COMMUNE { get; set; }
+        public string ID_DEVICE { get; set; }
+        public string ID_TRANSFERTS { get; set; }
+        public string LATITUDE { get; set; }
+        public string LONGITUDE { get; set; }
+        public string NUMESEQUENCE { get; set; }
+        public string ST_CODESTATUTSUIVIETRANSFERT { get; set; }
+        public string TIMESTAMP { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace GarbeRix.DTO
+{
+    public class clsTctarification : clsEntityBase
+    {
+        public string ID_COMMUNEARRIVEE { get; set; }
+        public string ID_COMMUNEDEPART { get; set; }
+        public string ID_MODELIVRAISON { get; set; }
+        public string ID_TARIFICATION { get; set; }
+        public string MONTANT { get; set; }
+    }
+}

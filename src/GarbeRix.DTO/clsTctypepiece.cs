@@ -1,0 +1,8 @@
+namespace GarbeRix.DTO
+{
+    public class clsTctypepiece : clsEntityBase
+    {
+        public string ID_TYPEPIECE { get; set; }
+        public string LIBELLE_TYPEPIECE { get; set; }
+    }
+}
