@@ -1,8 +1,10 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsTccompagnietransport
     {
-        public string DATESAISIE_COMPAGNIETRANSPORT { get; set; }
+        public DateTime DATESAISIE_COMPAGNIETRANSPORT { get; set; }
         public string EMAIL_COMPAGNIETRANSPORT { get; set; }
         public string ID_AGENCE { get; set; }
         public string ID_COMPAGNIETRANSPORT { get; set; }

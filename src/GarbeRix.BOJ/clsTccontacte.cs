@@ -1,8 +1,10 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsTccontacte
     {
-        public string CT_DATESAISIE { get; set; }
+        public DateTime CT_DATESAISIE { get; set; }
         public string CT_EMAIL { get; set; }
         public string CT_IDCONTACT { get; set; }
         public string CT_MESSAGE { get; set; }

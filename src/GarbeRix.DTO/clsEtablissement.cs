@@ -2,5 +2,7 @@ namespace GarbeRix.DTO
 {
     public class clsEtablissement : clsEntityBase
     {
+        public string ET_CODEETABLISSEMENT { get; set; }
+        public string ET_LIBELLEETABLISSEMENT { get; set; }
     }
 }

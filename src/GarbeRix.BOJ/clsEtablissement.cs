@@ -1,0 +1,9 @@
+namespace GarbeRix.BOJ
+{
+    public class clsEtablissement
+    {
+        public string ET_CODEETABLISSEMENT { get; set; }
+        public string ET_LIBELLEETABLISSEMENT { get; set; }
+        public string TYPEOPERATION { get; set; }
+    }
+}
