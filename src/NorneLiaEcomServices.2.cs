@@ -10,6 +10,7 @@ using System.Data;
 using System.Globalization;
 using System.Threading;
 using clsProductheaderimagetable = GarbeRix.DTO.clsProductheaderimagetable;
+using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
 
 namespace GarbeRix.WCF
 {
@@ -20,7 +21,6 @@ namespace GarbeRix.WCF
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
 
-        public clsDonnee clsDonnee { get; set; }
 
 
         /// <summary>

@@ -12,6 +12,8 @@ using GarbeRix.DTO.Common;
 using System.Data;
 using System.Globalization;
 using System.Threading;
+using clsUsertable = GarbeRix.DTO.clsUsertable;
+using clsPaymenttypetable = GarbeRix.DTO.clsPaymenttypetable;
 
 #endregion
 
@@ -23,7 +25,6 @@ namespace GarbeRix.WCF
 
         #region Properties
 
-        public clsDonnee clsDonnee { get; set; }
 
         #endregion
 

@@ -23,7 +23,6 @@ namespace GarbeRix.WCF
         /// <summary>
         /// Propriété : clsDonnee
         /// </summary>
-        public clsDonnee clsDonnee { get; set; }
 
         #region pvgListeSeasonCombo
 

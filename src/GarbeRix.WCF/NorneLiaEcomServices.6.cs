@@ -6,12 +6,12 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
 using GarbeRix.DTO.Common;
-using GarbeRix.WCF.Common;
 using GarbeRix.DTO;
 using GarbeRix.WSTOOLS;
 using GarbeRix.BOJ;
 using GarbeRix.WSBLL;
 using clsOrderstatustable = GarbeRix.DTO.clsOrderstatustable;
+using clsPasswordrecoverytable = GarbeRix.DTO.clsPasswordrecoverytable;
 
 namespace GarbeRix.WCF
 {

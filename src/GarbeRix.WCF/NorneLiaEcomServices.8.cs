@@ -10,7 +10,6 @@ namespace GarbeRix.WCF
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         #region Variable Declarations
-        public clsDonnee clsDonnee { get; set; }
         #endregion
         #region Method Definations
         public DTO.clsSeasondiscounttable pvgMajSeasonDiscount(List<DTO.clsSeasondiscounttable> Objets)

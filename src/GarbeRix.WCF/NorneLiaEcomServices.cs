@@ -24,7 +24,7 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
+        public clsDonnee clsDonnee { get; set; } = new clsDonnee();
 
         #region Statustable
 

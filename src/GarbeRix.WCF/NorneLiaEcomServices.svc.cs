@@ -11,12 +11,12 @@ using System.Globalization;
 using System.Threading;
 using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 using clsUnittable = GarbeRix.DTO.clsUnittable;
+using clsSizetypetable = GarbeRix.DTO.clsSizetypetable;
 
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         public List<clsSizetypetable> pvgListeSizeType(List<clsObjetEnvoiListe> Objets)
         {

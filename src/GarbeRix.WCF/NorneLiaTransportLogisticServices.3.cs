@@ -2,20 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using GarbeRix.BOJ;
-using GarbeRix.DAL;
 using GarbeRix.WSTOOLS;
-using GarbeRix.DAL.Common;
 using GarbeRix.DTO.Common;
 using GarbeRix.DTO;
 using GarbeRix.WSBLL;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using GarbeRix.WSTOOLS.Carte;
-using GarbeRix.WSTOOLS.Common;
 using System.Net.Mail;
 using System.Globalization;
 using System.Threading;
+using clsTcmoyenpaiement = GarbeRix.DTO.clsTcmoyenpaiement;
 
 namespace GarbeRix.WCF
 {

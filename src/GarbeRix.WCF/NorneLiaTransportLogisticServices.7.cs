@@ -16,7 +16,6 @@ namespace GarbeRix.WCF
 
 #region "Propriétes"
 
-        public clsDonnee clsDonnee { get; set; }
 
 #endregion
 

@@ -20,7 +20,7 @@ namespace GarbeRix.WCF
     {
         #region Variable Global
 
-        public clsDonnee clsDonnee { get; set; }
+        public clsDonnee clsDonnee { get; set; } = new clsDonnee();
         #endregion
 
 

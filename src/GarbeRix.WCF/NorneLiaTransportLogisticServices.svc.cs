@@ -13,6 +13,7 @@ using System.Globalization;
 using System.Threading;
 using GarbeRix.DTO.Common;
 using clsTctypepiece = GarbeRix.DTO.clsTctypepiece;
+using clsTccommune = GarbeRix.DTO.clsTccommune;
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices

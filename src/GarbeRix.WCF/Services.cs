@@ -16,11 +16,6 @@ namespace GarbeRix.WCF
 {
 	public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
 	{
-		public clsDonnee clsDonnee
-		{
-			get;
-			set;
-		}
 
 		public List<clsTcmodelivraison> pvgListeTcmodelivraison(List<clsObjetEnvoiListe> Objets)
 		{

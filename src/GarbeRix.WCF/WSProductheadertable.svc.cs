@@ -13,6 +13,7 @@ namespace GarbeRix.WCF
     using GarbeRix.DTO;
     using System.Globalization;
     using System.Data.Common;
+    using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public List<clsProductheadertable> pvgListeProductHeader(List<DTO.Common.clsObjetEnvoiListe> Objets)

@@ -18,7 +18,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public WSTOOLS.clsDonnee clsDonnee { get; set; } // property
         public List<clsColortypetable> pvgListeColorTypeCombo(List<clsObjetEnvoiListe> Objets)
         {
             BOJ.clsObjetRetour vlgObjRetour = new BOJ.clsObjetRetour();

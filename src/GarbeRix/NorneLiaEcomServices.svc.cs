@@ -15,7 +15,6 @@ namespace GarbeRix.WCF
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         // Instanciation de la classe permettant l'ouverture de la connexion et le lancement d etransaction
-        public clsDonnee clsDonnee { get; set; }
 
         public List<DTO.clsCinetpay_transactions> pvgListeCinetpayTransactionsCombo(List<DTO.Common.clsObjetEnvoiListe> Objets)
         {

@@ -7,11 +7,11 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
+using clsUseraddresstable = GarbeRix.DTO.clsUseraddresstable;
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         // Begin #Useraddresstable_Service Code Generated
         public List<clsUseraddresstable> pvgListeUserAddress(List<clsObjetEnvoiListe> Objets)

@@ -11,6 +11,7 @@ namespace GarbeRix.WCF
     using System.Data.SqlClient;
     using System.Threading;
     using WEB.WSTOOLS.clsDate;
+    using clsCategoryTable = GarbeRix.DTO.clsCategoryTable;
 
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {

@@ -24,7 +24,6 @@ namespace GarbeRix.WCF
     
 
         #region Table SubCategoryComboPourListe:
-        public clsDonnee clsDonnee { get; set; }
         public List<clsSubcategorytable> pvgListeSubCategoryCombo(List<clsObjetEnvoiListe> Objets)
         {
             clsObjetRetour loObjetRetour = new clsObjetRetour();

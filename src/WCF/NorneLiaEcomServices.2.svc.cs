@@ -11,6 +11,7 @@ using GarbeRix.WSTOOLS;
 using GarbeRix.DTO.Common;
 using GarbeRix.DTO;
 using ClasseDate = WEB.WSTOOLS.clsDate.ClasseDate;
+using clsCategoryTable = GarbeRix.DTO.clsCategoryTable;
 
 namespace GarbeRix.WCF
 {

@@ -24,6 +24,7 @@ using System.Data.SqlTypes;
 using System.Data;
 using System.Security.Cryptography;
 using clsShippingtypetable = GarbeRix.DTO.clsShippingtypetable;
+using clsTransaction_scheme = GarbeRix.DTO.clsTransaction_scheme;
 
 namespace GarbeRix.WCF
 {

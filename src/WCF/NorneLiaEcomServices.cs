@@ -19,12 +19,6 @@ namespace GarbeRix.WCF
         /*** PROPRIETES ***/
 
         #region PROPRIETES
-        public clsDonnee clsDonnee
-        {
-
-            get;
-            set;
-        }
         #endregion
 
         public clsUsertable pvgMajUser(List<clsUsertable> Objets)

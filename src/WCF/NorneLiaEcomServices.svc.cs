@@ -8,14 +8,11 @@ using System.Web;
 using System.Configuration;
 using GarbeRix.DTO;
 using System.Data;
-using GarbeRix.DTO.TransporterDTO;
-using GarbeRix.DTO.AppTableDTO;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
-using GarbeRix.DTO.StandardDTO;
-using GarbeRix.DTO.Taxonomy;
 using clsCategoryTable = GarbeRix.DTO.clsCategoryTable;
+using clsTagtable = GarbeRix.DTO.clsTagtable;
 
 namespace GarbeRix.WCF
 {

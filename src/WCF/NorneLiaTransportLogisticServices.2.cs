@@ -12,6 +12,7 @@ using GarbeRix.BOJ;
 using GarbeRix.WSBLL;
 using GarbeRix.WSTOOLS;
 using clsTcstatutclient = GarbeRix.DTO.clsTcstatutclient;
+using clsTctypeclients = GarbeRix.DTO.clsTctypeclients;
 
 namespace GarbeRix.WCF
 {

@@ -12,6 +12,7 @@ using System.Globalization;
 using System.Threading;
 using System.Web;
 using WEB.WSTOOLS.clsDate;
+using clsTctransfertsdemande = GarbeRix.DTO.clsTctransfertsdemande;
 
 namespace GarbeRix.WCF
 {

@@ -9,13 +9,9 @@ using System.Threading;
 using GarbeRix.BOJ;
 using WEB.WSTOOLS.clsDate;
 using GarbeRix.DTO;
-using GarbeRix.BOJ.Mappage;
 using GarbeRix.DTO.Common;
-using GarbeRix.DTO.Mappage;
 using System.Configuration;
 using GarbeRix.WSBLL;
-using GarbeRix.WSBLL.MESSAGE;
-using GarbeRix.WSTOOLS.MESSAGE;
 using clsTccompagnietransport = GarbeRix.DTO.clsTccompagnietransport;
 using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 
@@ -23,7 +19,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         #region Méthode Tccompagnietransport
 

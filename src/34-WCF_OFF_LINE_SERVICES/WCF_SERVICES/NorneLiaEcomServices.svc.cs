@@ -10,6 +10,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
 using WEB.WSTOOLS.clsDate;
+using clsOrderheadertable = GarbeRix.DTO.clsOrderheadertable;
 
 namespace GarbeRix.WCF
 {

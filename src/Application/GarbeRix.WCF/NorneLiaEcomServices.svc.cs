@@ -9,6 +9,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
+using clsUsertable = GarbeRix.DTO.clsUsertable;
 
 
 namespace GarbeRix.WCF

@@ -20,7 +20,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
        
         #region Functions
         #region clsCarttable

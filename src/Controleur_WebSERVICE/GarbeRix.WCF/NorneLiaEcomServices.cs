@@ -17,7 +17,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         public clsOrderheadertable pvgMajOrderHeader(List<clsOrderheadertable> Objets)
         {

@@ -21,7 +21,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices 
     {
-        public clsDonnee clsDonnee { get; set; }
         //************************************   ADDRESSTYPETABLE ************************** //
         public List<clsAddresstypetable> pvgListeAddressType(List<clsObjetEnvoiListe> Objets)
         {

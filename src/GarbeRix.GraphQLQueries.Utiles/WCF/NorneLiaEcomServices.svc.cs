@@ -10,12 +10,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
+using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
 
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         #region Liste des clsProductheadertableTendances
         public List<clsProductheadertable> pvgListeProductHeaderTendances(List<clsObjetEnvoiListe> Objets)

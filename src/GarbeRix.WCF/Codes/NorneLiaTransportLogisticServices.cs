@@ -9,6 +9,7 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
+using clsTccompagnietransport = GarbeRix.DTO.clsTccompagnietransport;
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using GarbeRix.DTO.Common;
 using System.Threading;
 using System.Globalization;
-using GarbeRix.WSTOOLS.Extensions;
 using System.Data;
 using Newtonsoft.Json;
 using System.Configuration;
@@ -22,7 +21,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices  {    
                        
-        public clsDonnee clsDonnee {get; set;}
        public List<clsShippingtypetable> pvgListeShippingtype(List<DTO.Common.clsObjetEnvoiListe> Objets)
        {
 

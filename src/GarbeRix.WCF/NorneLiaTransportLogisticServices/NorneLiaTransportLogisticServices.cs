@@ -4,6 +4,5 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
-        public clsDonnee clsDonnee { get; set; }
     }
 }

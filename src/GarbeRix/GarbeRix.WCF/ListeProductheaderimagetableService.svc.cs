@@ -9,6 +9,7 @@ using System.Data;
 using GarbeRix.DTO;
 using GarbeRix.DTO.Common;
 using GarbeRix.WSBLL;
+using clsProductheaderimagetable = GarbeRix.DTO.clsProductheaderimagetable;
 
 namespace GarbeRix.WCF
 {

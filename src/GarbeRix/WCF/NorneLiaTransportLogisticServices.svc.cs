@@ -23,6 +23,7 @@ using System.Data.SqlTypes;
 using System.Web.UI;
 using System.Net.Cache;
 using System.Net.NetworkInformation;
+using clsTctransferts = GarbeRix.DTO.clsTctransferts;
 
 namespace GarbeRix.WCF
 {

@@ -8,6 +8,7 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
+using clsTcsuivietransfert = GarbeRix.DTO.clsTcsuivietransfert;
 
 namespace GarbeRix.WCF
 {

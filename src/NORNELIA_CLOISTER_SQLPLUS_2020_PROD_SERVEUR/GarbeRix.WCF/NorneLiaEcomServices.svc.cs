@@ -16,7 +16,6 @@ namespace GarbeRix.WCF
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
 
-        public clsDonnee clsDonnee { get; set; }
 
 
 

@@ -10,6 +10,7 @@ using System.Threading;
 using System.Globalization;
 using System.Data;
 using GarbeRix.WSBLL;
+using clsBrandtable = GarbeRix.DTO.clsBrandtable;
 
 namespace GarbeRix.WCF
 {

@@ -1,5 +1,4 @@
 using GarbeRix.BOJ;
-using GarbeRix.BOJ.Report2rpIDF;
 using GarbeRix.DTO;
 using GarbeRix.DTO.Common;
 using GarbeRix.WSBLL;

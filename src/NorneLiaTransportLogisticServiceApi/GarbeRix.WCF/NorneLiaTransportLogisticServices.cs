@@ -12,7 +12,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
-       public GarbeRix.WSTOOLS.clsDonnee clsDonnee { get; set; }
        public clsTcsuivietransfert pvgMajTcsuivietransfert(List<clsTcsuivietransfert> Objets)
        {
            clsObjetRetour OBJ = new clsObjetRetour();

@@ -6,20 +6,15 @@ using System.Configuration;
 using GarbeRix.WSBLL;
 using GarbeRix.WSTOOLS;
 using GarbeRix.DTO;
-using GarbeRix.DTO.Administration.Historisation;
-using GarbeRix.WSBLL.Administration.Historisation;
 using GarbeRix.DTO.Common;
 using GarbeRix.BOJ;
 using System.Threading;
 using System.Globalization;
-using GarbeRix.DTO.Ecommerce.SubCategory;
-using GarbeRix.WSBLL.Ecommerce.SubCategory;
 using WEB.WSTOOLS.clsDate;
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         //Main category list
         public List<clsMaincategorytable> pvgListeMainCategory(List<clsObjetEnvoiListe> Objets)

@@ -21,7 +21,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }     
         #region   ::::::::::::::::::::::::::::::::::: Size Type By Level
         public List<clsSizetypebyleveltable> pvgListeSizeTypeByLevelCombo(List<clsObjetEnvoiListe> Objets)
         {

@@ -10,6 +10,8 @@ using GarbeRix.WSBLL;
 using GarbeRix.WSTOOLS;
 using GarbeRix.DTO;
 using GarbeRix.DTO.Common;
+using clsCountrytable = GarbeRix.DTO.clsCountrytable;
+using clsCitytable = GarbeRix.DTO.clsCitytable;
 
 
 namespace GarbeRix.WCF

@@ -11,6 +11,7 @@ using System.Configuration;
 using WEB.WSTOOLS.clsDate;
 using GarbeRix.DTO.Common;
 using GarbeRix.WSTOOLS;
+using clsTctransporteur = GarbeRix.DTO.clsTctransporteur;
 
 namespace GarbeRix.WCF
 {

@@ -14,6 +14,7 @@ using GarbeRix.WSTOOLS;
 using System.Configuration;
 using Newtonsoft.Json;
 using GarbeRix.DTO.Common;
+using clsTctransferts = GarbeRix.DTO.clsTctransferts;
 
 namespace GarbeRix.WCF
 {

@@ -14,6 +14,8 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 using System.Data;
 using System.Threading;
+using clsTcsociete = GarbeRix.DTO.clsTcsociete;
+using clsTcagence = GarbeRix.DTO.clsTcagence;
 
 namespace GarbeRix.WCF
 {

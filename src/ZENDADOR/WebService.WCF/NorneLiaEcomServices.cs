@@ -16,6 +16,7 @@ using GarbeRix.DTO.Common;
 using GarbeRix.WSBLL;
 using GarbeRix.WSTOOLS;
 using clsCountrytable = GarbeRix.DTO.clsCountrytable;
+using clsDiscounttable = GarbeRix.DTO.clsDiscounttable;
 
 namespace GarbeRix.WCF
 {

@@ -19,7 +19,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
     {
-        public clsDonnee clsDonnee { get; set; }
         public List<clsTcutilisateursqrcodeoperateur> pvgListeTcutilisateursqrcodeoperateurCombo(List<clsObjetEnvoiListe> Objets)
         {
             clsObjetRetour olsRetour = new clsObjetRetour();

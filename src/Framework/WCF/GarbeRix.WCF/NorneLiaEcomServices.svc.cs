@@ -12,6 +12,7 @@ using System.Configuration;
 using System.Globalization;
 using System.Threading;
 using clsShippingfeetable = GarbeRix.DTO.clsShippingfeetable;
+using clsCitytable = GarbeRix.DTO.clsCitytable;
 
 namespace GarbeRix.WCF
 {

@@ -23,7 +23,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
         public clsSubcategorytable pvgMajSubCategory(List<clsSubcategorytable> Objets)
         {

@@ -14,6 +14,7 @@ using GarbeRix.WSBLL;
 using GarbeRix.WSTOOLS;
 using GarbeRix.DTO;
 using clsOrderpaymenttable = GarbeRix.DTO.clsOrderpaymenttable;
+using clsOrderdetailtable = GarbeRix.DTO.clsOrderdetailtable;
 
 namespace GarbeRix.WCF
 {

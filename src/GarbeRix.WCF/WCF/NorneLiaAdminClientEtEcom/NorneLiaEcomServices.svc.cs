@@ -15,7 +15,6 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        public clsDonnee clsDonnee { get; set; }
 
 
         ////-----------------------------------------------  Order Header -------------------------------

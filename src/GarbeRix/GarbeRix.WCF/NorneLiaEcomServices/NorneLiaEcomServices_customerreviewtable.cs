@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Configuration;
 using System.Runtime.CompilerServices;
-using GarbeRix.WSTOOLS.ModelEnvoi;
 using GarbeRix.DTO;
 using GarbeRix.WSBLL;
 using Common = GarbeRix.DTO.Common;

@@ -13,7 +13,7 @@ using System.Security.Cryptography;
 using System.Globalization;
 using System.Threading;
 using GarbeRix.DTO.Common;
-using GarbeRix.WSBLL.Common;
+using clsShippingpricingtable = GarbeRix.DTO.clsShippingpricingtable;
 
 
 namespace GarbeRix.WCF

@@ -18,6 +18,7 @@ using GarbeRix.BOJ;
 using GarbeRix.WSBLL;
 
 using GarbeRix.DTO.Common;
+using clsTcutilisateurs = GarbeRix.DTO.clsTcutilisateurs;
 
 
 namespace GarbeRix.WCF

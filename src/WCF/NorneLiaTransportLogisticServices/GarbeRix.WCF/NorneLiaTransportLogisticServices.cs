@@ -18,6 +18,7 @@ using System.ServiceModel.Channels;
 using System.Threading;
 using System.Web;
 using System.Globalization;
+using clsTcclients = GarbeRix.DTO.clsTcclients;
 
 namespace GarbeRix.WCF
 {

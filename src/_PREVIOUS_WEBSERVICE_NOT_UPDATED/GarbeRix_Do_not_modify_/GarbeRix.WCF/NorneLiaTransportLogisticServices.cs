@@ -18,7 +18,6 @@ namespace GarbeRix.WCF
     {
         #region Variables
 
-        public clsDonnee clsDonnee { get; set; }
 
         #endregion
 
