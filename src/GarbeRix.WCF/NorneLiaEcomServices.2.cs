@@ -14,6 +14,7 @@ using System.Globalization;
 using System.Threading;
 using clsUsertable = GarbeRix.DTO.clsUsertable;
 using clsPaymenttypetable = GarbeRix.DTO.clsPaymenttypetable;
+using clsUseraddresstable = GarbeRix.DTO.clsUseraddresstable;
 
 #endregion
 

@@ -14,6 +14,7 @@ namespace GarbeRix.WCF
     using System.Globalization;
     using System.Data.Common;
     using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
+    using clsProductdetailtable = GarbeRix.DTO.clsProductdetailtable;
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
         public List<clsProductheadertable> pvgListeProductHeader(List<DTO.Common.clsObjetEnvoiListe> Objets)

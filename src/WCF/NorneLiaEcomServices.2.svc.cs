@@ -12,6 +12,9 @@ using GarbeRix.DTO.Common;
 using GarbeRix.DTO;
 using ClasseDate = WEB.WSTOOLS.clsDate.ClasseDate;
 using clsCategoryTable = GarbeRix.DTO.clsCategoryTable;
+using clsSubcategorytable = GarbeRix.DTO.clsSubcategorytable;
+using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
+using clsProductdetailtable = GarbeRix.DTO.clsProductdetailtable;
 
 namespace GarbeRix.WCF
 {

@@ -11,6 +11,7 @@ using System.Globalization;
 using System.Threading;
 using WEB.WSTOOLS.clsDate;
 using clsOrderheadertable = GarbeRix.DTO.clsOrderheadertable;
+using clsOrderdetailtable = GarbeRix.DTO.clsOrderdetailtable;
 
 namespace GarbeRix.WCF
 {

@@ -53,9 +53,9 @@ namespace GarbeRix.WCF
                 foreach (DTO.Common.clsObjetEnvoiListe ObjetsListe in Objets)
                 {
                     oEnvoi = new BOJ.clsObjetEnvoi();
-                    WSBLL.clsTcstatutclientWSBLL TcstatutclientNew = new WSBLL.clsTcstatutclientWSBLL();
+                    WSBLL.clsTcstatutclientWSBLL TcstatutclientWSBLL = new WSBLL.clsTcstatutclientWSBLL();
                     oEnvoi.OE_PARAM = ObjetsListe.OE_PARAM;
-                    oRetour.SetValue(true, TcstatutclientNew.pvgChargerDansDataSetPourCombo(clsDonnee, oEnvoi), "Operation successfully completed !!!");
+                    oRetour.SetValue(true, TcstatutclientWSBLL.pvgChargerDansDataSetPourCombo(clsDonnee, oEnvoi), "Operation successfully completed !!!");
 
                     if (oRetour.OR_BOOLEEN)
                     {

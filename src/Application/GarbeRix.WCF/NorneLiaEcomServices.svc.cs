@@ -10,6 +10,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using clsUsertable = GarbeRix.DTO.clsUsertable;
+using clsUseraddresstable = GarbeRix.DTO.clsUseraddresstable;
 
 
 namespace GarbeRix.WCF

@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
 using clsProductheadertable = GarbeRix.DTO.clsProductheadertable;
+using clsProductdetailtable = GarbeRix.DTO.clsProductdetailtable;
 
 namespace GarbeRix.WCF
 {

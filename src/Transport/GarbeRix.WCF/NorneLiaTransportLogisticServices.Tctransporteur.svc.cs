@@ -12,6 +12,8 @@ using WEB.WSTOOLS.clsDate;
 using GarbeRix.DTO.Common;
 using GarbeRix.WSTOOLS;
 using clsTctransporteur = GarbeRix.DTO.clsTctransporteur;
+using clsTctransporteurzones = GarbeRix.DTO.clsTctransporteurzones;
+using clsTctransporteurtypevehicule = GarbeRix.DTO.clsTctransporteurtypevehicule;
 
 namespace GarbeRix.WCF
 {
