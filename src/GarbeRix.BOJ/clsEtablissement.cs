@@ -3,7 +3,7 @@ namespace GarbeRix.BOJ
     public class clsEtablissement
     {
         public string ET_CODEETABLISSEMENT { get; set; }
-        public string ET_LIBELLEETABLISSEMENT { get; set; }
+        public string ET_RAISONSOCIAL { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

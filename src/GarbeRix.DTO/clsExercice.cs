@@ -2,7 +2,7 @@ namespace GarbeRix.DTO
 {
     public class clsExercice : clsEntityBase
     {
-        public string EX_CODEEXERCICE { get; set; }
+        public string EX_EXERCICE { get; set; }
         public string EX_DATEDEBUT { get; set; }
         public string EX_DATEFIN { get; set; }
         public string EX_STATUT { get; set; }

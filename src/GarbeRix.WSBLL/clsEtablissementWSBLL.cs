@@ -16,13 +16,13 @@ namespace GarbeRix.WSBLL
         // OE_PARAM: [0] ET_CODEETABLISSEMENT, empty for all.
         public DataSet pvgChargerDansDataSet(clsDonnee clsDonnee, clsObjetEnvoi clsObjetEnvoi)
         {
-            return clsDonnee.pvgChargerDansDataSet("SELECT ET_CODEETABLISSEMENT, ET_LIBELLEETABLISSEMENT FROM Etablissement WHERE (@0 = '' OR ET_CODEETABLISSEMENT = @0) ORDER BY ET_CODEETABLISSEMENT",
+            return clsDonnee.pvgChargerDansDataSet("SELECT ET_CODEETABLISSEMENT, ET_RAISONSOCIAL FROM Etablissement WHERE (@0 = '' OR ET_CODEETABLISSEMENT = @0) ORDER BY ET_CODEETABLISSEMENT",
                 clsObjetEnvoi.OE_PARAM);
         }
 
         public DataSet pvgChargerDansDataSetPourCombo(clsDonnee clsDonnee, clsObjetEnvoi clsObjetEnvoi)
         {
-            return clsDonnee.pvgChargerDansDataSet("SELECT ET_CODEETABLISSEMENT, ET_LIBELLEETABLISSEMENT FROM Etablissement ORDER BY ET_LIBELLEETABLISSEMENT");
+            return clsDonnee.pvgChargerDansDataSet("SELECT ET_CODEETABLISSEMENT, ET_RAISONSOCIAL FROM Etablissement ORDER BY ET_RAISONSOCIAL");
         }
     }
 }
