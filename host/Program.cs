@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Threading;
 using GarbeRix.WCF;
@@ -11,13 +12,20 @@ namespace NorneLia.Host
     {
         public static WebServiceHost[] pvgDemarrer(string vppAdresseEcom, string vppAdresseTransport)
         {
-            var vlHotes = new[]
+            return new[]
             {
-                new WebServiceHost(typeof(NorneLiaEcomServices), new Uri(vppAdresseEcom)),
-                new WebServiceHost(typeof(NorneLiaTransportLogisticServices), new Uri(vppAdresseTransport))
+                pvpOuvrir(typeof(NorneLiaEcomServices), typeof(INorneLiaEcomServices), vppAdresseEcom),
+                pvpOuvrir(typeof(NorneLiaTransportLogisticServices), typeof(INorneLiaTransportLogisticServices), vppAdresseTransport)
             };
-            foreach (var vlHote in vlHotes) vlHote.Open();
-            return vlHotes;
+        }
+
+        private static WebServiceHost pvpOuvrir(Type vppService, Type vppContrat, string vppAdresse)
+        {
+            var vlHote = new WebServiceHost(vppService, new Uri(vppAdresse));
+            vlHote.AddServiceEndpoint(vppContrat, new WebHttpBinding { MaxReceivedMessageSize = 16 * 1024 * 1024 }, "")
+                .EndpointBehaviors.Add(new clsFormulaireInspecteur());
+            vlHote.Open();
+            return vlHote;
         }
 
         public static void Main()
