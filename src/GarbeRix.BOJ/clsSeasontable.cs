@@ -1,12 +1,14 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsSeasontable
     {
-        public string CreatedBy_UserID { get; set; }
-        public string SeasonEndDate { get; set; }
         public string SeasonID { get; set; }
-        public string SeasonStartDate { get; set; }
         public string SeasonTitle { get; set; }
+        public DateTime SeasonStartDate { get; set; }
+        public DateTime SeasonEndDate { get; set; }
+        public string CreatedBy_UserID { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }
