@@ -9,6 +9,8 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
+using clsUsertable = GarbeRix.DTO.clsUsertable;
+using clsUseraddresstable = GarbeRix.DTO.clsUseraddresstable;
 
 
 namespace GarbeRix.WCF
