@@ -22,10 +22,10 @@ namespace GarbeRix.WSTOOLS
         {
             vogConnexion = new SqliteConnection(ConfigurationManager.ConnectionStrings["NorneLia"].ConnectionString);
             vogConnexion.Open();
+            vogTransaction = vogConnexion.BeginTransaction();
             if (pvgValeur("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table'") == "0")
                 using (var vlFlux = new StreamReader(typeof(clsDonnee).Assembly.GetManifestResourceStream("Schema.sql")))
                     pvgExecuter(vlFlux.ReadToEnd());
-            vogTransaction = vogConnexion.BeginTransaction();
         }
 
         public void pvgTerminerTransaction(bool vppAnnuler)
