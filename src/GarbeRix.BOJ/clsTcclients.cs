@@ -1,12 +1,13 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsTcclients
     {
-        public string CHIFFREAFFAIRES { get; set; }
         public string CL_ADRESSECLIENT { get; set; }
         public string CL_CODECLIENT { get; set; }
         public string CL_CODEPOSTALCLIENT { get; set; }
-        public string CL_DATESAISIE { get; set; }
+        public DateTime CL_DATESAISIE { get; set; }
         public string CL_EMAILCLIENT { get; set; }
         public string CL_IDCLIENT { get; set; }
         public string CL_NOMPRENOMSCLIENT { get; set; }
@@ -16,14 +17,8 @@ namespace GarbeRix.BOJ
         public string ID_PAYS { get; set; }
         public string ID_UTILISATEUR { get; set; }
         public string ID_VILLE { get; set; }
-        public string LIBELLE_COMMUNE { get; set; }
-        public string LIBELLE_PAYS { get; set; }
-        public string LIBELLE_VILLE { get; set; }
-        public string NOMBREEXPEDITION { get; set; }
         public string ST_CODESTATUTCLIENT { get; set; }
-        public string ST_LIBELLESTATUTCLIENT { get; set; }
         public string TY_CODETYPECLIENT { get; set; }
-        public string TY_LIBELLETYPECLIENT { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

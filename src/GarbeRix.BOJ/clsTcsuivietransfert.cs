@@ -1,8 +1,10 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsTcsuivietransfert
     {
-        public string DATESAISIE { get; set; }
+        public DateTime DATESAISIE { get; set; }
         public string ID_AGENCE { get; set; }
         public string ID_COMMUNE { get; set; }
         public string ID_DEVICE { get; set; }

@@ -1,8 +1,10 @@
+using System;
+
 namespace GarbeRix.BOJ
 {
     public class clsTctransactionpaiement
     {
-        public string DATESAISIETRANSACTION { get; set; }
+        public DateTime DATESAISIETRANSACTION { get; set; }
         public string ID_MOYENPAIEMENT { get; set; }
         public string ID_PLANCOMPTABLE { get; set; }
         public string ID_TRANSACTION { get; set; }
@@ -10,8 +12,8 @@ namespace GarbeRix.BOJ
         public string ID_TYPESCHEMACOMPTABLE { get; set; }
         public string ID_UTILISATEUR { get; set; }
         public string LIBELLE_TRANSACTION { get; set; }
-        public string MONTANTCREDITTRANSACTION { get; set; }
-        public string MONTANTDEBITTRANSACTION { get; set; }
+        public double MONTANTCREDITTRANSACTION { get; set; }
+        public double MONTANTDEBITTRANSACTION { get; set; }
         public string NUMEROPIECETRANSACTION { get; set; }
         public string NUMEROSEQUENCETRANSACTION { get; set; }
         public string REFTRANSACTION { get; set; }

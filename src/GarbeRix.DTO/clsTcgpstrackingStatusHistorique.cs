@@ -1,3 +1,5 @@
+using System;
+
 namespace GarbeRix.DTO
 {
     public class clsTcgpstrackingStatusHistorique : clsEntityBase
@@ -6,7 +8,7 @@ namespace GarbeRix.DTO
         public string ADRESSE_LIVRAISON { get; set; }
         public string DATESAISIE { get; set; }
         public string DATE_DEPARTTRANSFERT { get; set; }
-        public string DATE_LIVRAISON_PREVUE_TRANSFERT { get; set; }
+        public DateTime DATE_LIVRAISON_PREVUE_TRANSFERT { get; set; }
         public string DESCRIPTION_SUIVIE { get; set; }
         public string ID_TRANSFERTS { get; set; }
         public string LATITUDE { get; set; }

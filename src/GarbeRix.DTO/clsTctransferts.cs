@@ -42,7 +42,7 @@ namespace GarbeRix.DTO
         public string TELEPHONEEXPEDITEUR { get; set; }
         public string URL_PAYEMENT { get; set; }
         public string VOLUMECOLIS { get; set; }
-        public string clsCinetpay_transactions { get; set; }
+        public clsCinetpay_transactions clsCinetpay_transactions { get; set; }
         public string transaction_id { get; set; }
     }
 }
