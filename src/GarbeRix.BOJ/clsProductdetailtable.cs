@@ -7,12 +7,12 @@ namespace GarbeRix.BOJ
         public string CreatedBy_UserID { get; set; }
         public string ProductDetailID { get; set; }
         public string ProductHeaderID { get; set; }
-        public string Quantity { get; set; }
+        public int Quantity { get; set; }
         public string SizeTypeByLevelID { get; set; }
         public string StatusID { get; set; }
         public string UnitID { get; set; }
-        public string UnitPrice { get; set; }
-        public string UnitPriceFake { get; set; }
+        public double UnitPrice { get; set; }
+        public double UnitPriceFake { get; set; }
         public string UpdatedBy_UserID { get; set; }
         public string TYPEOPERATION { get; set; }
     }

@@ -4,7 +4,7 @@ namespace GarbeRix.BOJ
     {
         public string ProductHeaderID { get; set; }
         public string ProductHeaderImageId { get; set; }
-        public string ProductHeaderImageSequence { get; set; }
+        public int ProductHeaderImageSequence { get; set; }
         public string ProductHeaderImageUrlImage { get; set; }
         public string TYPEOPERATION { get; set; }
     }

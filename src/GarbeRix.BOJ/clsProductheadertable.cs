@@ -3,11 +3,7 @@ namespace GarbeRix.BOJ
     public class clsProductheadertable
     {
         public string BrandID { get; set; }
-        public string BrandTitle { get; set; }
-        public string Cat_CategoryTitle { get; set; }
         public string CreatadBy_UserID { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
         public string Main_CategoryID { get; set; }
         public string ProductHeaderID { get; set; }
         public string ProductHeaderUrlImage { get; set; }
@@ -16,9 +12,7 @@ namespace GarbeRix.BOJ
         public string QuantityMin { get; set; }
         public string SKUCode { get; set; }
         public string Sub_CategoryID { get; set; }
-        public string Sub_CategoryTitle { get; set; }
         public string UpdatedBy_UserID { get; set; }
-        public string clsProductdetailtables { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsCategoryTable : clsEntityBase
@@ -13,6 +15,6 @@ namespace GarbeRix.DTO
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string StatusID { get; set; }
-        public string clsSubcategorytables { get; set; }
+        public List<clsSubcategorytable> clsSubcategorytables { get; set; }
     }
 }

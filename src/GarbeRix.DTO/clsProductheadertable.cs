@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsProductheadertable : clsEntityBase
@@ -18,6 +20,6 @@ namespace GarbeRix.DTO
         public string Sub_CategoryID { get; set; }
         public string Sub_CategoryTitle { get; set; }
         public string UpdatedBy_UserID { get; set; }
-        public string clsProductdetailtables { get; set; }
+        public List<clsProductdetailtable> clsProductdetailtables { get; set; }
     }
 }

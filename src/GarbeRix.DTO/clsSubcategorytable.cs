@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsSubcategorytable : clsEntityBase
@@ -16,6 +18,6 @@ namespace GarbeRix.DTO
         public string Sub_CategoryNumber { get; set; }
         public string Sub_CategoryTitle { get; set; }
         public string UserNumber { get; set; }
-        public string clsProductheadertables { get; set; }
+        public List<clsProductheadertable> clsProductheadertables { get; set; }
     }
 }
