@@ -11,6 +11,7 @@ using GarbeRix.BOJ;
 using System.Threading;
 using System.Globalization;
 using WEB.WSTOOLS.clsDate;
+using clsMaincategorytable = GarbeRix.DTO.clsMaincategorytable;
 namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
