@@ -321,6 +321,7 @@ namespace GarbeRix.WCF
                     {
                         if ( cls.clsProductdetailtables != null)
                         {
+                            string ProductHeaderID = objretour.OR_STRING;
                             foreach (clsProductdetailtable pclsProductdetailtable in cls.clsProductdetailtables)
                             {
                                 objEnvoi = new clsObjetEnvoi();
@@ -329,7 +330,7 @@ namespace GarbeRix.WCF
                                 GarbeRix.BOJ.clsProductdetailtable pclsProductdetail = new GarbeRix.BOJ.clsProductdetailtable();
 
                                 pclsProductdetail.ProductDetailID = pclsProductdetailtable.ProductDetailID;
-                                pclsProductdetail.ProductHeaderID = objretour.OR_STRING;
+                                pclsProductdetail.ProductHeaderID = ProductHeaderID;
                                 pclsProductdetail.ColorTypeID = pclsProductdetailtable.ColorTypeID;
                                 pclsProductdetail.SizeTypeByLevelID = pclsProductdetailtable.SizeTypeByLevelID;
                                 pclsProductdetail.UnitID = pclsProductdetailtable.UnitID;
