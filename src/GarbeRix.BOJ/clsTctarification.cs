@@ -6,7 +6,7 @@ namespace GarbeRix.BOJ
         public string ID_COMMUNEDEPART { get; set; }
         public string ID_MODELIVRAISON { get; set; }
         public string ID_TARIFICATION { get; set; }
-        public string MONTANT { get; set; }
+        public double MONTANT { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

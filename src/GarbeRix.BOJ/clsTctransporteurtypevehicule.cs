@@ -4,7 +4,6 @@ namespace GarbeRix.BOJ
     {
         public string CODE_TYPEVEHICULE { get; set; }
         public string ID_TRANSPORTEUR { get; set; }
-        public string LIBELLE_TYPEVEHICULE { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

@@ -8,9 +8,7 @@ namespace GarbeRix.BOJ
         public string LOGIN_UTILISATEUR { get; set; }
         public string MOTDEPASSE_UTILISATEUR1 { get; set; }
         public string NOMPRENOMS_UTILISATEUR { get; set; }
-        public string QR_URLQRCODE { get; set; }
         public string TELEPHONE_UTILISATEUR { get; set; }
-        public string UP_CODETCUTILISATEURSPRIFILE { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

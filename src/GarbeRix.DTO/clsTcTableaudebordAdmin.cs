@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsTcTableaudebordAdmin : clsEntityBase
@@ -9,7 +11,7 @@ namespace GarbeRix.DTO
         public string SATISFACTION_CLIENT { get; set; }
         public string TAUX_DE_LIVRAISON_A_TEMPS { get; set; }
         public string TAUX_DE_RECLAMATION { get; set; }
-        public string clsTcTableaudebordAdminExpeditionss { get; set; }
-        public string clsTcTableaudebordAdminVilless { get; set; }
+        public List<clsTcTableaudebordAdminExpeditions> clsTcTableaudebordAdminExpeditionss { get; set; }
+        public List<clsTcTableaudebordAdminVilles> clsTcTableaudebordAdminVilless { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsTctransporteur : clsEntityBase
@@ -24,7 +26,7 @@ namespace GarbeRix.DTO
         public string ST_CODESTATUTCLIENT { get; set; }
         public string TELEPHONE_TRANSPORTEUR { get; set; }
         public string VOLUMEMAX_TRANSPORTEUR { get; set; }
-        public string clsTctransporteurtypevehicules { get; set; }
-        public string clsTctransporteurzoness { get; set; }
+        public List<clsTctransporteurtypevehicule> clsTctransporteurtypevehicules { get; set; }
+        public List<clsTctransporteurzones> clsTctransporteurzoness { get; set; }
     }
 }
