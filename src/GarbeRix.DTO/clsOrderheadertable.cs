@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsOrderheadertable : clsEntityBase
@@ -39,8 +41,8 @@ namespace GarbeRix.DTO
         public string TransectionTime { get; set; }
         public string UserAddressID { get; set; }
         public string UserNumber { get; set; }
-        public string clsCinetpay_transactions { get; set; }
-        public string clsOrderdetailtables { get; set; }
+        public clsCinetpay_transactions clsCinetpay_transactions { get; set; }
+        public List<clsOrderdetailtable> clsOrderdetailtables { get; set; }
         public string transaction_id { get; set; }
     }
 }

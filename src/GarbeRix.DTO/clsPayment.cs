@@ -2,5 +2,10 @@ namespace GarbeRix.DTO
 {
     public class clsPayment : clsEntityBase
     {
+        public string PaymentID { get; set; }
+        public string OrderHeaderID { get; set; }
+        public string PaymentTypeID { get; set; }
+        public string PaymentAmount { get; set; }
+        public string PaymentDate { get; set; }
     }
 }

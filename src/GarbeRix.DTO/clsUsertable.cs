@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GarbeRix.DTO
 {
     public class clsUsertable : clsEntityBase
@@ -19,7 +21,7 @@ namespace GarbeRix.DTO
         public string UserStatusID { get; set; }
         public string UserTypeID { get; set; }
         public string UserUrlImage { get; set; }
-        public string clsUseraddresstable { get; set; }
-        public string clsUseraddresstables { get; set; }
+        public clsUseraddresstable clsUseraddresstable { get; set; }
+        public List<clsUseraddresstable> clsUseraddresstables { get; set; }
     }
 }
