@@ -10,6 +10,8 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
 using WEB.WSTOOLS.clsDate;
+using clsOrderheadertable = GarbeRix.DTO.clsOrderheadertable;
+using clsOrderdetailtable = GarbeRix.DTO.clsOrderdetailtable;
 
 namespace GarbeRix.WCF
 {

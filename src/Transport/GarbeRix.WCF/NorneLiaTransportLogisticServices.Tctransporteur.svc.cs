@@ -11,6 +11,9 @@ using System.Configuration;
 using WEB.WSTOOLS.clsDate;
 using GarbeRix.DTO.Common;
 using GarbeRix.WSTOOLS;
+using clsTctransporteur = GarbeRix.DTO.clsTctransporteur;
+using clsTctransporteurzones = GarbeRix.DTO.clsTctransporteurzones;
+using clsTctransporteurtypevehicule = GarbeRix.DTO.clsTctransporteurtypevehicule;
 
 namespace GarbeRix.WCF
 {
