@@ -1,5 +1,3 @@
-using System;
-
 namespace GarbeRix.BOJ
 {
     public class clsPayment
@@ -7,8 +5,8 @@ namespace GarbeRix.BOJ
         public string PaymentID { get; set; }
         public string OrderHeaderID { get; set; }
         public string PaymentTypeID { get; set; }
-        public double PaymentAmount { get; set; }
-        public DateTime PaymentDate { get; set; }
+        public string PaymentAmount { get; set; }
+        public string PaymentDate { get; set; }
         public string TYPEOPERATION { get; set; }
     }
 }

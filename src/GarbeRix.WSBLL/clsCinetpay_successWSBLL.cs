@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Globalization;
 using GarbeRix.BOJ;
 using GarbeRix.WSTOOLS;
 
@@ -6,6 +8,13 @@ namespace GarbeRix.WSBLL
 {
     public class clsCinetpay_successWSBLL
     {
+        public string pvgMiseajour(clsDonnee clsDonnee, clsCinetpay_success clsCinetpay_success, clsObjetEnvoi clsObjetEnvoi)
+        {
+            if (clsCinetpay_success.TYPEOPERATION == "0" && string.IsNullOrEmpty(clsCinetpay_success.created_at))
+                clsCinetpay_success.created_at = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return clsDonnee.pvgMiseajour("Cinetpay_success", "id_cinsuc", clsCinetpay_success);
+        }
+
         // OE_PARAM: [0] id_cinetrans, empty for all.
         public DataSet pvgChargerDansDataSet(clsDonnee clsDonnee, clsObjetEnvoi clsObjetEnvoi)
         {

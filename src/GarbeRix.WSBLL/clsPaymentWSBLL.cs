@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Globalization;
 using GarbeRix.BOJ;
 using GarbeRix.WSTOOLS;
 
@@ -8,6 +10,8 @@ namespace GarbeRix.WSBLL
     {
         public string pvgMiseajour(clsDonnee clsDonnee, clsPayment clsPayment, clsObjetEnvoi clsObjetEnvoi)
         {
+            if (clsPayment.TYPEOPERATION == "0" && string.IsNullOrEmpty(clsPayment.PaymentDate))
+                clsPayment.PaymentDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             return clsDonnee.pvgMiseajour("Payment", "PaymentID", clsPayment);
         }
 
