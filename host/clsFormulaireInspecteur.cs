@@ -32,9 +32,12 @@ namespace NorneLia.Host
             string vlType = vlRequete == null ? null : vlRequete.Headers["Content-Type"];
             if (vlType == null || !vlType.StartsWith("multipart/form-data") || request.IsEmpty) return null;
 
-            var vlLecteur = request.GetReaderAtBodyContents();
-            vlLecteur.ReadStartElement("Binary");
-            var vlCorps = new ByteArrayContent(vlLecteur.ReadContentAsBase64());
+            // Mono keeps a raw body as a stream; .NET gives it as a <Binary> element.
+            var vlFlux = request.GetType().GetProperty("Stream");
+            var vlContenu = new MemoryStream();
+            if (vlFlux != null) ((Stream)vlFlux.GetValue(request, null)).CopyTo(vlContenu);
+            else vlContenu = new MemoryStream(request.GetReaderAtBodyContents().ReadElementContentAsBase64());
+            var vlCorps = new ByteArrayContent(vlContenu.ToArray());
             vlCorps.Headers.ContentType = MediaTypeHeaderValue.Parse(vlType);
             foreach (var vlPartie in vlCorps.ReadAsMultipartAsync().Result.Contents)
             {
