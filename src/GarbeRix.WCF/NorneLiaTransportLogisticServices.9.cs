@@ -499,18 +499,7 @@ namespace GarbeRix.WCF
 
         private void SendHtmlFormattedEmail(string subject, string body, string recepientEmail)
         {
-            string smtpServeur = ConfigurationManager.AppSettings["smtpServeur"];
-            int portSmtp = int.Parse(ConfigurationManager.AppSettings["portSmtp"]);
-            string adresseEmailServeur = ConfigurationManager.AppSettings["adresseEmailServeur"];
-            string motDePasseEmailServeur = ConfigurationManager.AppSettings["motDePasseEmailServeur"];
-            System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage(adresseEmailServeur, recepientEmail, subject, body);
-            System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(smtpServeur, portSmtp);
-            smtp.UseDefaultCredentials = false;
-            smtp.Credentials = new System.Net.NetworkCredential(adresseEmailServeur, motDePasseEmailServeur);
-            smtp.EnableSsl = true;
-            message.BodyEncoding = System.Text.Encoding.UTF8;
-            message.IsBodyHtml = true;
-            smtp.Send(message);
+            SendEmailMessage(body, subject, recepientEmail);
         }
 
         #endregion
