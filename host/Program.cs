@@ -23,7 +23,7 @@ namespace NorneLia.Host
         {
             var vlHote = new WebServiceHost(vppService, new Uri(vppAdresse));
             vlHote.AddServiceEndpoint(vppContrat, new WebHttpBinding { MaxReceivedMessageSize = 16 * 1024 * 1024 }, "")
-                .EndpointBehaviors.Add(new clsFormulaireInspecteur());
+                .EndpointBehaviors.Add(new clsComportementWeb());
             vlHote.Open();
             return vlHote;
         }

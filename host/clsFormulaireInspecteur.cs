@@ -13,7 +13,7 @@ namespace NorneLia.Host
 {
     // Hands the fields and the file of a form post (multipart/form-data) to clsDeclaration for the call,
     // and passes the operation a request with no body.
-    public class clsFormulaireInspecteur : IDispatchMessageInspector, IEndpointBehavior
+    public class clsFormulaireInspecteur : IDispatchMessageInspector
     {
         private class clsFichierRecu : HttpPostedFileBase
         {
@@ -57,9 +57,5 @@ namespace NorneLia.Host
         }
 
         public void BeforeSendReply(ref Message reply, object correlationState) { }
-        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
-        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) { }
-        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { endpointDispatcher.DispatchRuntime.MessageInspectors.Add(this); }
-        public void Validate(ServiceEndpoint endpoint) { }
     }
 }

@@ -33,6 +33,12 @@ namespace GarbeRix.WCF.Tests
         }
 
         [Fact]
+        public void EmailOperationReadsAllItsNamedParameters()
+        {
+            Assert.Contains("L'E-mail doit être correcte !!!", Poster("NorneLiaTransportLogisticServices.svc/SendEmailMessage", "{\"SL_MESSAGECLIENT\":\"Bonjour\",\"SL_MESSAGEOBJET\":\"Objet\",\"EMAIL\":\"sans-arobase\"}"));
+        }
+
+        [Fact]
         public void QrCodeFormUploadRecordsTheFileName()
         {
             string utilisateur = new Random().Next(100000, 999999).ToString();
