@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using GarbeRix.DTO;
+using GarbeRix.DTO.Common;
+using Xunit;
+using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
+
+namespace GarbeRix.WCF.Tests
+{
+    // One test per job of the transport service, called as the program joins it, then the rules the jobs rest on.
+    public class TransportJobsTests
+    {
+        private readonly NorneLiaTransportLogisticServices s = new NorneLiaTransportLogisticServices();
+
+        private static clsObjetEnvoi Op(string vppType = "0") => new clsObjetEnvoi { TYPEOPERATION = vppType };
+
+        private static List<clsObjetEnvoiListe> P(params string[] vppParam) =>
+            new List<clsObjetEnvoiListe> { new clsObjetEnvoiListe { OE_PARAM = vppParam, clsObjetEnvoi = Op() } };
+
+        private static T Ok<T>(T vppRetour) where T : clsEntityBase
+        {
+            Assert.True(vppRetour.clsResultat.SL_RESULTAT == "TRUE", vppRetour.clsResultat.SL_MESSAGE);
+            return vppRetour;
+        }
+
+        private static string U() => Guid.NewGuid().ToString("N").Substring(0, 10);
+
+        // ---------- B3 reference tables ----------
+
+        [Fact]
+        public void Etablissement_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajEtablissement(new List<clsEtablissement> { new clsEtablissement { ET_RAISONSOCIAL = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeEtablissement(P()), x => x.ET_RAISONSOCIAL == nom && x.ET_CODEETABLISSEMENT != "");
+        }
+
+        [Fact]
+        public void Antenne_AddThenListByEtablissement()
+        {
+            string nom = U(), etab = U();
+            Ok(s.pvgMajAntenne(new List<clsAntenne> { new clsAntenne { AN_LIBELLEANTENNE = nom, ET_CODEETABLISSEMENT = etab, clsObjetEnvoi = Op() } }));
+            Assert.Equal(nom, Assert.Single(s.pvgListeAntenne(P(etab))).AN_LIBELLEANTENNE);
+        }
+
+        [Fact]
+        public void Exercice_AddThenList()
+        {
+            string code = "X" + U();
+            Ok(s.pvgMajExercice(new List<clsExercice> { new clsExercice { EX_EXERCICE = code, EX_DATEDEBUT = "01/01/2031", EX_DATEFIN = "31/12/2031", EX_STATUT = "O", clsObjetEnvoi = Op() } }));
+            Assert.Equal("O", Assert.Single(s.pvgListeExercice(P(code))).EX_STATUT);
+        }
+
+        [Fact]
+        public void JourneeTravail_AddThenListByAntenne()
+        {
+            string antenne = U();
+            Ok(s.pvgMajJourneeTravail(new List<clsJourneetravail> { new clsJourneetravail { AN_CODEANTENNE = antenne, JT_DATEJOURNEETRAVAIL = "15/03/2026", JT_STATUT = "O", AG_CODEAGENT = "1", clsObjetEnvoi = Op() } }));
+            Assert.Equal("O", Assert.Single(s.pvgListeJourneeTravail(P(antenne, ""))).JT_STATUT);
+        }
+
+        [Fact]
+        public void Tcsociete_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcsociete(new List<clsTcsociete> { new clsTcsociete { LIBELLE_SOCIETE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcsociete(P()), x => x.LIBELLE_SOCIETE == nom);
+        }
+
+        [Fact]
+        public void Tcagence_AddThenListBySociete()
+        {
+            string nom = U(), societe = U();
+            Ok(s.pvgMajTcagence(new List<clsTcagence> { new clsTcagence { ID_SOCIETE = societe, LIBELLE_AGENCE = nom, TELEPHONE_AGENCE = "0102030405", EMAIL_AGENCE = "a@b.ci", clsObjetEnvoi = Op() } }));
+            var agence = Assert.Single(s.pvgListeTcagence(P(societe)));
+            Assert.Equal(nom, agence.LIBELLE_AGENCE);
+            Assert.Equal("a@b.ci", agence.EMAIL_AGENCE);
+        }
+
+        [Fact]
+        public void Tcpays_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { LIBELLE_PAYS = nom, STATUT_PAYS = "A", clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcpays(P()), x => x.LIBELLE_PAYS == nom && x.STATUT_PAYS == "A");
+        }
+
+        [Fact]
+        public void Tcpays_ChangeThenDelete()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { LIBELLE_PAYS = nom, STATUT_PAYS = "A", clsObjetEnvoi = Op() } }));
+            string id = s.pvgListeTcpays(P()).Find(x => x.LIBELLE_PAYS == nom).ID_PAYS;
+
+            Ok(s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { ID_PAYS = id, LIBELLE_PAYS = nom + "2", STATUT_PAYS = "I", clsObjetEnvoi = Op("1") } }));
+            var pays = Assert.Single(s.pvgListeTcpays(P(id)));
+            Assert.Equal(nom + "2", pays.LIBELLE_PAYS);
+            Assert.Equal("I", pays.STATUT_PAYS);
+
+            Ok(s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { ID_PAYS = id, clsObjetEnvoi = Op("2") } }));
+            Assert.Equal("FALSE", Assert.Single(s.pvgListeTcpays(P(id))).clsResultat.SL_RESULTAT);
+        }
+
+        [Fact]
+        public void Tcville_AddThenListByPays()
+        {
+            string nom = U(), pays = U();
+            Ok(s.pvgMajTcville(new List<clsTcville> { new clsTcville { ID_PAYS = pays, LIBELLE_VILLE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcville(P(pays))).LIBELLE_VILLE);
+        }
+
+        [Fact]
+        public void Tccommune_AddThenListByVille()
+        {
+            string nom = U(), ville = U();
+            Ok(s.pvgMajTccommune(new List<clsTccommune> { new clsTccommune { ID_VILLE = ville, LIBELLE_COMMUNE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Equal(nom, Assert.Single(s.pvgListeTccommune(P(ville))).LIBELLE_COMMUNE);
+        }
+
+        [Fact]
+        public void Tctypepiece_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTctypepiece(new List<clsTctypepiece> { new clsTctypepiece { LIBELLE_TYPEPIECE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTctypepiece(P()), x => x.LIBELLE_TYPEPIECE == nom);
+        }
+
+        [Fact]
+        public void Tcmodelivraison_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcmodelivraison(new List<clsTcmodelivraison> { new clsTcmodelivraison { LIBELLE_MODELIVRAISON = nom, STATUT_MODELIVRAISON = "A", clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcmodelivraison(P()), x => x.LIBELLE_MODELIVRAISON == nom && x.STATUT_MODELIVRAISON == "A");
+        }
+
+        [Fact]
+        public void Tcmoyenpaiement_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcmoyenpaiement(new List<clsTcmoyenpaiement> { new clsTcmoyenpaiement { LIBELLE_MOYENPAIEMENT = nom, STATUT_MOYENPAIEMENT = "A", clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcmoyenpaiement(P()), x => x.LIBELLE_MOYENPAIEMENT == nom && x.STATUT_MOYENPAIEMENT == "A");
+        }
+
+        [Fact]
+        public void Tccontacte_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTccontacte(new List<clsTccontacte> { new clsTccontacte { CT_NOMETPRENOMS = nom, CT_EMAIL = "c@d.ci", CT_TELEPHONE = "0707070707", CT_MESSAGE = "Bonjour", CT_DATESAISIE = "10/12/2026", CT_PUBLIER = "O", clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTccontacte(P()), x => x.CT_NOMETPRENOMS == nom && x.CT_MESSAGE == "Bonjour");
+        }
+
+        [Fact]
+        public void Tcplancomptable_AddThenListBySociete()
+        {
+            string nom = U(), societe = U();
+            Ok(s.pvgMajTcplancomptable(new List<clsTcplancomptable> { new clsTcplancomptable { ID_SOCIETE = societe, LIBELLE_PLANCOMPTABLE = nom, NUMCOMPTE_PLANCOMPTABLE = "411000", clsObjetEnvoi = Op() } }));
+            var compte = Assert.Single(s.pvgListeTcplancomptable(P(societe)));
+            Assert.Equal(nom, compte.LIBELLE_PLANCOMPTABLE);
+            Assert.Equal("411000", compte.NUMCOMPTE_PLANCOMPTABLE);
+        }
+
+        [Fact]
+        public void Tctypeclients_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTctypeclients(new List<clsTctypeclients> { new clsTctypeclients { TY_LIBELLETYPECLIENT = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTctypeclients(P()), x => x.TY_LIBELLETYPECLIENT == nom && x.TY_CODETYPECLIENT != "");
+        }
+
+        [Fact]
+        public void Tcstatutclient_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTcstatutclient(new List<clsTcstatutclient> { new clsTcstatutclient { ST_LIBELLESTATUTCLIENT = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcstatutclient(P()), x => x.ST_LIBELLESTATUTCLIENT == nom && x.ST_CODESTATUTCLIENT != "");
+        }
+
+        [Fact]
+        public void Tctypevehicule_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTctypevehicule(new List<clsTctypevehicule> { new clsTctypevehicule { LIBELLE_TYPEVEHICULE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTctypevehicule(P()), x => x.LIBELLE_TYPEVEHICULE == nom && x.CODE_TYPEVEHICULE != "");
+        }
+
+        [Fact]
+        public void Tczones_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTczones(new List<clsTczones> { new clsTczones { LIBELLE_ZONE = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTczones(P()), x => x.LIBELLE_ZONE == nom && x.CODE_ZONE != "");
+        }
+
+        [Fact]
+        public void Tctransfertstatut_AddThenList()
+        {
+            string nom = U();
+            Ok(s.pvgMajTctransfertstatut(new List<clsTctransfertstatut> { new clsTctransfertstatut { ST_LIBELLESTATUTTRANSFERT = nom, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTctransfertstatut(P()), x => x.ST_LIBELLESTATUTTRANSFERT == nom && x.ST_CODESTATUTTRANSFERT != "");
+        }
+
+        [Fact]
+        public void Tccompagnietransport_AddThenListByAgence()
+        {
+            string nom = U(), agence = U();
+            Ok(s.pvgMajTccompagnietransport(new List<clsTccompagnietransport> { new clsTccompagnietransport { LIBELLE_COMPAGNIETRANSPORT = nom, ID_AGENCE = agence, TELEPHONE_COMPAGNIETRANSPORT = "0101010101", EMAIL_COMPAGNIETRANSPORT = "t@r.ci", NOMREPRESENTANT_COMPAGNIETRANSPORT = "Kone", DATESAISIE_COMPAGNIETRANSPORT = "10/12/2026", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() } }));
+            var compagnie = Assert.Single(s.pvgListeTccompagnietransport(P(agence)));
+            Assert.Equal(nom, compagnie.LIBELLE_COMPAGNIETRANSPORT);
+            Assert.Equal("Kone", compagnie.NOMREPRESENTANT_COMPAGNIETRANSPORT);
+        }
+
+        // ---------- B4 users ----------
+
+        [Fact]
+        public void Tcutilisateurs_AddListAndLogin()
+        {
+            string agence = U(), login = U();
+            Ok(s.pvgMajTcutilisateurs(new List<clsTcutilisateurs> { new clsTcutilisateurs { ID_AGENCE = agence, NOMPRENOMS_UTILISATEUR = "Awa Traore", TELEPHONE_UTILISATEUR = "0505050505", EMAIL_UTILISATEUR = "awa@x.ci", LOGIN_UTILISATEUR = login, MOTDEPASSE_UTILISATEUR1 = "secret", UP_CODETCUTILISATEURSPRIFILE = "01", clsObjetEnvoi = Op() } }));
+            string id = Assert.Single(s.pvgListeTcutilisateurs(P(agence)), x => x.LOGIN_UTILISATEUR == login).ID_UTILISATEUR;
+
+            var connecte = Assert.Single(s.pvgLogin(P(login, "secret")));
+            Assert.Equal("TRUE", connecte.clsResultat.SL_RESULTAT);
+            Assert.Equal(id, connecte.ID_UTILISATEUR);
+            Assert.Equal("FALSE", Assert.Single(s.pvgLogin(P(login, "wrong"))).clsResultat.SL_RESULTAT);
+        }
+
+        // ---------- rules the jobs rest on ----------
+
+        [Fact]
+        public void MissingMandatoryFieldAnswersFalseWithTheFieldName()
+        {
+            var sansLibelle = s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { STATUT_PAYS = "A", clsObjetEnvoi = Op() } });
+            Assert.Equal("FALSE", sansLibelle.clsResultat.SL_RESULTAT);
+            Assert.Equal("Mandatory input !!! LIBELLE_PAYS", sansLibelle.clsResultat.SL_MESSAGE);
+
+            var changeSansCle = s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { LIBELLE_PAYS = "x", STATUT_PAYS = "A", clsObjetEnvoi = Op("1") } });
+            Assert.Equal("Mandatory input !!! ID_PAYS", changeSansCle.clsResultat.SL_MESSAGE);
+
+            var generique = s.pvgMajEtablissement(new List<clsEtablissement> { new clsEtablissement { clsObjetEnvoi = Op() } });
+            Assert.Equal("Mandatory input !!! ET_RAISONSOCIAL", generique.clsResultat.SL_MESSAGE);
+        }
+
+        [Fact]
+        public void MissingClsObjetEnvoiAnswersFalse()
+        {
+            Assert.Equal("Mandatory input !!! clsObjetEnvoi", s.pvgMajTcville(new List<clsTcville> { new clsTcville { LIBELLE_VILLE = "x", ID_PAYS = "1" } }).clsResultat.SL_MESSAGE);
+            var liste = Assert.Single(s.pvgListeTcpays(new List<clsObjetEnvoiListe> { new clsObjetEnvoiListe { OE_PARAM = new string[0] } }));
+            Assert.Equal("FALSE", liste.clsResultat.SL_RESULTAT);
+            Assert.Equal("Mandatory input !!! clsObjetEnvoi", liste.clsResultat.SL_MESSAGE);
+        }
+
+        [Fact]
+        public void FailingItemRollsBackTheWholeCall()
+        {
+            string nom = U();
+            var retour = s.pvgMajEtablissement(new List<clsEtablissement>
+            {
+                new clsEtablissement { ET_RAISONSOCIAL = nom, clsObjetEnvoi = Op() },
+                new clsEtablissement { ET_RAISONSOCIAL = nom, clsObjetEnvoi = Op("9") }
+            });
+            Assert.Equal("FALSE", retour.clsResultat.SL_RESULTAT);
+            Assert.DoesNotContain(s.pvgListeEtablissement(P()), x => x.ET_RAISONSOCIAL == nom);
+        }
+    }
+}
