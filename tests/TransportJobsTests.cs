@@ -224,6 +224,79 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("FALSE", Assert.Single(s.pvgLogin(P(login, "wrong"))).clsResultat.SL_RESULTAT);
         }
 
+        [Fact]
+        public void QrCodeOperateurAndQrCode_AddThenList()
+        {
+            string nom = U(), utilisateur = U();
+            Ok(s.pvgMajTcutilisateursqrcodeoperateur(new List<clsTcutilisateursqrcodeoperateur> { new clsTcutilisateursqrcodeoperateur { OP_NOMOPERATEURQRCODE = nom, clsObjetEnvoi = Op() } }));
+            string operateur = Assert.Single(s.pvgListeTcutilisateursqrcodeoperateur(P()), x => x.OP_NOMOPERATEURQRCODE == nom).OP_IDOPERATEURQRCODE;
+
+            Ok(s.pvgMajTcutilisateursqrcode(new List<clsTcutilisateursqrcode> { new clsTcutilisateursqrcode { ID_UTILISATEUR = utilisateur, QR_URLQRCODE = "q.png", QR_STATUTQRCODE = "A", OP_IDOPERATEURQRCODE = operateur, clsObjetEnvoi = Op() } }));
+            var qr = Assert.Single(s.pvgListeTcutilisateursqrcode(P(utilisateur)));
+            Assert.Equal("q.png", qr.QR_URLQRCODE);
+            Assert.Equal(operateur, qr.OP_IDOPERATEURQRCODE);
+        }
+
+        // ---------- tariffs, tracking devices, payments ----------
+
+        [Fact]
+        public void Tctarification_AddThenListByCommunes()
+        {
+            string depart = U();
+            Ok(s.pvgMajTctarification(new List<clsTctarification> { new clsTctarification { ID_COMMUNEDEPART = depart, ID_COMMUNEARRIVEE = "2", ID_MODELIVRAISON = "1", MONTANT = "12,5", clsObjetEnvoi = Op() } }));
+            var tarif = Assert.Single(s.pvgListeTctarification(P(depart, "2", "1")));
+            Assert.Equal(12.5, double.Parse(tarif.MONTANT, new System.Globalization.CultureInfo("fr-FR")));
+        }
+
+        [Fact]
+        public void Tcgpstracker_AddThenList()
+        {
+            string serie = U();
+            Ok(s.pvgMajTcgpstracker(new List<clsTcgpstracker> { new clsTcgpstracker { LIBELLEDEVICE = "Balise", NUMSERIE = serie, clsObjetEnvoi = Op() } }));
+            Assert.Single(s.pvgListeTcgpstracker(P()), x => x.NUMSERIE == serie && x.LIBELLEDEVICE == "Balise");
+        }
+
+        [Fact]
+        public void Cinetpay_AddThenListByCountry()
+        {
+            string pays = U();
+            Ok(s.pvgMajCinetpay(new List<clsCinetpay> { new clsCinetpay { CountryID = pays, apikey = "k", site_id = "s1", currency = "XOF", customer_country = "CI", customer_state = "AB", customer_zip_code = "00225", clsObjetEnvoi = Op() } }));
+            var cinetpay = Assert.Single(s.pvgListeCinetpay(P(pays)));
+            Assert.Equal("s1", cinetpay.site_id);
+            Assert.Equal("XOF", cinetpay.currency);
+        }
+
+        [Fact]
+        public void CinetpaySuccess_AddThenListByTransaction()
+        {
+            string transaction = U();
+            Ok(s.pvgMajCinetpaySuccess(new List<clsCinetpay_success> { new clsCinetpay_success { id_cinetrans = transaction, id_utilisateur = "1", montant = "1500", date_paiement = "10/12/2026", clsObjetEnvoi = Op() } }));
+            Assert.Equal("1500", Assert.Single(s.pvgListeCinetpaySuccess(P(transaction))).montant);
+        }
+
+        [Fact]
+        public void Tctransactionpaiement_AddThenListByTransfert()
+        {
+            string transfert = U();
+            Ok(s.pvgMajTctransactionpaiement(new List<clsTctransactionpaiement> { new clsTctransactionpaiement { ID_TRANSFERTS = transfert, ID_MOYENPAIEMENT = "1", ID_PLANCOMPTABLE = "1", ID_TYPESCHEMACOMPTABLE = "1", ID_UTILISATEUR = "1", LIBELLE_TRANSACTION = "Paiement", MONTANTDEBITTRANSACTION = "0", MONTANTCREDITTRANSACTION = "2500,5", NUMEROPIECETRANSACTION = "P1", NUMEROSEQUENCETRANSACTION = "1", REFTRANSACTION = "R1", STATUTTRANSACTION = "A", DATESAISIETRANSACTION = "10/12/2026", clsObjetEnvoi = Op() } }));
+            var paiement = Assert.Single(s.pvgListeTctransactionpaiement(P(transfert)));
+            Assert.Equal("Paiement", paiement.LIBELLE_TRANSACTION);
+            Assert.Equal(2500.5, double.Parse(paiement.MONTANTCREDITTRANSACTION, new System.Globalization.CultureInfo("fr-FR")));
+        }
+
+        // ---------- clients ----------
+
+        [Fact]
+        public void Tcclients_AddThenListAndTurnover()
+        {
+            string agence = U(), nom = U();
+            Ok(s.pvgMajTcclients(new List<clsTcclients> { new clsTcclients { CL_CODECLIENT = U(), ID_AGENCE = agence, CL_NOMPRENOMSCLIENT = nom, CL_EMAILCLIENT = "cl@x.ci", CL_TELEPHONECLIENT = "0606060606", CL_ADRESSECLIENT = "Cocody", ID_PAYS = "1", ID_VILLE = "1", ID_COMMUNE = "1", CL_DATESAISIE = "10/12/2026", CL_CODEPOSTALCLIENT = "00225", TY_CODETYPECLIENT = "01", ST_CODESTATUTCLIENT = "01", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() } }));
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcclients(P(agence, ""))).CL_NOMPRENOMSCLIENT);
+            var ca = Assert.Single(s.pvgListeTcclientsPlusChiffreAffaire(P(agence, "")));
+            Assert.Equal(nom, ca.CL_NOMPRENOMSCLIENT);
+            Assert.Equal("0", ca.NOMBREEXPEDITION);
+        }
+
         // ---------- rules the jobs rest on ----------
 
         [Fact]
