@@ -202,15 +202,18 @@ namespace GarbeRix.WCF.Tests
         };
 
         [Fact]
-        public void OrderHeaderWithDetailsMakesTheProductTrend()
+        public void OrderHeaderWithDetailsAndPaymentMakesTheProductTrend()
         {
             string c = new Random().Next(100000, 999999).ToString(), m = new Random().Next(100000, 999999).ToString();
             var p = Produit(m, SousCategorie(Categorie(U()), U()), "1000");
             var commande = Commande(c, "2");
             commande.clsOrderdetailtables[0].ProductDetailID = S.pvgListeProductDetail(P(p.ProductHeaderID)).Single().ProductDetailID;
-            Vrai(S.pvgMajOrderHeader(L(commande)));
+            commande.clsCinetpay_transactions = new clsCinetpay_transactions { id_cinetpay = "1", id_utilisateur = c, montant = "2000.5", payment_token = "tok", created_at = "10/12/2026 10:00:00", clsObjetEnvoi = Op() };
+            var r = S.pvgMajOrderHeader(L(commande));
+            Vrai(r);
             var o = S.pvgListeOrderHeader(P(c)).Single();
             Assert.Equal("2", S.pvgListeOrderDetail(P(o.OrderHeaderID)).Single().Quantity);
+            Assert.Equal("tok", S.pvgListeCinetpayTransactions(P(r.transaction_id)).Single().payment_token);
             Assert.Equal(p.ProductHeaderID, S.pvgListeProductHeaderTendances(P(m)).Single().ProductHeaderID);
         }
 
@@ -252,6 +255,32 @@ namespace GarbeRix.WCF.Tests
         {
             var u = Utilisateur("bon");
             Assert.Equal("FALSE", S.pvgLogin(P(u.UserName, "mauvais")).Single().clsResultat.SL_RESULTAT);
+        }
+
+
+        // ---- Cinetpay ----
+        [Fact]
+        public void Cinetpay()
+        {
+            string pays = new Random().Next(100000, 999999).ToString();
+            Vrai(S.pvgMajCinetpay(L(new clsCinetpay { id_cinetpay = pays, CountryID = pays, apikey = "K", site_id = "S", currency = "XOF", customer_country = "CI", customer_state = "AB", customer_zip_code = "00225", clsObjetEnvoi = Op() })));
+            Assert.Equal("XOF", S.pvgListeCinetpay(P(pays)).Single().currency);
+        }
+
+        [Fact]
+        public void CinetpaySuccess()
+        {
+            string trans = new Random().Next(100000, 999999).ToString();
+            Vrai(S.pvgMajCinetpaySuccess(L(new clsCinetpay_success { id_cinetrans = trans, id_utilisateur = "1", montant = "2000", id_transaction = U(), moyen_paiement = "OM", id_operateur = "1", date_paiement = "10/12/2026", clsObjetEnvoi = Op() })));
+            Assert.Equal("OM", S.pvgListeCinetpaySuccess(P(trans)).Single().moyen_paiement);
+        }
+
+        [Fact]
+        public void CinetpayTransactions()
+        {
+            var r = S.pvgMajCinetpayTransactions(L(new clsCinetpay_transactions { ID_TYPESCHEMACOMPTABLE = "1", id_cinetpay = "1", id_utilisateur = "1", transaction_id = "ignored", montant = "2000", payment_token = "tok", payment_url = "http://pay", statuss = "PENDING", code = "201", messagess = "m", payment_method = "OM", created_at = "10/12/2026 10:00:00", operator_id = "1", api_response_id = "1", cel_phone_num = "0700", clsObjetEnvoi = Op() }));
+            Vrai(r);
+            Assert.Equal("tok", S.pvgListeCinetpayTransactions(P(r.transaction_id)).Single().payment_token);
         }
 
         // ---- rules and error paths ----
