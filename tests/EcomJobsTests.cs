@@ -192,6 +192,27 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("r.png", S.pvgListeCustomerReviewImage(P(r.CustomerReviewID)).Single().ImagePath);
         }
 
+
+        [Fact]
+        public void ProductImageFeatureAndTag()
+        {
+            string ph = new Random().Next(100000, 999999).ToString();
+            Vrai(S.pvgMajProductHeaderImage(L(new clsProductheaderimagetable { ProductHeaderID = ph, ProductHeaderImageUrlImage = "i.png", clsObjetEnvoi = Op() })));
+            Assert.Equal("i.png", S.pvgListeProductHeaderImage(P(ph)).Single().ProductHeaderImageUrlImage);
+            Vrai(S.pvgMajProductFeature(L(new clsProductfeaturetable { ProductHeaderID = ph, ProductFeature = "waterproof", CreatedBy_UserID = "1", UpdatedBy_UserID = "1", StatusID = "1", clsObjetEnvoi = Op() })));
+            Assert.Equal("waterproof", S.pvgListeProductFeature(P(ph)).Single().ProductFeature);
+            Vrai(S.pvgMajProductTag(L(new clsProducttagtable { ProductHeaderID = ph, TagID = "5", StatusID = "1", clsObjetEnvoi = Op() })));
+            Assert.Equal("5", S.pvgListeProductTag(P(ph)).Single().TagID);
+        }
+
+        [Fact]
+        public void PasswordRecovery()
+        {
+            string code = U();
+            Vrai(S.pvgMajPasswordRecovery(L(new clsPasswordrecoverytable { UserID = "1", RecoveryCode = code, RecoveryCodeExpiryDateTime = "10/12/2026 12:00:00", RecoveryStatus = "1", OldPassword = "old", clsObjetEnvoi = Op() })));
+            Assert.Contains(S.pvgListePasswordRecovery(P("")), x => x.RecoveryCode == code);
+        }
+
         // ---- orders ----
         private static clsOrderheadertable Commande(string vppClient, string vppQuantite) => new clsOrderheadertable
         {
