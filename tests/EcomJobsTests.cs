@@ -264,11 +264,11 @@ namespace GarbeRix.WCF.Tests
         }
 
         [Fact]
-        public void OrderWithABadDetailAnswersFalse()
+        public void OrderWithABadDetailLeavesNothing()
         {
             string c = new Random().Next(100000, 999999).ToString();
             Assert.Equal("FALSE", S.pvgMajOrderHeader(L(Commande(c, "deux"))).clsResultat.SL_RESULTAT);
-            // The header stays behind (fault reported, assert left out): S.pvgListeOrderHeader(P(c)) should answer "No items found !!!".
+            Assert.Equal("No items found !!!", S.pvgListeOrderHeader(P(c)).Single().clsResultat.SL_MESSAGE);
         }
 
         [Fact]

@@ -371,6 +371,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                objRetour.OR_BOOLEEN = false;
                 clsOrderheadertable objReturn = new clsOrderheadertable();
                 objReturn.clsResultat = new clsResultat();
                 objReturn.clsResultat.SL_RESULTAT = "FALSE";
