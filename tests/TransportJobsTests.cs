@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GarbeRix.DTO;
 using GarbeRix.DTO.Common;
 using Xunit;
@@ -297,6 +298,222 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("0", ca.NOMBREEXPEDITION);
         }
 
+        // ---------- transfers ----------
+
+        // The statuses the flows and the dashboard know: 01 waiting, 02 in transit, 03 delivered.
+        private void Statuts()
+        {
+            foreach (string code in new[] { "01", "02", "03" })
+                if (s.pvgListeTctransfertstatut(P(code))[0].clsResultat.SL_RESULTAT != "TRUE")
+                    Ok(s.pvgMajTctransfertstatut(new List<clsTctransfertstatut> { new clsTctransfertstatut { ST_CODESTATUTTRANSFERT = code, ST_LIBELLESTATUTTRANSFERT = "Statut " + code, clsObjetEnvoi = Op() } }));
+        }
+
+        private static clsTctransferts Transfert(string vppAgence, string vppStatut, string vppCout = "5000") => new clsTctransferts
+        {
+            ID_TRANSFERTS = "", ID_DEVICE = "1", ID_AGENCE = vppAgence, NOMPRENOMSEXPEDITEUR = "Yao Kouassi", TELEPHONEEXPEDITEUR = "0701020304", EMAILEXPEDITEUR = "",
+            ID_TYPEPIECEEXPEDITEUR = "1", NOMPRENOMSDESTINATAIRE = "Awa Kone", TELEPHONEDESTINATAIRE = "0505050505", ID_TYPEPIECEDESTINATAIRE = "1", CODETRACKING = U(),
+            ID_MODELIVRAISON = "1", DATE_SAISIETRANSFERT = "10/12/2026", DATE_DEPARTTRANSFERT = "11/12/2026", DATE_ARRIVEETRANSFERT = "14/12/2026", DATE_RETRAITTRANSFERT = "15/12/2026",
+            STATUT_TRANSFERT = "A", ID_COMMUNEDEPART = "1", ID_COMMUNEARRIVEE = "2", ADRESSE_DEPART = "Abidjan", ADRESSE_LIVRAISON = "Bouake", ID_TRANSPORTEUR = "1",
+            POIDSCOLIS = "2,5", LONGUEUR = "40", LARGEUR = "30", HAUTEUR = "20", VOLUMECOLIS = "0,024", COUT_TRANSFERT = vppCout, ID_UTILISATEUR = "1", CL_IDCLIENT = "1",
+            COMMENTAIRE_LIVRAISON = "Fragile", REFERENCE_TRANSFERT = U(), ST_CODESTATUTTRANSFERT = vppStatut, clsObjetEnvoi = Op()
+        };
+
+        // Adds the transfer through pvgMajTctransferts and gives it back as listed, with its ID.
+        private clsTctransferts Ajoute(clsTctransferts vppTransfert)
+        {
+            Ok(s.pvgMajTctransferts(new List<clsTctransferts> { vppTransfert }));
+            return Assert.Single(s.pvgListeTctransferts(P(vppTransfert.ID_AGENCE, "")), x => x.CODETRACKING == vppTransfert.CODETRACKING);
+        }
+
+        private clsTcsuivietransfert Suivi(string vppTransfert, string vppStatut, string vppDate, string vppCommune = "1") => Ok(s.pvgMajTcsuivietransfert(new List<clsTcsuivietransfert> { new clsTcsuivietransfert {
+            ID_TRANSFERTS = vppTransfert, ID_AGENCE = "1", ID_DEVICE = "1", LONGITUDE = "-4,0083", LATITUDE = "5,3599", TIMESTAMP = "1796900000", DATESAISIE = vppDate,
+            ST_CODESTATUTSUIVIETRANSFERT = vppStatut, ID_COMMUNE = vppCommune, clsObjetEnvoi = Op() } }));
+
+        // The messages the local mail server received for an address.
+        private static int Courriers(string vppAdresse)
+        {
+            string dossier = System.IO.Path.Combine(System.Configuration.ConfigurationManager.AppSettings["DossierCourrierTests"], "new");
+            return System.IO.Directory.Exists(dossier) ? System.IO.Directory.GetFiles(dossier).Count(f => System.IO.File.ReadAllText(f).Contains("To: " + vppAdresse)) : 0;
+        }
+
+        [Fact]
+        public void Tctransferts_StatusAfterEachStep()
+        {
+            Statuts();
+            string agence = U(), mailClient = U() + "@client.local", mailExpediteur = U() + "@client.local";
+            Ok(s.pvgMajTcclients(new List<clsTcclients> { new clsTcclients { CL_CODECLIENT = U(), ID_AGENCE = agence, CL_NOMPRENOMSCLIENT = "Yao Kouassi", CL_EMAILCLIENT = mailClient, CL_TELEPHONECLIENT = "0701020304", CL_ADRESSECLIENT = "Cocody", ID_PAYS = "1", ID_VILLE = "1", ID_COMMUNE = "1", CL_DATESAISIE = "10/12/2026", CL_CODEPOSTALCLIENT = "00225", TY_CODETYPECLIENT = "01", ST_CODESTATUTCLIENT = "01", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() } }));
+            var envoi = Transfert(agence, "01");
+            envoi.CL_IDCLIENT = Assert.Single(s.pvgListeTcclients(P(agence, ""))).CL_IDCLIENT;
+
+            var ajoute = Ajoute(envoi);
+            Assert.Equal("01", ajoute.ST_CODESTATUTTRANSFERT);
+            Assert.Equal(mailClient, ajoute.CL_EMAILCLIENT);
+            Assert.Equal(5000, double.Parse(ajoute.COUT_TRANSFERT, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal(2.5, double.Parse(ajoute.POIDSCOLIS, new System.Globalization.CultureInfo("fr-FR")));
+
+            envoi.ID_TRANSFERTS = ajoute.ID_TRANSFERTS; envoi.ST_CODESTATUTTRANSFERT = "02"; envoi.clsObjetEnvoi = Op("1");
+            Ok(s.pvgMajTctransfertsSimplifier(new List<clsTctransferts> { envoi }));
+            Assert.Equal("02", Assert.Single(s.pvgListeTctransferts(P(agence, ajoute.ID_TRANSFERTS))).ST_CODESTATUTTRANSFERT);
+            Assert.Equal(1, Courriers(mailClient));
+
+            envoi.ST_CODESTATUTTRANSFERT = "03"; envoi.TELEPHONEEXPEDITEUR = "0799999999"; envoi.EMAILEXPEDITEUR = mailExpediteur;
+            Ok(s.pvgMajTctransfertsSimplifierValidationExpeditionsLivraison(new List<clsTctransferts> { envoi }));
+            var livre = Assert.Single(s.pvgListeTctransferts(P(agence, ajoute.ID_TRANSFERTS)));
+            Assert.Equal("03", livre.ST_CODESTATUTTRANSFERT);
+            Assert.Equal(mailExpediteur, livre.CL_EMAILCLIENT);
+            Assert.Equal(1, Courriers(mailExpediteur));
+        }
+
+        [Fact]
+        public void FactureAPayer_ListsTheTransferUntilItIsPaid()
+        {
+            var transfert = Ajoute(Transfert(U(), "01", "7500,5"));
+            var facture = Assert.Single(s.pvgChargerDansDataSetFactureAPayer(P(transfert.REFERENCE_TRANSFERT)));
+            Assert.Equal(transfert.ID_TRANSFERTS, facture.ID_TRANSFERTS);
+            Assert.EndsWith("paiement?reference=" + transfert.REFERENCE_TRANSFERT, facture.URL_PAYEMENT);
+
+            Ok(s.pvgMajTctransactionpaiement(new List<clsTctransactionpaiement> { new clsTctransactionpaiement { ID_TRANSFERTS = transfert.ID_TRANSFERTS, ID_MOYENPAIEMENT = "1", ID_PLANCOMPTABLE = "1", ID_TYPESCHEMACOMPTABLE = "1", ID_UTILISATEUR = "1", LIBELLE_TRANSACTION = "Paiement", MONTANTDEBITTRANSACTION = "0", MONTANTCREDITTRANSACTION = "7500,5", NUMEROPIECETRANSACTION = "P1", NUMEROSEQUENCETRANSACTION = "1", REFTRANSACTION = "R1", STATUTTRANSACTION = "A", DATESAISIETRANSACTION = "10/12/2026", clsObjetEnvoi = Op() } }));
+            Assert.Equal("FALSE", Assert.Single(s.pvgChargerDansDataSetFactureAPayer(P(transfert.REFERENCE_TRANSFERT))).clsResultat.SL_RESULTAT);
+        }
+
+        [Fact]
+        public void TctransfertsCombo_ListsByAgence()
+        {
+            var transfert = Ajoute(Transfert(U(), "01"));
+            var combo = Assert.Single(s.pvgListeTctransfertsCombo(P(transfert.ID_AGENCE)));
+            Assert.Equal(transfert.ID_TRANSFERTS, combo.ID_TRANSFERTS);
+            Assert.Equal("Yao Kouassi", combo.NOMPRENOMSEXPEDITEUR);
+        }
+
+        [Fact]
+        public void Tctransfertsdemande_AddThenListByAgence()
+        {
+            string agence = U();
+            Ok(s.pvgMajTctransfertsdemande(new List<clsTctransfertsdemande> { new clsTctransfertsdemande {
+                ID_TRANSFERTSDEMANDE = "", ID_AGENCE = agence, NOMPRENOMSEXPEDITEUR = "Yao Kouassi", TELEPHONEEXPEDITEUR = "0701020304", EMAILEXPEDITEUR = U() + "@client.local",
+                NOMPRENOMSDESTINATAIRE = "Awa Kone", TELEPHONEDESTINATAIRE = "0505050505", DATE_SAISIETRANSFERTSDEMANDE = "10/12/2026", ADRESSE_LIVRAISON = "Bouake", ADRESSE_DEPART = "Abidjan",
+                TYPEDECOLIS = "Carton", NBRECOLOIS = "3", POIDSCOLIS = "12,5", LONGUEUR = "40", LARGEUR = "", HAUTEUR = "", VOLUMECOLIS = "", COMMENTAIRE_SPECIAL = "Fragile", clsObjetEnvoi = Op() } }));
+            var demande = Assert.Single(s.pvgListeTctransfertsdemande(P(agence, "")));
+            Assert.Equal("Carton", demande.TYPEDECOLIS);
+            Assert.Equal("3", demande.NBRECOLOIS);
+            Assert.Equal(12.5, double.Parse(demande.POIDSCOLIS, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal("40", demande.LONGUEUR);
+            Assert.Equal("0", demande.VOLUMECOLIS);
+            Assert.Equal("10/12/2026", demande.DATE_SAISIETRANSFERTSDEMANDE);
+        }
+
+        [Fact]
+        public void Tcsuivietransfert_AddThenListByTransfert()
+        {
+            string transfert = U();
+            Suivi(transfert, "02", "12/12/2026");
+            var suivi = Assert.Single(s.pvgListeTcsuivietransfert(P(transfert)));
+            Assert.Equal("02", suivi.ST_CODESTATUTSUIVIETRANSFERT);
+            Assert.Equal("5,3599", suivi.LATITUDE);
+            Assert.Equal("12/12/2026", suivi.DATESAISIE);
+        }
+
+        [Fact]
+        public void ComboTransfertSuivieStatus_NumbersTheStatusesInCodeOrder()
+        {
+            Statuts();
+            var statuts = s.pvgChargerDansDataSetPourComboTransfertSuivieStatus(P());
+            Assert.Equal(new[] { "1", "2", "3" }, new[] { "01", "02", "03" }.Select(c => Assert.Single(statuts, x => x.ST_CODESTATUTSUIVIETRANSFERT == c).ST_NUMEROORDRE));
+            Assert.Equal(Assert.Single(s.pvgListeTctransfertstatut(P("02"))).ST_LIBELLESTATUTTRANSFERT, statuts.Single(x => x.ST_CODESTATUTSUIVIETRANSFERT == "02").ST_LIBELLESTATUTSUIVIETRANSFERT);
+        }
+
+        // ---------- GPS tracking ----------
+
+        [Fact]
+        public void Tracking_MarksTheStatusesTheTransferReached()
+        {
+            Statuts();
+            var transfert = Ajoute(Transfert(U(), "02"));
+            var etapes = s.pvgChargerDansDataSetTracking(P(transfert.CODETRACKING));
+            Assert.Equal(new[] { "TRUE", "TRUE", "FALSE" }, new[] { "01", "02", "03" }.Select(c => Assert.Single(etapes, x => x.ST_CODESTATUTTRANSFERT == c).ST_STATUT));
+        }
+
+        [Fact]
+        public void TrackingHistorique_InTimeOrder()
+        {
+            Statuts();
+            string ville = U(), commune = U();
+            Ok(s.pvgMajTccommune(new List<clsTccommune> { new clsTccommune { ID_VILLE = ville, LIBELLE_COMMUNE = commune, clsObjetEnvoi = Op() } }));
+            string idCommune = Assert.Single(s.pvgListeTccommune(P(ville))).ID_COMMUNE;
+            var transfert = Ajoute(Transfert(U(), "02"));
+            Suivi(transfert.ID_TRANSFERTS, "02", "13/12/2026", idCommune);
+            Suivi(transfert.ID_TRANSFERTS, "01", "11/12/2026", idCommune);
+
+            var historique = s.pvgChargerDansDataSetTrackingHistorique(P(transfert.CODETRACKING));
+            Assert.Equal(new[] { "11/12/2026", "13/12/2026" }, historique.Select(h => h.DATESAISIE));
+            Assert.Equal(Assert.Single(s.pvgListeTctransfertstatut(P("01"))).ST_LIBELLESTATUTTRANSFERT, historique[0].ST_LIBELLESTATUTSUIVIETRANSFERT);
+            Assert.Equal(commune, historique[1].LIBELLE_COMMUNE);
+            Assert.Equal(new DateTime(2026, 12, 14), historique[1].DATE_LIVRAISON_PREVUE_TRANSFERT);
+        }
+
+        // ---------- carriers ----------
+
+        [Fact]
+        public void Tctransporteur_AddWithZonesAndVehicleTypesThenList()
+        {
+            string zone = U(), vehicule = U(), agence = U();
+            Ok(s.pvgMajTczones(new List<clsTczones> { new clsTczones { LIBELLE_ZONE = zone, clsObjetEnvoi = Op() } }));
+            Ok(s.pvgMajTctypevehicule(new List<clsTctypevehicule> { new clsTctypevehicule { LIBELLE_TYPEVEHICULE = vehicule, clsObjetEnvoi = Op() } }));
+            string codeZone = s.pvgListeTczones(P()).Single(x => x.LIBELLE_ZONE == zone).CODE_ZONE;
+            string codeVehicule = s.pvgListeTctypevehicule(P()).Single(x => x.LIBELLE_TYPEVEHICULE == vehicule).CODE_TYPEVEHICULE;
+
+            Ok(s.pvgMajTctransporteur(new List<clsTctransporteur> { new clsTctransporteur {
+                ID_TRANSPORTEUR = "", NOMPRENOMS_TRANSPORTEUR = "Koffi Yao", ID_AGENCE = agence, ID_COMPAGNIETRANSPORT = "1", TELEPHONE_TRANSPORTEUR = "0102030405",
+                MATRICULEVEHICULE_TRANSPORTEUR = "1234AB01", DATESAISIE_TRANSPORTEUR = "10/12/2026", ID_TYPEPIECE = "1", NUMEROPIECE_TRANSPORTEUR = "CNI1", ID_UTILISATEUR = "1",
+                SIRET_TRANSPORTEUR = "S1", ADRESSE_TRANSPORTEUR = "Yopougon", EMAIL_TRANSPORTEUR = "k@y.ci", CONTACTNOM_TRANSPORTEUR = "Kone", CONTACTTELEPHONE_TRANSPORTEUR = "0707070707",
+                VOLUMEMAX_TRANSPORTEUR = "12,5", POIDSMAX_TRANSPORTEUR = "3500", ST_CODESTATUTCLIENT = "01",
+                clsTctransporteurzoness = new List<clsTctransporteurzones> { new clsTctransporteurzones { CODE_ZONE = codeZone } },
+                clsTctransporteurtypevehicules = new List<clsTctransporteurtypevehicule> { new clsTctransporteurtypevehicule { CODE_TYPEVEHICULE = codeVehicule } },
+                clsObjetEnvoi = Op() } }));
+
+            var transporteur = Assert.Single(s.pvgListeTctransporteur(P(agence)));
+            Assert.Equal("Koffi Yao", transporteur.NOMPRENOMS_TRANSPORTEUR);
+            Assert.Equal(12.5, double.Parse(transporteur.VOLUMEMAX_TRANSPORTEUR, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal(zone, Assert.Single(transporteur.clsTctransporteurzoness).LIBELLE_ZONE);
+            Assert.Equal(vehicule, Assert.Single(transporteur.clsTctransporteurtypevehicules).LIBELLE_TYPEVEHICULE);
+        }
+
+        // ---------- admin dashboard ----------
+
+        [Fact]
+        public void TableaudeBordAdmin_CountsTheAgencyTransfers()
+        {
+            string agence = U();
+            Ajoute(Transfert(agence, "01", "1000"));
+            Ajoute(Transfert(agence, "02", "2000"));
+            Suivi(Ajoute(Transfert(agence, "03", "3000,5")).ID_TRANSFERTS, "03", "14/12/2026");
+            Suivi(Ajoute(Transfert(agence, "03", "4000")).ID_TRANSFERTS, "03", "16/12/2026");
+
+            var envoi = new clsObjetEnvoiListe { clsObjetEnvoi = new clsObjetEnvoi { TYPEOPERATION = "0", OE_PARAM = new[] { agence } } };
+            var tableau = Ok(Assert.Single(s.pvgTableaudeBordAdmin(new List<clsObjetEnvoiListe> { envoi })));
+            Assert.Equal("1", tableau.COLISENATTENTE);
+            Assert.Equal("1", tableau.COLISENTRANSIT);
+            Assert.Equal("2", tableau.COLISLIVRES);
+            Assert.Equal(10000.5, double.Parse(tableau.CHIFFREAFFAIRES, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal("50", tableau.TAUX_DE_LIVRAISON_A_TEMPS);
+            Assert.Equal(4, tableau.clsTcTableaudebordAdminExpeditionss.Count);
+        }
+
+        // ---------- Cinetpay transactions ----------
+
+        [Fact]
+        public void CinetpayTransactions_AddThenListByTransactionId()
+        {
+            string transfert = U();
+            var retour = Ok(s.pvgMajCinetpayTransactions(new List<clsCinetpay_transactions> { new clsCinetpay_transactions {
+                id_cinetpay = "1", id_utilisateur = "1", ID_TRANSFERTS = transfert, montant = "2500.5", transaction_id = "x", payment_token = "tok", payment_url = "http://pay/1",
+                statuss = "PENDING", code = "201", messagess = "CREATED", payment_method = "MOBILE_MONEY", created_at = "10/12/2026", operator_id = "OM", api_response_id = "a1",
+                cel_phone_num = "0701020304", ID_TYPESCHEMACOMPTABLE = "1", clsObjetEnvoi = Op() } }));
+            var transaction = Assert.Single(s.pvgListeCinetpayTransactions(P(retour.transaction_id)));
+            Assert.Equal("PENDING", transaction.statuss);
+            Assert.Equal(2500.5, double.Parse(transaction.montant, new System.Globalization.CultureInfo("fr-FR")));
+        }
+
         // ---------- rules the jobs rest on ----------
 
         [Fact]
@@ -333,6 +550,18 @@ namespace GarbeRix.WCF.Tests
             });
             Assert.Equal("FALSE", retour.clsResultat.SL_RESULTAT);
             Assert.DoesNotContain(s.pvgListeEtablissement(P()), x => x.ET_RAISONSOCIAL == nom);
+        }
+
+        [Fact]
+        public void TransfertValidation_FailingTransferLeavesNoClientBehind()
+        {
+            var transfert = Transfert(U(), "01");
+            transfert.EMAILEXPEDITEUR = U() + "@client.local";
+            transfert.POIDSCOLIS = "lourd";
+            Assert.Equal("FALSE", s.pvgMajTctransfertsSimplifierValidationExpeditionsLivraison(new List<clsTctransferts> { transfert }).clsResultat.SL_RESULTAT);
+            Assert.Equal("FALSE", Assert.Single(s.pvgListeTcclients(P(transfert.ID_AGENCE, ""))).clsResultat.SL_RESULTAT);
+            Assert.Equal("FALSE", Assert.Single(s.pvgListeTctransferts(P(transfert.ID_AGENCE, ""))).clsResultat.SL_RESULTAT);
+            Assert.Equal(0, Courriers(transfert.EMAILEXPEDITEUR));
         }
     }
 }
