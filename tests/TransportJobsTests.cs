@@ -553,6 +553,15 @@ namespace GarbeRix.WCF.Tests
         }
 
         [Fact]
+        public void Tctransferts_FailingPaymentLeavesNoTransfer()
+        {
+            var transfert = Transfert(U(), "01");
+            transfert.clsCinetpay_transactions = new clsCinetpay_transactions { montant = "100", created_at = "pas une date", clsObjetEnvoi = Op() };
+            Assert.Equal("FALSE", s.pvgMajTctransferts(new List<clsTctransferts> { transfert }).clsResultat.SL_RESULTAT);
+            Assert.Equal("No items found !!!", Assert.Single(s.pvgListeTctransferts(P(transfert.ID_AGENCE, ""))).clsResultat.SL_MESSAGE);
+        }
+
+        [Fact]
         public void TransfertValidation_FailingTransferLeavesNoClientBehind()
         {
             var transfert = Transfert(U(), "01");

@@ -473,6 +473,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception EX)
             {
+                vlRetour.OR_BOOLEEN = false;
                 clsTctransferts vlTctransfertsE = new clsTctransferts();
                 vlTctransfertsE.clsResultat = new clsResultat();
                 vlTctransfertsE.clsResultat.SL_RESULTAT = "FALSE";
