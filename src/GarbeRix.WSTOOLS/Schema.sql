@@ -26,6 +26,7 @@ CREATE TABLE Transaction_scheme (ts_Id_transaction_scheme INTEGER PRIMARY KEY AU
 CREATE TABLE Transaction_scheme_type (ID_TYPESCHEMACOMPTABLE INTEGER PRIMARY KEY AUTOINCREMENT, tt_abbreviation TEXT, tt_label_transaction_scheme_type TEXT);
 CREATE TABLE Unittable (UnitID INTEGER PRIMARY KEY AUTOINCREMENT, UnitTitle TEXT);
 CREATE TABLE UserProfil (UserProfilID INTEGER PRIMARY KEY AUTOINCREMENT, UserProfilLabel TEXT);
+INSERT INTO UserProfil (UserProfilLabel) VALUES ('Administrator'), ('Customer');
 CREATE TABLE Userstatustable (UserStatusID INTEGER PRIMARY KEY AUTOINCREMENT, UserStatus TEXT);
 CREATE TABLE Usertypetable (UserTypeID INTEGER PRIMARY KEY AUTOINCREMENT, UserType TEXT);
 
