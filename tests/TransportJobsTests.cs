@@ -34,6 +34,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajEtablissement(new List<clsEtablissement> { new clsEtablissement { ET_RAISONSOCIAL = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeEtablissement(P()), x => x.ET_RAISONSOCIAL == nom && x.ET_CODEETABLISSEMENT != "");
+            Assert.Single(s.pvgListeEtablissementCombo(P()), x => x.ET_RAISONSOCIAL == nom);
         }
 
         [Fact]
@@ -42,6 +43,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U(), etab = U();
             Ok(s.pvgMajAntenne(new List<clsAntenne> { new clsAntenne { AN_LIBELLEANTENNE = nom, ET_CODEETABLISSEMENT = etab, clsObjetEnvoi = Op() } }));
             Assert.Equal(nom, Assert.Single(s.pvgListeAntenne(P(etab))).AN_LIBELLEANTENNE);
+            Assert.Equal(nom, Assert.Single(s.pvgListeAntenneCombo(P(etab))).AN_LIBELLEANTENNE);
         }
 
         [Fact]
@@ -50,6 +52,7 @@ namespace GarbeRix.WCF.Tests
             string code = "X" + U();
             Ok(s.pvgMajExercice(new List<clsExercice> { new clsExercice { EX_EXERCICE = code, EX_DATEDEBUT = "01/01/2031", EX_DATEFIN = "31/12/2031", EX_STATUT = "O", clsObjetEnvoi = Op() } }));
             Assert.Equal("O", Assert.Single(s.pvgListeExercice(P(code))).EX_STATUT);
+            Assert.Single(s.pvgListeExerciceCombo(P()), x => x.EX_EXERCICE == code && x.EX_STATUT == "O");
         }
 
         [Fact]
@@ -58,6 +61,7 @@ namespace GarbeRix.WCF.Tests
             string antenne = U();
             Ok(s.pvgMajJourneeTravail(new List<clsJourneetravail> { new clsJourneetravail { AN_CODEANTENNE = antenne, JT_DATEJOURNEETRAVAIL = "15/03/2026", JT_STATUT = "O", AG_CODEAGENT = "1", clsObjetEnvoi = Op() } }));
             Assert.Equal("O", Assert.Single(s.pvgListeJourneeTravail(P(antenne, ""))).JT_STATUT);
+            Assert.Equal("O", Assert.Single(s.pvgListeJourneeTravailCombo(P(antenne, ""))).JT_STATUT);
         }
 
         [Fact]
@@ -66,6 +70,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTcsociete(new List<clsTcsociete> { new clsTcsociete { LIBELLE_SOCIETE = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTcsociete(P()), x => x.LIBELLE_SOCIETE == nom);
+            Assert.Single(s.pvgListeTcsocieteCombo(P()), x => x.LIBELLE_SOCIETE == nom);
         }
 
         [Fact]
@@ -76,6 +81,7 @@ namespace GarbeRix.WCF.Tests
             var agence = Assert.Single(s.pvgListeTcagence(P(societe)));
             Assert.Equal(nom, agence.LIBELLE_AGENCE);
             Assert.Equal("a@b.ci", agence.EMAIL_AGENCE);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcagenceCombo(P(societe))).LIBELLE_AGENCE);
         }
 
         [Fact]
@@ -84,6 +90,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTcpays(new List<clsTcpays> { new clsTcpays { LIBELLE_PAYS = nom, STATUT_PAYS = "A", clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTcpays(P()), x => x.LIBELLE_PAYS == nom && x.STATUT_PAYS == "A");
+            Assert.Single(s.pvgListeTcpaysCombo(P()), x => x.LIBELLE_PAYS == nom);
         }
 
         [Fact]
@@ -108,6 +115,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U(), pays = U();
             Ok(s.pvgMajTcville(new List<clsTcville> { new clsTcville { ID_PAYS = pays, LIBELLE_VILLE = nom, clsObjetEnvoi = Op() } }));
             Assert.Equal(nom, Assert.Single(s.pvgListeTcville(P(pays))).LIBELLE_VILLE);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcvilleCombo(P(pays))).LIBELLE_VILLE);
         }
 
         [Fact]
@@ -116,6 +124,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U(), ville = U();
             Ok(s.pvgMajTccommune(new List<clsTccommune> { new clsTccommune { ID_VILLE = ville, LIBELLE_COMMUNE = nom, clsObjetEnvoi = Op() } }));
             Assert.Equal(nom, Assert.Single(s.pvgListeTccommune(P(ville))).LIBELLE_COMMUNE);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTccommuneCombo(P(ville))).LIBELLE_COMMUNE);
         }
 
         [Fact]
@@ -124,6 +133,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTctypepiece(new List<clsTctypepiece> { new clsTctypepiece { LIBELLE_TYPEPIECE = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTctypepiece(P()), x => x.LIBELLE_TYPEPIECE == nom);
+            Assert.Single(s.pvgListeTctypepieceCombo(P()), x => x.LIBELLE_TYPEPIECE == nom);
         }
 
         [Fact]
@@ -132,6 +142,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTcmodelivraison(new List<clsTcmodelivraison> { new clsTcmodelivraison { LIBELLE_MODELIVRAISON = nom, STATUT_MODELIVRAISON = "A", clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTcmodelivraison(P()), x => x.LIBELLE_MODELIVRAISON == nom && x.STATUT_MODELIVRAISON == "A");
+            Assert.Single(s.pvgListeTcmodelivraisonCombo(P()), x => x.LIBELLE_MODELIVRAISON == nom);
         }
 
         [Fact]
@@ -140,6 +151,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTcmoyenpaiement(new List<clsTcmoyenpaiement> { new clsTcmoyenpaiement { LIBELLE_MOYENPAIEMENT = nom, STATUT_MOYENPAIEMENT = "A", clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTcmoyenpaiement(P()), x => x.LIBELLE_MOYENPAIEMENT == nom && x.STATUT_MOYENPAIEMENT == "A");
+            Assert.Single(s.pvgListeTcmoyenpaiementCombo(P()), x => x.LIBELLE_MOYENPAIEMENT == nom);
         }
 
         [Fact]
@@ -148,6 +160,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTccontacte(new List<clsTccontacte> { new clsTccontacte { CT_NOMETPRENOMS = nom, CT_EMAIL = "c@d.ci", CT_TELEPHONE = "0707070707", CT_MESSAGE = "Bonjour", CT_DATESAISIE = "10/12/2026", CT_PUBLIER = "O", clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTccontacte(P()), x => x.CT_NOMETPRENOMS == nom && x.CT_MESSAGE == "Bonjour");
+            Assert.Single(s.pvgListeTccontacteCombo(P()), x => x.CT_NOMETPRENOMS == nom);
         }
 
         [Fact]
@@ -158,6 +171,7 @@ namespace GarbeRix.WCF.Tests
             var compte = Assert.Single(s.pvgListeTcplancomptable(P(societe)));
             Assert.Equal(nom, compte.LIBELLE_PLANCOMPTABLE);
             Assert.Equal("411000", compte.NUMCOMPTE_PLANCOMPTABLE);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcplancomptableCombo(P(societe))).LIBELLE_PLANCOMPTABLE);
         }
 
         [Fact]
@@ -166,6 +180,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTctypeclients(new List<clsTctypeclients> { new clsTctypeclients { TY_LIBELLETYPECLIENT = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTctypeclients(P()), x => x.TY_LIBELLETYPECLIENT == nom && x.TY_CODETYPECLIENT != "");
+            Assert.Single(s.pvgListeTctypeclientsCombo(P()), x => x.TY_LIBELLETYPECLIENT == nom);
         }
 
         [Fact]
@@ -174,6 +189,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTcstatutclient(new List<clsTcstatutclient> { new clsTcstatutclient { ST_LIBELLESTATUTCLIENT = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTcstatutclient(P()), x => x.ST_LIBELLESTATUTCLIENT == nom && x.ST_CODESTATUTCLIENT != "");
+            Assert.Single(s.pvgListeTcstatutclientCombo(P()), x => x.ST_LIBELLESTATUTCLIENT == nom);
         }
 
         [Fact]
@@ -182,6 +198,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTctypevehicule(new List<clsTctypevehicule> { new clsTctypevehicule { LIBELLE_TYPEVEHICULE = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTctypevehicule(P()), x => x.LIBELLE_TYPEVEHICULE == nom && x.CODE_TYPEVEHICULE != "");
+            Assert.Single(s.pvgListeTctypevehiculeCombo(P()), x => x.LIBELLE_TYPEVEHICULE == nom);
         }
 
         [Fact]
@@ -190,6 +207,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTczones(new List<clsTczones> { new clsTczones { LIBELLE_ZONE = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTczones(P()), x => x.LIBELLE_ZONE == nom && x.CODE_ZONE != "");
+            Assert.Single(s.pvgListeTczonesCombo(P()), x => x.LIBELLE_ZONE == nom);
         }
 
         [Fact]
@@ -198,6 +216,7 @@ namespace GarbeRix.WCF.Tests
             string nom = U();
             Ok(s.pvgMajTctransfertstatut(new List<clsTctransfertstatut> { new clsTctransfertstatut { ST_LIBELLESTATUTTRANSFERT = nom, clsObjetEnvoi = Op() } }));
             Assert.Single(s.pvgListeTctransfertstatut(P()), x => x.ST_LIBELLESTATUTTRANSFERT == nom && x.ST_CODESTATUTTRANSFERT != "");
+            Assert.Single(s.pvgListeTctransfertstatutCombo(P()), x => x.ST_LIBELLESTATUTTRANSFERT == nom);
         }
 
         [Fact]
@@ -208,6 +227,7 @@ namespace GarbeRix.WCF.Tests
             var compagnie = Assert.Single(s.pvgListeTccompagnietransport(P(agence)));
             Assert.Equal(nom, compagnie.LIBELLE_COMPAGNIETRANSPORT);
             Assert.Equal("Kone", compagnie.NOMREPRESENTANT_COMPAGNIETRANSPORT);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTccompagnietransportCombo(P(agence))).LIBELLE_COMPAGNIETRANSPORT);
         }
 
         // ---------- B4 users ----------
@@ -218,6 +238,7 @@ namespace GarbeRix.WCF.Tests
             string agence = U(), login = U();
             Ok(s.pvgMajTcutilisateurs(new List<clsTcutilisateurs> { new clsTcutilisateurs { ID_AGENCE = agence, NOMPRENOMS_UTILISATEUR = "Awa Traore", TELEPHONE_UTILISATEUR = "0505050505", EMAIL_UTILISATEUR = "awa@x.ci", LOGIN_UTILISATEUR = login, MOTDEPASSE_UTILISATEUR1 = "secret", UP_CODETCUTILISATEURSPRIFILE = "01", clsObjetEnvoi = Op() } }));
             string id = Assert.Single(s.pvgListeTcutilisateurs(P(agence)), x => x.LOGIN_UTILISATEUR == login).ID_UTILISATEUR;
+            Assert.Equal(id, Assert.Single(s.pvgListeTcutilisateursCombo(P(agence))).ID_UTILISATEUR);
 
             var connecte = Assert.Single(s.pvgLogin(P(login, "secret")));
             Assert.Equal("TRUE", connecte.clsResultat.SL_RESULTAT);
@@ -231,11 +252,13 @@ namespace GarbeRix.WCF.Tests
             string nom = U(), utilisateur = U();
             Ok(s.pvgMajTcutilisateursqrcodeoperateur(new List<clsTcutilisateursqrcodeoperateur> { new clsTcutilisateursqrcodeoperateur { OP_NOMOPERATEURQRCODE = nom, clsObjetEnvoi = Op() } }));
             string operateur = Assert.Single(s.pvgListeTcutilisateursqrcodeoperateur(P()), x => x.OP_NOMOPERATEURQRCODE == nom).OP_IDOPERATEURQRCODE;
+            Assert.Single(s.pvgListeTcutilisateursqrcodeoperateurCombo(P()), x => x.OP_IDOPERATEURQRCODE == operateur);
 
             Ok(s.pvgMajTcutilisateursqrcode(new List<clsTcutilisateursqrcode> { new clsTcutilisateursqrcode { ID_UTILISATEUR = utilisateur, QR_URLQRCODE = "q.png", QR_STATUTQRCODE = "A", OP_IDOPERATEURQRCODE = operateur, clsObjetEnvoi = Op() } }));
             var qr = Assert.Single(s.pvgListeTcutilisateursqrcode(P(utilisateur)));
             Assert.Equal("q.png", qr.QR_URLQRCODE);
             Assert.Equal(operateur, qr.OP_IDOPERATEURQRCODE);
+            Assert.Equal(utilisateur, Assert.Single(s.pvgListeTcutilisateursqrcodeCombo(P(utilisateur))).ID_UTILISATEUR);
         }
 
         // ---------- tariffs, tracking devices, payments ----------
@@ -247,6 +270,7 @@ namespace GarbeRix.WCF.Tests
             Ok(s.pvgMajTctarification(new List<clsTctarification> { new clsTctarification { ID_COMMUNEDEPART = depart, ID_COMMUNEARRIVEE = "2", ID_MODELIVRAISON = "1", MONTANT = "12,5", clsObjetEnvoi = Op() } }));
             var tarif = Assert.Single(s.pvgListeTctarification(P(depart, "2", "1")));
             Assert.Equal(12.5, double.Parse(tarif.MONTANT, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal(tarif.ID_TARIFICATION, Assert.Single(s.pvgListeTctarificationCombo(P(depart))).ID_TARIFICATION);
         }
 
         [Fact]
@@ -254,7 +278,8 @@ namespace GarbeRix.WCF.Tests
         {
             string serie = U();
             Ok(s.pvgMajTcgpstracker(new List<clsTcgpstracker> { new clsTcgpstracker { LIBELLEDEVICE = "Balise", NUMSERIE = serie, clsObjetEnvoi = Op() } }));
-            Assert.Single(s.pvgListeTcgpstracker(P()), x => x.NUMSERIE == serie && x.LIBELLEDEVICE == "Balise");
+            var balise = Assert.Single(s.pvgListeTcgpstracker(P()), x => x.NUMSERIE == serie && x.LIBELLEDEVICE == "Balise");
+            Assert.Single(s.pvgListeTcgpstrackerCombo(P()), x => x.ID_DEVICE == balise.ID_DEVICE);
         }
 
         [Fact]
@@ -265,6 +290,7 @@ namespace GarbeRix.WCF.Tests
             var cinetpay = Assert.Single(s.pvgListeCinetpay(P(pays)));
             Assert.Equal("s1", cinetpay.site_id);
             Assert.Equal("XOF", cinetpay.currency);
+            Assert.Equal("s1", Assert.Single(s.pvgListeCinetpayCombo(P(pays))).site_id);
         }
 
         [Fact]
@@ -273,6 +299,7 @@ namespace GarbeRix.WCF.Tests
             string transaction = U();
             Ok(s.pvgMajCinetpaySuccess(new List<clsCinetpay_success> { new clsCinetpay_success { id_cinetrans = transaction, id_utilisateur = "1", montant = "1500", date_paiement = "10/12/2026", clsObjetEnvoi = Op() } }));
             Assert.Equal("1500", Assert.Single(s.pvgListeCinetpaySuccess(P(transaction))).montant);
+            Assert.Equal(transaction, Assert.Single(s.pvgListeCinetpaySuccessCombo(P(transaction))).id_cinetrans);
         }
 
         [Fact]
@@ -283,6 +310,7 @@ namespace GarbeRix.WCF.Tests
             var paiement = Assert.Single(s.pvgListeTctransactionpaiement(P(transfert)));
             Assert.Equal("Paiement", paiement.LIBELLE_TRANSACTION);
             Assert.Equal(2500.5, double.Parse(paiement.MONTANTCREDITTRANSACTION, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal(paiement.ID_TRANSACTION, Assert.Single(s.pvgListeTctransactionpaiementCombo(P(transfert))).ID_TRANSACTION);
         }
 
         // ---------- clients ----------
@@ -293,6 +321,7 @@ namespace GarbeRix.WCF.Tests
             string agence = U(), nom = U();
             Ok(s.pvgMajTcclients(new List<clsTcclients> { new clsTcclients { CL_CODECLIENT = U(), ID_AGENCE = agence, CL_NOMPRENOMSCLIENT = nom, CL_EMAILCLIENT = "cl@x.ci", CL_TELEPHONECLIENT = "0606060606", CL_ADRESSECLIENT = "Cocody", ID_PAYS = "1", ID_VILLE = "1", ID_COMMUNE = "1", CL_DATESAISIE = "10/12/2026", CL_CODEPOSTALCLIENT = "00225", TY_CODETYPECLIENT = "01", ST_CODESTATUTCLIENT = "01", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() } }));
             Assert.Equal(nom, Assert.Single(s.pvgListeTcclients(P(agence, ""))).CL_NOMPRENOMSCLIENT);
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcclientsCombo(P(agence))).CL_NOMPRENOMSCLIENT);
             var ca = Assert.Single(s.pvgListeTcclientsPlusChiffreAffaire(P(agence, "")));
             Assert.Equal(nom, ca.CL_NOMPRENOMSCLIENT);
             Assert.Equal("0", ca.NOMBREEXPEDITION);
@@ -400,6 +429,7 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("40", demande.LONGUEUR);
             Assert.Equal("0", demande.VOLUMECOLIS);
             Assert.Equal("10/12/2026", demande.DATE_SAISIETRANSFERTSDEMANDE);
+            Assert.Equal("Yao Kouassi", Assert.Single(s.pvgListeTctransfertsdemandeCombo(P(agence))).NOMPRENOMSEXPEDITEUR);
         }
 
         [Fact]
@@ -411,6 +441,7 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("02", suivi.ST_CODESTATUTSUIVIETRANSFERT);
             Assert.Equal("5,3599", suivi.LATITUDE);
             Assert.Equal("12/12/2026", suivi.DATESAISIE);
+            Assert.Equal(transfert, Assert.Single(s.pvgListeTcsuivietransfertCombo(P(transfert))).ID_TRANSFERTS);
         }
 
         [Fact]
@@ -476,6 +507,7 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal(12.5, double.Parse(transporteur.VOLUMEMAX_TRANSPORTEUR, new System.Globalization.CultureInfo("fr-FR")));
             Assert.Equal(zone, Assert.Single(transporteur.clsTctransporteurzoness).LIBELLE_ZONE);
             Assert.Equal(vehicule, Assert.Single(transporteur.clsTctransporteurtypevehicules).LIBELLE_TYPEVEHICULE);
+            Assert.Equal("Koffi Yao", Assert.Single(s.pvgListeTctransporteurCombo(P(agence))).NOMPRENOMS_TRANSPORTEUR);
         }
 
         // ---------- admin dashboard ----------
@@ -512,6 +544,7 @@ namespace GarbeRix.WCF.Tests
             var transaction = Assert.Single(s.pvgListeCinetpayTransactions(P(retour.transaction_id)));
             Assert.Equal("PENDING", transaction.statuss);
             Assert.Equal(2500.5, double.Parse(transaction.montant, new System.Globalization.CultureInfo("fr-FR")));
+            Assert.Equal(retour.transaction_id, Assert.Single(s.pvgListeCinetpayTransactionsCombo(P(retour.transaction_id))).transaction_id);
         }
 
         // ---------- rules the jobs rest on ----------
