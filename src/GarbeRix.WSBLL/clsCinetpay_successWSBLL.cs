@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Globalization;
 using GarbeRix.BOJ;
 using GarbeRix.WSTOOLS;
 
@@ -10,8 +8,6 @@ namespace GarbeRix.WSBLL
     {
         public string pvgMiseajour(clsDonnee clsDonnee, clsCinetpay_success clsCinetpay_success, clsObjetEnvoi clsObjetEnvoi)
         {
-            if (clsCinetpay_success.TYPEOPERATION == "0" && string.IsNullOrEmpty(clsCinetpay_success.created_at))
-                clsCinetpay_success.created_at = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             return clsDonnee.pvgMiseajour("Cinetpay_success", "id_cinsuc", clsCinetpay_success);
         }
 

@@ -1,6 +1,4 @@
-using System;
 using System.Data;
-using System.Globalization;
 using GarbeRix.BOJ;
 using GarbeRix.WSTOOLS;
 
@@ -10,8 +8,6 @@ namespace GarbeRix.WSBLL
     {
         public string pvgMiseajour(clsDonnee clsDonnee, clsPayment clsPayment, clsObjetEnvoi clsObjetEnvoi)
         {
-            if (clsPayment.TYPEOPERATION == "0" && string.IsNullOrEmpty(clsPayment.PaymentDate))
-                clsPayment.PaymentDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             return clsDonnee.pvgMiseajour("Payment", "PaymentID", clsPayment);
         }
 

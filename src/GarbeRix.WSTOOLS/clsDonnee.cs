@@ -79,7 +79,8 @@ namespace GarbeRix.WSTOOLS
         }
 
         // Adds ("0"), changes ("1") or deletes ("2") the row of vppTable keyed by vppCle from the
-        // object's properties that are columns of the table; returns the row's key.
+        // object's properties that are columns of the table (those left null keep the column's default
+        // or value); returns the row's key.
         public string pvgMiseajour(string vppTable, string vppCle, object vppObjet)
         {
             var vlColonnes = new HashSet<string>(pvgChargerDansDataSet("PRAGMA table_info(" + vppTable + ")").Tables[0]
@@ -97,9 +98,9 @@ namespace GarbeRix.WSTOOLS
             {
                 case "0":
                     if (vlCleTexte != "") vlValeurs[vppCle] = vlCle;
-                    var vlNoms = vlValeurs.Keys.ToList();
-                    pvgExecuter("INSERT INTO " + vppTable + " (" + string.Join(", ", vlNoms) + ") VALUES (" +
-                        string.Join(", ", vlNoms.Select((n, i) => "@" + i)) + ")", vlNoms.Select(n => vlValeurs[n]).ToArray());
+                    var vlNoms = vlValeurs.Where(v => v.Value != null).Select(v => v.Key).ToList();
+                    pvgExecuter("INSERT INTO " + vppTable + (vlNoms.Count == 0 ? " DEFAULT VALUES" : " (" + string.Join(", ", vlNoms) + ") VALUES (" +
+                        string.Join(", ", vlNoms.Select((n, i) => "@" + i)) + ")"), vlNoms.Select(n => vlValeurs[n]).ToArray());
                     return vlCleTexte != "" ? vlCleTexte : pvgValeur("SELECT last_insert_rowid()");
                 case "1":
                     var vlModifies = vlValeurs.Where(v => v.Value != null).Select(v => v.Key).ToList();
