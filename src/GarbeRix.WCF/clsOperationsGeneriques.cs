@@ -76,10 +76,10 @@ namespace GarbeRix.WCF
                 if (item.clsObjetEnvoi == null) return pvpResultat<T>("FALSE", "GNE0001", "Mandatory input !!! clsObjetEnvoi");
                 string vlType = item.clsObjetEnvoi.TYPEOPERATION;
                 if (String.IsNullOrEmpty(vlType)) return pvpResultat<T>("FALSE", "GNE0001", "Mandatory input !!! TYPEOPERATION");
-                var vlManquants = (vlType == "1" || vlType == "2" ? new[] { vppCle } : new string[0])
+                string vlManquant = (vlType == "1" || vlType == "2" ? new[] { vppCle } : new string[0])
                     .Concat(vlType == "0" || vlType == "1" ? vppObligatoires : new string[0])
-                    .Where(n => String.IsNullOrEmpty((string)typeof(T).GetProperty(n).GetValue(item, null)));
-                foreach (string vlNom in vlManquants) return pvpResultat<T>("FALSE", "GNE0001", "Mandatory input !!! " + vlNom);
+                    .FirstOrDefault(n => String.IsNullOrEmpty((string)typeof(T).GetProperty(n).GetValue(item, null)));
+                if (vlManquant != null) return pvpResultat<T>("FALSE", "GNE0001", "Mandatory input !!! " + vlManquant);
             }
             bool vlEchec = true;
             T vlRetour = pvpResultat<T>("TRUE", "SUCCESS", "Operation successfully completed !!!");
