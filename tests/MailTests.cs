@@ -15,7 +15,7 @@ namespace GarbeRix.WCF.Tests
     public class MailTests
     {
         // The messages the server received for an address, each decoded to its headers and text.
-        private static List<string> Recus(string vppAdresse)
+        internal static List<string> Recus(string vppAdresse)
         {
             string dossier = Path.Combine(ConfigurationManager.AppSettings["DossierCourrierTests"], "new");
             if (!Directory.Exists(dossier)) return new List<string>();

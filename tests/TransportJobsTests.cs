@@ -4,6 +4,7 @@ using System.Linq;
 using GarbeRix.DTO;
 using GarbeRix.DTO.Common;
 using Xunit;
+using static GarbeRix.WCF.Tests.clsRequetes;
 using clsObjetEnvoi = GarbeRix.BOJ.clsObjetEnvoi;
 
 namespace GarbeRix.WCF.Tests
@@ -12,17 +13,6 @@ namespace GarbeRix.WCF.Tests
     public class TransportJobsTests
     {
         private readonly NorneLiaTransportLogisticServices s = new NorneLiaTransportLogisticServices();
-
-        private static clsObjetEnvoi Op(string vppType = "0") => new clsObjetEnvoi { TYPEOPERATION = vppType };
-
-        private static List<clsObjetEnvoiListe> P(params string[] vppParam) =>
-            new List<clsObjetEnvoiListe> { new clsObjetEnvoiListe { OE_PARAM = vppParam, clsObjetEnvoi = Op() } };
-
-        private static T Ok<T>(T vppRetour) where T : clsEntityBase
-        {
-            Assert.True(vppRetour.clsResultat.SL_RESULTAT == "TRUE", vppRetour.clsResultat.SL_MESSAGE);
-            return vppRetour;
-        }
 
         private static string U() => Guid.NewGuid().ToString("N").Substring(0, 10);
 
@@ -358,13 +348,6 @@ namespace GarbeRix.WCF.Tests
             ID_TRANSFERTS = vppTransfert, ID_AGENCE = "1", ID_DEVICE = "1", LONGITUDE = "-4,0083", LATITUDE = "5,3599", TIMESTAMP = "1796900000", DATESAISIE = vppDate,
             ST_CODESTATUTSUIVIETRANSFERT = vppStatut, ID_COMMUNE = vppCommune, clsObjetEnvoi = Op() } }));
 
-        // The messages the local mail server received for an address.
-        private static int Courriers(string vppAdresse)
-        {
-            string dossier = System.IO.Path.Combine(System.Configuration.ConfigurationManager.AppSettings["DossierCourrierTests"], "new");
-            return System.IO.Directory.Exists(dossier) ? System.IO.Directory.GetFiles(dossier).Count(f => System.IO.File.ReadAllText(f).Contains("To: " + vppAdresse)) : 0;
-        }
-
         [Fact]
         public void Tctransferts_StatusAfterEachStep()
         {
@@ -383,14 +366,14 @@ namespace GarbeRix.WCF.Tests
             envoi.ID_TRANSFERTS = ajoute.ID_TRANSFERTS; envoi.ST_CODESTATUTTRANSFERT = "02"; envoi.clsObjetEnvoi = Op("1");
             Ok(s.pvgMajTctransfertsSimplifier(new List<clsTctransferts> { envoi }));
             Assert.Equal("02", Assert.Single(s.pvgListeTctransferts(P(agence, ajoute.ID_TRANSFERTS))).ST_CODESTATUTTRANSFERT);
-            Assert.Equal(1, Courriers(mailClient));
+            Assert.Equal(1, MailTests.Recus(mailClient).Count);
 
             envoi.ST_CODESTATUTTRANSFERT = "03"; envoi.TELEPHONEEXPEDITEUR = "0799999999"; envoi.EMAILEXPEDITEUR = mailExpediteur;
             Ok(s.pvgMajTctransfertsSimplifierValidationExpeditionsLivraison(new List<clsTctransferts> { envoi }));
             var livre = Assert.Single(s.pvgListeTctransferts(P(agence, ajoute.ID_TRANSFERTS)));
             Assert.Equal("03", livre.ST_CODESTATUTTRANSFERT);
             Assert.Equal(mailExpediteur, livre.CL_EMAILCLIENT);
-            Assert.Equal(1, Courriers(mailExpediteur));
+            Assert.Equal(1, MailTests.Recus(mailExpediteur).Count);
         }
 
         [Fact]
@@ -603,7 +586,7 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("FALSE", s.pvgMajTctransfertsSimplifierValidationExpeditionsLivraison(new List<clsTctransferts> { transfert }).clsResultat.SL_RESULTAT);
             Assert.Equal("FALSE", Assert.Single(s.pvgListeTcclients(P(transfert.ID_AGENCE, ""))).clsResultat.SL_RESULTAT);
             Assert.Equal("FALSE", Assert.Single(s.pvgListeTctransferts(P(transfert.ID_AGENCE, ""))).clsResultat.SL_RESULTAT);
-            Assert.Equal(0, Courriers(transfert.EMAILEXPEDITEUR));
+            Assert.Equal(0, MailTests.Recus(transfert.EMAILEXPEDITEUR).Count);
         }
     }
 }
