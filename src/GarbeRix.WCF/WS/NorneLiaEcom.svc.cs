@@ -283,6 +283,7 @@ namespace GarbeRix.WCF
                     L_BoclsTransaction_scheme.ts_Id_transaction_scheme = L_DtoclsObjetEnvoi.ts_Id_transaction_scheme;
                     L_BoclsTransaction_scheme.ts_label_transaction_scheme = L_DtoclsObjetEnvoi.ts_label_transaction_scheme;
                     L_BoclsTransaction_scheme.ts_sens = L_DtoclsObjetEnvoi.ts_sens;
+                    L_BoclsTransaction_scheme.UserID = L_DtoclsObjetEnvoi.UserID;
                     L_BoclsTransaction_scheme.ts_type_compte = L_DtoclsObjetEnvoi.ts_type_compte;
                     L_BoclsTransaction_scheme.ID_TYPESCHEMACOMPTABLE = L_DtoclsObjetEnvoi.ID_TYPESCHEMACOMPTABLE;
                     L_BoclsTransaction_scheme.TYPEOPERATION = L_DtoclsObjetEnvoi.clsObjetEnvoi.TYPEOPERATION;
