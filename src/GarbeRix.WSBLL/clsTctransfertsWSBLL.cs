@@ -20,8 +20,10 @@ namespace GarbeRix.WSBLL
             "LEFT JOIN Tctransfertstatut S ON S.ST_CODESTATUTTRANSFERT = T.ST_CODESTATUTTRANSFERT " +
             "LEFT JOIN Tctransporteur TR ON TR.ID_TRANSPORTEUR = T.ID_TRANSPORTEUR ";
 
+        // An added transfer gets a new number, whatever ID_TRANSFERTS carries (on a request's validation, the request's number).
         public string pvgMiseajour(clsDonnee clsDonnee, clsTctransferts clsTctransferts, clsObjetEnvoi clsObjetEnvoi)
         {
+            if (clsTctransferts.TYPEOPERATION == "0") clsTctransferts.ID_TRANSFERTS = "";
             return clsDonnee.pvgMiseajour("Tctransferts", "ID_TRANSFERTS", clsTctransferts);
         }
 
