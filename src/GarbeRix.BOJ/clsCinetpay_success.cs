@@ -5,7 +5,7 @@ namespace GarbeRix.BOJ
         public string id_cinsuc { get; set; }
         public string id_cinetrans { get; set; }
         public string id_utilisateur { get; set; }
-        public string montant { get; set; }
+        public double? montant { get; set; }
         public string id_transaction { get; set; }
         public string moyen_paiement { get; set; }
         public string id_operateur { get; set; }

@@ -89,10 +89,13 @@ namespace GarbeRix.WCF
                 foreach (var item in Objets)
                 {
                     B vlObjet = new B();
-                    foreach (var vlPropriete in typeof(B).GetProperties().Where(p => p.PropertyType == typeof(string)))
+                    foreach (var vlPropriete in typeof(B).GetProperties().Where(p => p.PropertyType == typeof(string) || p.PropertyType == typeof(double?)))
                     {
                         var vlSource = typeof(T).GetProperty(vlPropriete.Name);
-                        if (vlSource != null) vlPropriete.SetValue(vlObjet, vlSource.GetValue(item, null), null);
+                        if (vlSource == null) continue;
+                        var vlValeur = (string)vlSource.GetValue(item, null);
+                        // Amounts are parsed in the services' culture before they are stored, as the service files do.
+                        vlPropriete.SetValue(vlObjet, vlPropriete.PropertyType == typeof(string) ? vlValeur : String.IsNullOrEmpty(vlValeur) ? null : (object)double.Parse(vlValeur), null);
                     }
                     typeof(B).GetProperty("TYPEOPERATION").SetValue(vlObjet, item.clsObjetEnvoi.TYPEOPERATION, null);
                     vppMiseajour(vlObjet, new clsObjetEnvoi());

@@ -35,7 +35,7 @@ namespace GarbeRix.WSBLL
         public DataSet pvgChargerDansDataSetPlusChiffreAffaire(clsDonnee clsDonnee, clsObjetEnvoi clsObjetEnvoi)
         {
             return clsDonnee.pvgChargerDansDataSet(vapSelection +
-                ", (SELECT COALESCE(SUM(T.COUT_TRANSFERT), 0) FROM Tctransferts T WHERE T.CL_IDCLIENT = CL.CL_IDCLIENT) AS CHIFFREAFFAIRES" +
+                ", CAST((SELECT COALESCE(SUM(T.COUT_TRANSFERT), 0) FROM Tctransferts T WHERE T.CL_IDCLIENT = CL.CL_IDCLIENT) AS REAL) AS CHIFFREAFFAIRES" +
                 ", (SELECT COUNT(*) FROM Tctransferts T WHERE T.CL_IDCLIENT = CL.CL_IDCLIENT) AS NOMBREEXPEDITION" +
                 vapJointures + " ORDER BY CL.CL_NOMPRENOMSCLIENT", clsObjetEnvoi.OE_PARAM);
         }
