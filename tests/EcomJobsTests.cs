@@ -91,7 +91,7 @@ namespace GarbeRix.WCF.Tests
             Assert.Contains(S.pvgListeSeasonDiscountCombo(P(s)), x => x.Discount_Percent == "15"); }
         [Fact] public void Transactionschemetype() { string t = U(); Ok(S.pvgMajTransactionschemetype(L(new clsTransaction_scheme_type { tt_label_transaction_scheme_type = t, tt_abbreviation = "AB", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeTransactionschemetype(P("")), x => x.tt_label_transaction_scheme_type == t);
             Assert.Contains(S.pvgListeTransactionschemetypeCombo(P("")), x => x.tt_label_transaction_scheme_type == t); }
-        [Fact] public void Transactionscheme() { string t = U(); Ok(S.pvgMajTransactionscheme(L(new clsTransaction_scheme { ID_TYPESCHEMACOMPTABLE = "1", ts_label_transaction_scheme = t, ts_numero_ordre = "1", ts_sens = "D", ts_type_compte = "C", UserID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeTransactionscheme(P("1")), x => x.ts_label_transaction_scheme == t);
+        [Fact] public void Transactionscheme() { string t = U(); Ok(S.pvgMajTransactionscheme(L(new clsTransaction_scheme { ID_TYPESCHEMACOMPTABLE = "1", ts_label_transaction_scheme = t, ts_numero_ordre = "1", ts_sens = "D", ts_type_compte = "C", UserID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeTransactionscheme(P("1")), x => x.ts_label_transaction_scheme == t && x.UserID == "1");
             Assert.Contains(S.pvgListeTransactionschemeCombo(P("1")), x => x.ts_label_transaction_scheme == t); }
 
         // ---- categories ----
@@ -312,8 +312,10 @@ namespace GarbeRix.WCF.Tests
         public void Payment()
         {
             string o = new Random().Next(100000, 999999).ToString();
-            Ok(S.pvgMajpayment(L(new clsPayment { OrderHeaderID = o, PaymentTypeID = "1", PaymentAmount = "2000", clsObjetEnvoi = Op() })));
-            string id = Assert.Single(S.pvgListepayment(P(o))).PaymentID;
+            Ok(S.pvgMajpayment(L(new clsPayment { OrderHeaderID = o, PaymentTypeID = "1", PaymentAmount = "2000,5", clsObjetEnvoi = Op() })));
+            var paiement = Assert.Single(S.pvgListepayment(P(o)));
+            Assert.Equal("2000,5", paiement.PaymentAmount);
+            string id = paiement.PaymentID;
             Assert.Equal(id, Assert.Single(S.pvgListepaymentCombo(P(o))).PaymentID);
         }
 

@@ -287,8 +287,8 @@ namespace GarbeRix.WCF.Tests
         public void CinetpaySuccess_AddThenListByTransaction()
         {
             string transaction = U();
-            Ok(s.pvgMajCinetpaySuccess(new List<clsCinetpay_success> { new clsCinetpay_success { id_cinetrans = transaction, id_utilisateur = "1", montant = "1500", date_paiement = "10/12/2026", clsObjetEnvoi = Op() } }));
-            Assert.Equal("1500", Assert.Single(s.pvgListeCinetpaySuccess(P(transaction))).montant);
+            Ok(s.pvgMajCinetpaySuccess(new List<clsCinetpay_success> { new clsCinetpay_success { id_cinetrans = transaction, id_utilisateur = "1", montant = "1500,5", date_paiement = "10/12/2026", clsObjetEnvoi = Op() } }));
+            Assert.Equal("1500,5", Assert.Single(s.pvgListeCinetpaySuccess(P(transaction))).montant);
             Assert.Equal(transaction, Assert.Single(s.pvgListeCinetpaySuccessCombo(P(transaction))).id_cinetrans);
         }
 
@@ -315,6 +315,12 @@ namespace GarbeRix.WCF.Tests
             var ca = Assert.Single(s.pvgListeTcclientsPlusChiffreAffaire(P(agence, "")));
             Assert.Equal(nom, ca.CL_NOMPRENOMSCLIENT);
             Assert.Equal("0", ca.NOMBREEXPEDITION);
+            // Listed after a whole total, a total with decimals keeps them.
+            Ok(s.pvgMajTcclients(new List<clsTcclients> { new clsTcclients { CL_CODECLIENT = U(), ID_AGENCE = agence, CL_NOMPRENOMSCLIENT = nom + "B", CL_EMAILCLIENT = "cl@x.ci", CL_TELEPHONECLIENT = "0707070707", CL_ADRESSECLIENT = "Cocody", ID_PAYS = "1", ID_VILLE = "1", ID_COMMUNE = "1", CL_DATESAISIE = "10/12/2026", CL_CODEPOSTALCLIENT = "00225", TY_CODETYPECLIENT = "01", ST_CODESTATUTCLIENT = "01", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() } }));
+            var transfert = Transfert(agence, "01", "9100,75");
+            transfert.CL_IDCLIENT = s.pvgListeTcclients(P(agence, ""))[1].CL_IDCLIENT;
+            Ajoute(transfert);
+            Assert.Equal("9100,75", s.pvgListeTcclientsPlusChiffreAffaire(P(agence, ""))[1].CHIFFREAFFAIRES);
         }
 
         // ---------- transfers ----------
@@ -374,6 +380,19 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("03", livre.ST_CODESTATUTTRANSFERT);
             Assert.Equal(mailExpediteur, livre.CL_EMAILCLIENT);
             Assert.Equal(1, MailTests.Recus(mailExpediteur).Count);
+        }
+
+        [Fact]
+        public void TransfertValidation_AddGetsItsOwnNumberWhateverRequestItCarries()
+        {
+            string agence = U();
+            var existant = Ajoute(Transfert(agence, "01"));
+            var envoi = Transfert(agence, "01");
+            envoi.ID_TRANSFERTS = existant.ID_TRANSFERTS; envoi.EMAILEXPEDITEUR = U() + "@client.local";
+            Ok(s.pvgMajTctransfertsSimplifierValidationExpeditionsLivraison(new List<clsTctransferts> { envoi }));
+            var liste = s.pvgListeTctransferts(P(agence, ""));
+            Assert.Equal(existant.REFERENCE_TRANSFERT, Assert.Single(liste, x => x.ID_TRANSFERTS == existant.ID_TRANSFERTS).REFERENCE_TRANSFERT);
+            Assert.NotEqual(existant.ID_TRANSFERTS, Assert.Single(liste, x => x.REFERENCE_TRANSFERT == envoi.REFERENCE_TRANSFERT).ID_TRANSFERTS);
         }
 
         [Fact]
