@@ -235,6 +235,7 @@ namespace GarbeRix.WCF
             }
             #endregion
 
+            bool vlpErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -245,8 +246,8 @@ namespace GarbeRix.WCF
                   GarbeRix.BOJ.clsSeasontable clsSeasontableBOJ = new GarbeRix.BOJ.clsSeasontable();
                       clsSeasontableBOJ.SeasonID = f.SeasonID;
                       clsSeasontableBOJ.SeasonTitle = f.SeasonTitle;
-                      clsSeasontableBOJ.SeasonStartDate = DateTime.Parse(f.SeasonStartDate);
-                      clsSeasontableBOJ.SeasonEndDate = DateTime.Parse(f.SeasonEndDate);
+                      clsSeasontableBOJ.SeasonStartDate = String.IsNullOrEmpty(f.SeasonStartDate) ? DateTime.MinValue : DateTime.Parse(f.SeasonStartDate);
+                      clsSeasontableBOJ.SeasonEndDate = String.IsNullOrEmpty(f.SeasonEndDate) ? DateTime.MinValue : DateTime.Parse(f.SeasonEndDate);
                       clsSeasontableBOJ.CreatedBy_UserID = f.CreatedBy_UserID;
                       clsSeasontableBOJ.TYPEOPERATION = f.clsObjetEnvoi.TYPEOPERATION;
                     clsObjetRetour.SetValue(true, clsSeasontableOperation.pvgMiseajour(clsDonnee, clsSeasontableBOJ, clsObjetEnvoi), "Operation successfully completed !!!");
@@ -265,6 +266,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlpErreur = true;
                 var clsSeasonObjRetour = new clsSeasontable();
                 clsSeasonObjRetour.clsResultat = new clsResultat();
                 clsSeasonObjRetour.clsResultat.SL_RESULTAT = "FALSE";
@@ -273,6 +275,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlpErreur = true;
                 var clsSeasonObjRetour = new clsSeasontable();
                 clsSeasonObjRetour.clsResultat = new clsResultat();
                 clsSeasonObjRetour.clsResultat.SL_RESULTAT = "FALSE";
@@ -281,9 +284,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpErreur);
             }
-            return clsListSeason[0];
+            return clsListSeason[clsListSeason.Count - 1];
         }
 
         public List<clsSeasontable> pvgListeSeason(List<clsObjetEnvoiListe> Objets)
