@@ -69,6 +69,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -97,6 +98,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbErreur = true;
                 DTO.clsTczones all = new DTO.clsTczones();
                 all.clsResultat = new DTO.Common.clsResultat();
                 all.clsResultat.SL_RESULTAT = "FALSE";
@@ -105,14 +107,15 @@ namespace GarbeRix.WCF
             }
             catch (Exception all)
             {
+                vlbErreur = true;
                 DTO.clsTczones all_ = new DTO.clsTczones();
                 all_.clsResultat = new DTO.Common.clsResultat();
                 all_.clsResultat.SL_RESULTAT = "FALSE";
                 all_.clsResultat.SL_MESSAGE = all.Message;
                 clsTczones.Add(all_);
             }
-            finally { clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN); }
-            return clsTczones[0];
+            finally { clsDonnee.pvgTerminerTransaction(vlbErreur || !clsObjetRetour.OR_BOOLEEN); }
+            return clsTczones.Count > 0 ? clsTczones[clsTczones.Count - 1] : new DTO.clsTczones { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         public List<DTO.clsTczones> pvgListeTczones(List<DTO.Common.clsObjetEnvoiListe> Objets)
         {
