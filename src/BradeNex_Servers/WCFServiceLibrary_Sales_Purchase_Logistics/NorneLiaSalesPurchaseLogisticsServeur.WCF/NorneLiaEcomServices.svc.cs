@@ -76,6 +76,7 @@ namespace GarbeRix.WCF
                     return ListclsUsertypetable[0];
                 }
             }
+            bool vlbEchec = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -103,25 +104,27 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbEchec = true;
                 clsUsertypetable clsResultClasse = new clsUsertypetable();
                 clsResultClasse.clsResultat = new clsResultat();
                 clsResultClasse.clsResultat.SL_RESULTAT = "FALSE";
                 clsResultClasse.clsResultat.SL_MESSAGE = ex.Message;
-                ListclsUsertypetable.Add(clsResultClasse);
+                ListclsUsertypetable.Insert(0, clsResultClasse);
 
             }
             catch (Exception ex)
             {
+                vlbEchec = true;
                 clsUsertypetable clsResultClasse = new clsUsertypetable();
                 clsResultClasse.clsResultat = new clsResultat();
                 clsResultClasse.clsResultat.SL_RESULTAT = "FALSE";
                 clsResultClasse.clsResultat.SL_MESSAGE = ex.Message;
-                ListclsUsertypetable.Add(clsResultClasse);
+                ListclsUsertypetable.Insert(0, clsResultClasse);
 
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(clsObjetRetour.OR_BOOLEEN ? false : true);
+                clsDonnee.pvgTerminerTransaction(clsObjetRetour.OR_BOOLEEN && !vlbEchec ? false : true);
             }
             return ListclsUsertypetable[0];
         }
