@@ -298,10 +298,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                this.clsDonnee.pvgTerminerTransaction(!vpfObjetRetour.OR_BOOLEEN);
+                this.clsDonnee.pvgTerminerTransaction(!vpfObjetRetour.OR_BOOLEEN || Liste.Exists(r => r.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return Liste[0];
+            return Liste.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? Liste[0];
         }
 
         #endregion CRUDE
