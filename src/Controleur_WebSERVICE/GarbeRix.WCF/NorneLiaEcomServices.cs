@@ -256,17 +256,23 @@ namespace GarbeRix.WCF
                     _clsOrderheadertable.Deliveryperson_UserID = Objet.Deliveryperson_UserID;
                     _clsOrderheadertable.ShippingFeeID = Objet.ShippingFeeID;
                     _clsOrderheadertable.UserAddressID = Objet.UserAddressID;
-                    _clsOrderheadertable.TotalCost = double.Parse(Objet.TotalCost);
-                    _clsOrderheadertable.DiscountAmount = double.Parse(Objet.DiscountAmount);
-                    _clsOrderheadertable.TotalPayment = double.Parse(Objet.TotalPayment);
-                    _clsOrderheadertable.OrderDate = DateTime.Parse(Objet.OrderDate);
-                    _clsOrderheadertable.OrderTime = DateTime.Parse(Objet.OrderTime);
-                    _clsOrderheadertable.ShippingDate = DateTime.Parse(Objet.ShippingDate);
+                    if (Objet.clsObjetEnvoi.TYPEOPERATION != "2")
+                    {
+                        _clsOrderheadertable.TotalCost = double.Parse(Objet.TotalCost);
+                        _clsOrderheadertable.DiscountAmount = double.Parse(Objet.DiscountAmount);
+                        _clsOrderheadertable.TotalPayment = double.Parse(Objet.TotalPayment);
+                        _clsOrderheadertable.OrderDate = DateTime.Parse(Objet.OrderDate);
+                        _clsOrderheadertable.OrderTime = DateTime.Parse(Objet.OrderTime);
+                        _clsOrderheadertable.ShippingDate = DateTime.Parse(Objet.ShippingDate);
+                    }
                     _clsOrderheadertable.OrderStatusID = Objet.OrderStatusID;
                     _clsOrderheadertable.PaymentTypeID = Objet.PaymentTypeID;
                     _clsOrderheadertable.TransectionNo = Objet.TransectionNo;
-                    _clsOrderheadertable.TransectionDate = DateTime.Parse(Objet.TransectionDate);
-                    _clsOrderheadertable.TransectionTime = DateTime.Parse(Objet.TransectionTime);
+                    if (Objet.clsObjetEnvoi.TYPEOPERATION != "2")
+                    {
+                        _clsOrderheadertable.TransectionDate = DateTime.Parse(Objet.TransectionDate);
+                        _clsOrderheadertable.TransectionTime = DateTime.Parse(Objet.TransectionTime);
+                    }
                     _clsOrderheadertable.PaymentReceiptSnapshot = Objet.PaymentReceiptSnapshot;
                     _clsOrderheadertable.OrderHeaderbeneficiary = Objet.OrderHeaderbeneficiary;
                     _clsOrderheadertable.CityIDbeneficiary = Objet.CityIDbeneficiary;
@@ -275,7 +281,7 @@ namespace GarbeRix.WCF
                     _clsOrderheadertable.OrderHeaderContactNolbeneficiary = Objet.OrderHeaderContactNolbeneficiary;
                     _clsOrderheadertable.OrderHeaderFullAddressbeneficiary = Objet.OrderHeaderFullAddressbeneficiary;
                     _clsOrderheadertable.OrderHeaderPostaladdressbeneficiary = Objet.OrderHeaderPostaladdressbeneficiary;
-                    if (Objet.OrderHeadeAmountShippingPricing != "")
+                    if (!string.IsNullOrEmpty(Objet.OrderHeadeAmountShippingPricing))
                         _clsOrderheadertable.OrderHeadeAmountShippingPricing = double.Parse(Objet.OrderHeadeAmountShippingPricing);
                     _clsOrderheadertable.TYPEOPERATION = Objet.clsObjetEnvoi.TYPEOPERATION;
 
@@ -362,6 +368,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                objRetour.OR_BOOLEEN = false;
                 clsOrderheadertable objReturn = new clsOrderheadertable();
                 objReturn.clsResultat = new clsResultat();
                 objReturn.clsResultat.SL_RESULTAT = "FALSE";
