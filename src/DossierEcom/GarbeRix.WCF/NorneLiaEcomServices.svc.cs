@@ -316,6 +316,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -342,6 +343,7 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException vleSQLex)
             {
+                vlbErreur = true;
                 clsStatustable vlobjStatustable = new clsStatustable();
                 vlobjStatustable.clsResultat = new clsResultat();
                 vlobjStatustable.clsResultat.SL_RESULTAT = "FALSE";
@@ -350,6 +352,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception vleEx)
             {
+                vlbErreur = true;
                 clsStatustable vlobjStatustable = new clsStatustable();
                 vlobjStatustable.clsResultat = new clsResultat();
                 vlobjStatustable.clsResultat.SL_RESULTAT = "FALSE";
@@ -358,10 +361,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
             }
 
-            return vlLstStatustableListe[0];
+            return vlLstStatustableListe[vlLstStatustableListe.Count - 1];
         }
     }
 }
