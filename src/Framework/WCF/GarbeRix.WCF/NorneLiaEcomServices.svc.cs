@@ -219,6 +219,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbEchec = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -252,6 +253,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException Ex)
             {
+                vlbEchec = true;
                 clsShippingfeetable monObjet = new clsShippingfeetable();
                 monObjet.clsResultat = new clsResultat();
                 monObjet.clsResultat.SL_RESULTAT = "FALSE";
@@ -260,6 +262,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception Ex)
             {
+                vlbEchec = true;
                 clsShippingfeetable monObjet = new clsShippingfeetable();
                 monObjet.clsResultat = new clsResultat();
                 monObjet.clsResultat.SL_RESULTAT = "FALSE";
@@ -268,10 +271,20 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(vlbEchec || !clsObjetRetour.OR_BOOLEEN);
             }
 
-            return myObjetListe[0];
+            if (myObjetListe.Count == 0)
+            {
+                clsShippingfeetable monObjet = new clsShippingfeetable();
+                monObjet.clsResultat = new clsResultat();
+                monObjet.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                monObjet.clsResultat.SL_RESULTAT = "TRUE";
+                monObjet.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                myObjetListe.Add(monObjet);
+            }
+
+            return myObjetListe[myObjetListe.Count - 1];
         }
 
         public List<clsShippingfeetable> pvgListeShippingFee(List<clsObjetEnvoiListe> Objets)
