@@ -341,6 +341,7 @@ obj.OrderStatusTitle = row["OrderStatusTitle"].ToString();
                 return oObjetRetour[0];
             }
             }
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -352,8 +353,8 @@ obj.OrderStatusTitle = row["OrderStatusTitle"].ToString();
                     Maincategorytable.Main_CategoryID = o.Main_CategoryID;
 Maincategorytable.Main_CategoryTitle = o.Main_CategoryTitle;
 Maincategorytable.CreatedBy_UserID = o.CreatedBy_UserID;
-Maincategorytable.CreatedDate = DateTime.Parse(o.CreatedDate);
-Maincategorytable.CreatedTime = DateTime.Parse(o.CreatedTime);
+if (!string.IsNullOrEmpty(o.CreatedDate)) Maincategorytable.CreatedDate = DateTime.Parse(o.CreatedDate);
+if (!string.IsNullOrEmpty(o.CreatedTime)) Maincategorytable.CreatedTime = DateTime.Parse(o.CreatedTime);
 Maincategorytable.StatusID = o.StatusID;
  Maincategorytable.TYPEOPERATION = o.clsObjetEnvoi.TYPEOPERATION;
                     
@@ -371,24 +372,26 @@ Maincategorytable.StatusID = o.StatusID;
             }
             catch (SqlException SqlEx)
             {
+                vlbErreur = true;
                 DTO.clsMaincategorytable obj = new DTO.clsMaincategorytable();
                 obj.clsResultat = new DTO.Common.clsResultat();
                 obj.clsResultat.SL_RESULTAT = "FALSE";
                 obj.clsResultat.SL_MESSAGE = SqlEx.Message;
-                oObjetRetour.Add(obj);
+                oObjetRetour.Insert(0, obj);
             }
             catch (Exception ex)
             {
+                vlbErreur = true;
                 DTO.clsMaincategorytable obj = new DTO.clsMaincategorytable();
                 obj.clsResultat = new DTO.Common.clsResultat();
                 obj.clsResultat.SL_RESULTAT = "FALSE";
                 obj.clsResultat.SL_MESSAGE = ex.Message;
-                oObjetRetour.Add(obj);
+                oObjetRetour.Insert(0, obj);
             }
             finally
             {
                 // Terminer transaction
-                clsDonnee.pvgTerminerTransaction(!Retour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!Retour.OR_BOOLEEN || vlbErreur);
             }
             return oObjetRetour[0];
         }
