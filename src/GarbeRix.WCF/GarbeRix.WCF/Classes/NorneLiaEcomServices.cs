@@ -193,8 +193,8 @@ namespace GarbeRix.WCF
                         Sub_CategoryTitle = itm.Sub_CategoryTitle,
                         Cat_CategoryID = itm.Cat_CategoryID,
                         CreatedBy_UserID = itm.CreatedBy_UserID,
-                        CreatedDate = DateTime.Parse(itm.CreatedDate),
-                        CreatedTime = DateTime.Parse(itm.CreatedTime),
+                        CreatedDate = string.IsNullOrEmpty(itm.CreatedDate) ? SqlDateTime.MinValue.Value : DateTime.Parse(itm.CreatedDate),
+                        CreatedTime = string.IsNullOrEmpty(itm.CreatedTime) ? SqlDateTime.MinValue.Value : DateTime.Parse(itm.CreatedTime),
                         StatusID = itm.StatusID,
                         Sub_CategoryDescription = itm.Sub_CategoryDescription,
                         TYPEOPERATION = itm.clsObjetEnvoi.TYPEOPERATION
@@ -240,10 +240,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!lOE_RETOUR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!lOE_RETOUR.OR_BOOLEEN || LeRetourNorneliatransport.Exists(r => r.clsResultat != null && r.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return LeRetourNorneliatransport[0];
+            return LeRetourNorneliatransport[LeRetourNorneliatransport.Count - 1];
         }
 
         public List<clsSubcategorytable> pvgListeSubCategory(List<clsObjetEnvoiListe> Objets)
