@@ -376,6 +376,7 @@ namespace GarbeRix.WCF
 
             }
 
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -386,7 +387,8 @@ namespace GarbeRix.WCF
                     BOJ.clsShippingpricingtable clsShippingpricingtable = new BOJ.clsShippingpricingtable();
                     clsShippingpricingtable.Sh_IdShippingPricing = obj.Sh_IdShippingPricing;
                      clsShippingpricingtable.CityID = obj.CityID;
-                    clsShippingpricingtable.Sh_AmountShippingPricing =double.Parse(obj.Sh_AmountShippingPricing);
+                    if (!string.IsNullOrEmpty(obj.Sh_AmountShippingPricing))
+                        clsShippingpricingtable.Sh_AmountShippingPricing =double.Parse(obj.Sh_AmountShippingPricing);
                     clsShippingpricingtable.St_IdShippingType = obj.St_IdShippingType;
 
 
@@ -410,24 +412,26 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbErreur = true;
                 clsShippingpricingtable clsShippingpricingtable = new clsShippingpricingtable();
                 clsShippingpricingtable.clsResultat = new clsResultat();
                 clsShippingpricingtable.clsResultat.SL_RESULTAT = "FALSE";
                 clsShippingpricingtable.clsResultat.SL_MESSAGE = ex.Message;
-                listblsShippingpricingtatable.Add(clsShippingpricingtable);
+                listblsShippingpricingtatable.Insert(0, clsShippingpricingtable);
             }
             catch (Exception ex)
             {
+                vlbErreur = true;
                 clsShippingpricingtable clsShippingpricingtable = new clsShippingpricingtable();
                 clsShippingpricingtable.clsResultat = new clsResultat();
                 clsShippingpricingtable.clsResultat.SL_RESULTAT = "FALSE";
                 clsShippingpricingtable.clsResultat.SL_MESSAGE = ex.Message;
-                listblsShippingpricingtatable.Add(clsShippingpricingtable);
+                listblsShippingpricingtatable.Insert(0, clsShippingpricingtable);
 
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
 
 
             }
