@@ -477,6 +477,7 @@ namespace GarbeRix.WCF
         }
 
       }
+      bool vlbErreur = false;
       try
       {
         clsDonnee.pvgDemarrerTransaction();
@@ -488,7 +489,8 @@ namespace GarbeRix.WCF
           objclsCinetpay_transactions.id_cinetrans = objet.id_cinetrans;
           objclsCinetpay_transactions.id_cinetpay = objet.id_cinetpay;
           objclsCinetpay_transactions.id_utilisateur = objet.id_utilisateur;
-          objclsCinetpay_transactions.montant = Double.Parse(objet.montant.Replace(".", ","));
+          if (!String.IsNullOrEmpty(objet.montant))
+            objclsCinetpay_transactions.montant = Double.Parse(objet.montant.Replace(".", ","));
           if (objet.clsObjetEnvoi.TYPEOPERATION == "1")
           {
             objclsCinetpay_transactions.transaction_id = objet.transaction_id;
@@ -508,7 +510,8 @@ namespace GarbeRix.WCF
           objclsCinetpay_transactions.ID_TYPESCHEMACOMPTABLE = objet.ID_TYPESCHEMACOMPTABLE;
           objclsCinetpay_transactions.payment_method = objet.payment_method;
           objclsCinetpay_transactions.messagess = objet.messagess;
-          objclsCinetpay_transactions.created_at = DateTime.Parse(objet.created_at);
+          if (!String.IsNullOrEmpty(objet.created_at))
+            objclsCinetpay_transactions.created_at = DateTime.Parse(objet.created_at);
           objclsCinetpay_transactions.TYPEOPERATION = objet.clsObjetEnvoi.TYPEOPERATION;
           clsObjetRetour.SetValue(true, clsCinetpay_transactionsWSBLL.pvgMiseajour(clsDonnee, objclsCinetpay_transactions, clsObjetEnvoi), "Operation successfully completed !!!");
           if (clsObjetRetour.OR_BOOLEEN == true)
@@ -526,23 +529,25 @@ namespace GarbeRix.WCF
       }
       catch (SqlException ex)
       {
+        vlbErreur = true;
         DTO.clsCinetpay_transactions clsCinetpay_transactionsR = new DTO.clsCinetpay_transactions();
         clsCinetpay_transactionsR.clsResultat = new DTO_Commun.clsResultat();
         clsCinetpay_transactionsR.clsResultat.SL_RESULTAT = "FALSE";
         clsCinetpay_transactionsR.clsResultat.SL_MESSAGE = ex.Message;
-        listObjetclsCinetpay_transactions.Add(clsCinetpay_transactionsR);
+        listObjetclsCinetpay_transactions.Insert(0, clsCinetpay_transactionsR);
       }
       catch (Exception ex)
       {
+        vlbErreur = true;
         DTO.clsCinetpay_transactions clsCinetpay_transactionsR = new DTO.clsCinetpay_transactions();
         clsCinetpay_transactionsR.clsResultat = new DTO_Commun.clsResultat();
         clsCinetpay_transactionsR.clsResultat.SL_RESULTAT = "FALSE";
         clsCinetpay_transactionsR.clsResultat.SL_MESSAGE = ex.Message;
-        listObjetclsCinetpay_transactions.Add(clsCinetpay_transactionsR);
+        listObjetclsCinetpay_transactions.Insert(0, clsCinetpay_transactionsR);
       }
       finally
       {
-        clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+        clsDonnee.pvgTerminerTransaction(vlbErreur || !clsObjetRetour.OR_BOOLEEN);
       }
       return listObjetclsCinetpay_transactions[0];
     }
