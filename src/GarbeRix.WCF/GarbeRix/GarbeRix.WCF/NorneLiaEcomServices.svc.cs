@@ -303,8 +303,8 @@ namespace GarbeRix.WCF
 
                     clsOrderpaymenttable.OrderPaymentID = item.OrderPaymentID;
                     clsOrderpaymenttable.OrderHeaderID = item.OrderHeaderID;
-                    clsOrderpaymenttable.OrderPaymentDebit = double.Parse(item.OrderPaymentDebit);
-                    clsOrderpaymenttable.OrderPaymentCredit = double.Parse(item.OrderPaymentCredit);
+                    clsOrderpaymenttable.OrderPaymentDebit = string.IsNullOrEmpty(item.OrderPaymentDebit) ? 0 : double.Parse(item.OrderPaymentDebit);
+                    clsOrderpaymenttable.OrderPaymentCredit = string.IsNullOrEmpty(item.OrderPaymentCredit) ? 0 : double.Parse(item.OrderPaymentCredit);
                     clsOrderpaymenttable.PaymentStatusID = item.PaymentStatusID;
                     clsOrderpaymenttable.PaymentTypeID = item.PaymentTypeID;
                     clsOrderpaymenttable.OrderPaymentLabel = item.OrderPaymentLabel;
@@ -328,6 +328,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                clsObjetRetour = new clsObjetRetour();
                 clsOrderpaymenttable Obj = new clsOrderpaymenttable();
                 Obj.clsResultat = new clsResultat();
                 Obj.clsResultat.SL_RESULTAT = "FALSE";
@@ -336,6 +337,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                clsObjetRetour = new clsObjetRetour();
                 clsOrderpaymenttable Obj = new clsOrderpaymenttable();
                 Obj.clsResultat = new clsResultat();
                 Obj.clsResultat.SL_RESULTAT = "FALSE";
@@ -346,7 +348,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
-            return Result[0];
+            return Result[Result.Count - 1];
         }
 
 
