@@ -295,6 +295,8 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbErreur = false;
+
             try
             {
                 this.clsDonnee.pvgDemarrerTransaction();
@@ -326,6 +328,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbErreur = true;
                 clsPaymenttypetable entitym = new clsPaymenttypetable();
                 entitym.clsResultat = new clsResultat();
 
@@ -335,6 +338,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlbErreur = true;
                 clsPaymenttypetable entitym = new clsPaymenttypetable();
                 entitym.clsResultat = new clsResultat();
 
@@ -344,10 +348,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                this.clsDonnee.pvgTerminerTransaction(!oR.OR_BOOLEEN);
+                this.clsDonnee.pvgTerminerTransaction(!oR.OR_BOOLEEN || vlbErreur);
             }
 
-            return list_entityM[0];
+            return list_entityM.Count > 0 ? list_entityM[list_entityM.Count - 1] : new clsPaymenttypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         #endregion
