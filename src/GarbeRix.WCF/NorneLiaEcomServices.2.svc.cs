@@ -21,6 +21,7 @@ namespace GarbeRix.WCF
         {
             clsObjetRetour objetRetour = new clsObjetRetour();
             string transactionID = "";
+            bool vlbErreur = false;
 
             clsObjetEnvoi objetEnvoi = new clsObjetEnvoi();
             objetEnvoi.OE_D = ConfigurationManager.AppSettings["OE_D"];
@@ -285,17 +286,25 @@ namespace GarbeRix.WCF
                     objetBOJ.Customer_UserID = objetR.Customer_UserID;
                     objetBOJ.ShippingFeeID = objetR.ShippingFeeID;
                     objetBOJ.UserAddressID = objetR.UserAddressID;
-                    objetBOJ.TotalCost = double.Parse(objetR.TotalCost);
-                    objetBOJ.DiscountAmount = double.Parse(objetR.DiscountAmount);
-                    objetBOJ.TotalPayment = double.Parse(objetR.TotalPayment);
-                    objetBOJ.OrderDate = DateTime.Parse(objetR.OrderDate);
-                    objetBOJ.OrderTime = DateTime.Parse(objetR.OrderTime);
-                    objetBOJ.ShippingDate = DateTime.Parse(objetR.ShippingDate);
+                    if (!string.IsNullOrEmpty(objetR.TotalCost))
+                        objetBOJ.TotalCost = double.Parse(objetR.TotalCost);
+                    if (!string.IsNullOrEmpty(objetR.DiscountAmount))
+                        objetBOJ.DiscountAmount = double.Parse(objetR.DiscountAmount);
+                    if (!string.IsNullOrEmpty(objetR.TotalPayment))
+                        objetBOJ.TotalPayment = double.Parse(objetR.TotalPayment);
+                    if (!string.IsNullOrEmpty(objetR.OrderDate))
+                        objetBOJ.OrderDate = DateTime.Parse(objetR.OrderDate);
+                    if (!string.IsNullOrEmpty(objetR.OrderTime))
+                        objetBOJ.OrderTime = DateTime.Parse(objetR.OrderTime);
+                    if (!string.IsNullOrEmpty(objetR.ShippingDate))
+                        objetBOJ.ShippingDate = DateTime.Parse(objetR.ShippingDate);
                     objetBOJ.OrderStatusID = objetR.OrderStatusID;
                     objetBOJ.PaymentTypeID = objetR.PaymentTypeID;
                     objetBOJ.TransectionNo = objetR.TransectionNo;
-                    objetBOJ.TransectionDate = DateTime.Parse(objetR.TransectionDate);
-                    objetBOJ.TransectionTime = DateTime.Parse(objetR.TransectionTime);
+                    if (!string.IsNullOrEmpty(objetR.TransectionDate))
+                        objetBOJ.TransectionDate = DateTime.Parse(objetR.TransectionDate);
+                    if (!string.IsNullOrEmpty(objetR.TransectionTime))
+                        objetBOJ.TransectionTime = DateTime.Parse(objetR.TransectionTime);
                     objetBOJ.PaymentReceiptSnapshot = objetR.PaymentReceiptSnapshot;
                     objetBOJ.OrderHeaderbeneficiary = objetR.OrderHeaderbeneficiary;
                     objetBOJ.CityIDbeneficiary = objetR.CityIDbeneficiary;
@@ -304,7 +313,7 @@ namespace GarbeRix.WCF
                     objetBOJ.OrderHeaderContactNolbeneficiary = objetR.OrderHeaderContactNolbeneficiary;
                     objetBOJ.OrderHeaderFullAddressbeneficiary = objetR.OrderHeaderFullAddressbeneficiary;
                     objetBOJ.OrderHeaderPostaladdressbeneficiary = objetR.OrderHeaderPostaladdressbeneficiary;
-                    if (objetR.OrderHeadeAmountShippingPricing != "")
+                    if (!string.IsNullOrEmpty(objetR.OrderHeadeAmountShippingPricing))
                         objetBOJ.OrderHeadeAmountShippingPricing = double.Parse(objetR.OrderHeadeAmountShippingPricing);
                     objetBOJ.Deliveryperson_UserID = objetR.Deliveryperson_UserID;
                     objetBOJ.TYPEOPERATION = objetR.clsObjetEnvoi.TYPEOPERATION;
@@ -334,7 +343,8 @@ namespace GarbeRix.WCF
                 objetR.clsResultat.SL_RESULTAT = "FALSE";
                 objetR.clsResultat.SL_MESSAGE = myException.Message;
 
-                objetRetourList.Add(objetR);
+                objetRetourList.Insert(0, objetR);
+                vlbErreur = true;
             }
             catch (Exception myException)
             {
@@ -344,11 +354,12 @@ namespace GarbeRix.WCF
                 objetR.clsResultat.SL_RESULTAT = "FALSE";
                 objetR.clsResultat.SL_MESSAGE = myException.Message;
 
-                objetRetourList.Add(objetR);
+                objetRetourList.Insert(0, objetR);
+                vlbErreur = true;
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!objetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!objetRetour.OR_BOOLEEN || vlbErreur);
             }
 
             return objetRetourList[0];
