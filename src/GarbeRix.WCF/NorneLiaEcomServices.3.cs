@@ -327,6 +327,8 @@ public partial class NorneLiaEcomServices : INorneLiaEcomServices
                 updateClsBankAccount.clsResultat = new DTO.Common.clsResultat();
                 updateClsBankAccount.clsResultat.SL_RESULTAT = "FALSE";
                 updateClsBankAccount.clsResultat.SL_MESSAGE = sqlException.Message;
+                clsObjetRetour = new GarbeRix.BOJ.clsObjetRetour();
+                liste.Clear();
                 liste.Add(updateClsBankAccount);
             }
 
@@ -337,6 +339,8 @@ public partial class NorneLiaEcomServices : INorneLiaEcomServices
                 updateClsBankAccount.clsResultat = new DTO.Common.clsResultat();
                 updateClsBankAccount.clsResultat.SL_RESULTAT = "FALSE";
                 updateClsBankAccount.clsResultat.SL_MESSAGE = exception.Message;
+                clsObjetRetour = new GarbeRix.BOJ.clsObjetRetour();
+                liste.Clear();
                 liste.Add(updateClsBankAccount);
             }
             // Termine la Transaction
