@@ -164,6 +164,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = vlrObjetEnvoi.OE_D;
             clsDonnee.vogUtilisateur = vlrObjetEnvoi.OE_X;
             List<clsColortypetable> vlrLstcolortypetable = new List<clsColortypetable>();
+            bool vlbEchec = false;
             CultureInfo culture = new CultureInfo("fr-FR");
 
             Thread.CurrentThread.CurrentCulture = culture;
@@ -268,6 +269,7 @@ namespace GarbeRix.WCF
                 clsColortypetable.clsResultat.SL_RESULTAT = "FALSE";
                 clsColortypetable.clsResultat.SL_MESSAGE = vpeTEX.Message;
                 vlrLstcolortypetable.Add(clsColortypetable);
+                vlbEchec = true;
             }
             catch (Exception vpeEX)
             {
@@ -276,12 +278,13 @@ namespace GarbeRix.WCF
                 clsColortypetable.clsResultat.SL_RESULTAT = "FALSE";
                 clsColortypetable.clsResultat.SL_MESSAGE = vpeEX.Message;
                 vlrLstcolortypetable.Add(clsColortypetable);
+                vlbEchec = true;
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!vlrRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vlrRetour.OR_BOOLEEN || vlbEchec);
             }
-            return vlrLstcolortypetable[0];
+            return vlrLstcolortypetable.Count > 0 ? vlrLstcolortypetable[vlrLstcolortypetable.Count - 1] : new clsColortypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 
