@@ -259,6 +259,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = OE.OE_D;
             clsDonnee.vogUtilisateur = OE.OE_X;
             List<clsSizetypetable> mesResultats = new List<clsSizetypetable>();
+            bool vlbEchec = false;
             CultureInfo Culture = new CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = Culture;
 
@@ -336,6 +337,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbEchec = true;
                 clsSizetypetable mesResultat = new clsSizetypetable();
                 mesResultat.clsResultat = new clsResultat();
                 mesResultat.clsResultat.SL_RESULTAT = "FALSE";
@@ -344,6 +346,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlbEchec = true;
                 clsSizetypetable mesResultat = new clsSizetypetable();
                 mesResultat.clsResultat = new clsResultat();
                 mesResultat.clsResultat.SL_RESULTAT = "FALSE";
@@ -352,10 +355,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN || vlbEchec);
             }
 
-            return mesResultats[0];
+            return mesResultats.Find(r => r.clsResultat != null && r.clsResultat.SL_RESULTAT == "FALSE") ?? mesResultats[0];
         }
         #endregion
 
