@@ -239,7 +239,8 @@ namespace GarbeRix.WCF
                     offreRetrait.Quantity = s.Quantity;
                     offreRetrait.DiscountID = s.DiscountID;
                     offreRetrait.UniqueNo = s.UniqueNo;
-                    offreRetrait.UnitPrice = double.Parse(s.UnitPrice);
+                    if (!string.IsNullOrEmpty(s.UnitPrice))
+                        offreRetrait.UnitPrice = double.Parse(s.UnitPrice);
                     offreRetrait.TYPEOPERATION = s.clsObjetEnvoi.TYPEOPERATION;
                     oRetour.SetValue(true, clsBLL.pvgMiseajour(clsDonnee, offreRetrait, oEnvoi), "Operation successfully completed !!!");
                     if (oRetour.OR_BOOLEEN == true)
@@ -260,6 +261,7 @@ namespace GarbeRix.WCF
                 newElem.clsResultat.SL_RESULTAT = "FALSE";
                 newElem.clsResultat.SL_MESSAGE = e.Message;
                 Liste.Add(newElem);
+                oRetour = new clsObjetRetour();
             }
             catch (Exception e)
             {
@@ -268,12 +270,13 @@ namespace GarbeRix.WCF
                 newElem.clsResultat.SL_RESULTAT = "FALSE";
                 newElem.clsResultat.SL_MESSAGE = e.Message;
                 Liste.Add(newElem);
+                oRetour = new clsObjetRetour();
             }
             finally
             {
                 clsDonnee.pvgTerminerTransaction(!oRetour.OR_BOOLEEN);
             }
-            return (Liste[0]);
+            return (Liste.Count > 0 ? Liste[Liste.Count - 1] : new clsCarttable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
         public List<clsCarttable> pvgListeCart(List<clsObjetEnvoiListe> Objets)
