@@ -256,6 +256,7 @@ namespace GarbeRix.WCF
 
 
             #region Chargement de données
+            bool vlbErreur = true;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -284,6 +285,7 @@ namespace GarbeRix.WCF
 
 
                 }
+                vlbErreur = false;
 
             }
             catch (SqlException eSQLE)
@@ -304,11 +306,11 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
             }
             #endregion
 
-            return vlstObjetPaymentstatusWCF[0];
+            return vlstObjetPaymentstatusWCF[vlstObjetPaymentstatusWCF.Count - 1];
 
         }
 
