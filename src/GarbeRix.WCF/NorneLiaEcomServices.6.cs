@@ -414,6 +414,7 @@ namespace GarbeRix.WCF
 
             }
 
+            bool vlErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -444,6 +445,8 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlErreur = true;
+                vlListeOrderstatustable.Clear();
                 clsOrderstatustable vlOrderstatustable2 = new clsOrderstatustable();
                 vlOrderstatustable2.clsResultat = new clsResultat();
 
@@ -454,6 +457,8 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlErreur = true;
+                vlListeOrderstatustable.Clear();
                 clsOrderstatustable vlOrderstatustable2 = new clsOrderstatustable();
                 vlOrderstatustable2.clsResultat = new clsResultat();
 
@@ -466,7 +471,7 @@ namespace GarbeRix.WCF
             finally
             {
 
-                clsDonnee.pvgTerminerTransaction((clsSQLServeur.OR_BOOLEEN == false));
+                clsDonnee.pvgTerminerTransaction((clsSQLServeur.OR_BOOLEEN == false) || vlErreur);
 
 
             }
