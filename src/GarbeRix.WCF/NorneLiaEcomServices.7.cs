@@ -164,7 +164,7 @@ namespace GarbeRix.WCF
                     loWSDiscounttable.DiscountTitle = loItemEnvoi.DiscountTitle;
                     loWSDiscounttable.CouponCode = loItemEnvoi.CouponCode;
                     loWSDiscounttable.DiscountDescription = loItemEnvoi.DiscountDescription;
-                    loWSDiscounttable.Discount_Percent = float.Parse(loItemEnvoi.Discount_Percent);
+                    loWSDiscounttable.Discount_Percent = string.IsNullOrEmpty(loItemEnvoi.Discount_Percent) ? 0f : float.Parse(loItemEnvoi.Discount_Percent);
                     loWSDiscounttable.StatusID = loItemEnvoi.StatusID;
                     loWSDiscounttable.CreatedBy_UserID = loItemEnvoi.CreatedBy_UserID;
                     loWSDiscounttable.UpdatedBy_UserID = loItemEnvoi.UpdatedBy_UserID;
@@ -183,6 +183,7 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                loRetour = new clsObjetRetour();
                 clsDiscounttable loDiscounttable = new clsDiscounttable();
                 loDiscounttable.clsResultat = new clsResultat();
                 loDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
@@ -191,6 +192,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                loRetour = new clsObjetRetour();
                 clsDiscounttable loDiscounttable = new clsDiscounttable();
                 loDiscounttable.clsResultat = new clsResultat();
                 loDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
@@ -201,7 +203,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!(loRetour.OR_BOOLEEN));
             }
-            return liste[0];
+            return liste[liste.Count - 1];
         }
         #endregion
 
