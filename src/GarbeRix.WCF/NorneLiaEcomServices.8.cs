@@ -122,7 +122,7 @@ namespace GarbeRix.WCF
                     #region Map - DTO:BOJ
                     clsObjet.SeasonDiscountID = eachObj.SeasonDiscountID;
                     clsObjet.ProductHeaderID = eachObj.ProductHeaderID;
-                    clsObjet.Discount_Percent = int.Parse(eachObj.Discount_Percent);
+                    clsObjet.Discount_Percent = string.IsNullOrEmpty(eachObj.Discount_Percent) ? 0 : int.Parse(eachObj.Discount_Percent);
                     clsObjet.StatusID = eachObj.StatusID;
                     clsObjet.SeasonID = eachObj.SeasonID;
                     clsObjet.TYPEOPERATION = eachObj.clsObjetEnvoi.TYPEOPERATION;
@@ -159,9 +159,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || ret.Exists(r => r.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return ret[0];
+            return ret.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? ret[0];
         }
 
         public List<DTO.clsSeasondiscounttable> pvgListeSeasonDiscount(List<DTO.Common.clsObjetEnvoiListe> Objets)
