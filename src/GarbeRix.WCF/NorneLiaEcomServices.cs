@@ -371,6 +371,7 @@ namespace GarbeRix.WCF
             }
 
             // execution de la requette
+            bool vlbEchecBrand = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -388,8 +389,10 @@ namespace GarbeRix.WCF
                         clsBrandtable.BrandUrlImage = item.BrandUrlImage;
                         clsBrandtable.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
                     };
+                    vlbEchecBrand = true;
                     clsObjetRetour.SetValue(true, clsBrandtableWSBLL.pvgMiseajour(clsDonnee, clsBrandtable, clsObjetEnvoi),
                             "Operation successfully completed !!!");
+                    vlbEchecBrand = false;
                     if (clsObjetRetour.OR_BOOLEEN)
                     {
                         clsBrandtable clsBrandtablexxxS = new clsBrandtable();
@@ -422,10 +425,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbEchecBrand);
             }
 
-            return lstclsBrandtable[0];
+            return lstclsBrandtable.Count > 0 ? lstclsBrandtable[lstclsBrandtable.Count - 1] : new clsBrandtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         #endregion
