@@ -344,6 +344,8 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                wloObjetRetour = new clsObjetRetour();
+                wlstypeListePhrase.Clear();
                 var wloLignePhrase = new clsUnittable();
                 wloLignePhrase.clsResultat = new clsResultat();
                 wloLignePhrase.clsResultat.SL_RESULTAT = "FALSE";
@@ -352,6 +354,8 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                wloObjetRetour = new clsObjetRetour();
+                wlstypeListePhrase.Clear();
                 var wloLignePhrase = new clsUnittable();
                 wloLignePhrase.clsResultat = new clsResultat();
 
