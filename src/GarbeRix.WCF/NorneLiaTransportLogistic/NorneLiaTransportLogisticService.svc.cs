@@ -254,6 +254,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogUtilisateur = vlObjectEnvoi.OE_X;
 
             var vlTcmodelivraison = new List<clsTcmodelivraison>();
+            bool vlEchec = false;
             CultureInfo dateCult = new CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = dateCult;
             foreach (var Objet in Objets)
@@ -336,6 +337,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlEchec = true;
                 var vlError = new clsTcmodelivraison();
                 vlError.clsResultat = new clsResultat();
                 vlError.clsResultat.SL_RESULTAT = "FALSE";
@@ -344,6 +346,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlEchec = true;
                 var vlError = new clsTcmodelivraison();
                 vlError.clsResultat = new clsResultat();
                 vlError.clsResultat.SL_RESULTAT = "FALSE";
@@ -352,10 +355,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!vlObjectRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vlObjectRetour.OR_BOOLEEN || vlEchec);
             }
             
-            return vlTcmodelivraison[0];
+            return vlTcmodelivraison.Count > 0 ? vlTcmodelivraison[vlTcmodelivraison.Count - 1] : new clsTcmodelivraison { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         #endregion Webservice_Tcmodelivraison
