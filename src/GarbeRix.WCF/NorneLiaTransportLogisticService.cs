@@ -294,6 +294,7 @@ namespace GarbeRix.WCF
                      return lstGenerique[0]; 
                  }
              }
+             bool vlbErreur = false;
              try
              {
                  clsDonnee.pvgDemarrerTransaction();
@@ -319,23 +320,34 @@ namespace GarbeRix.WCF
              }
              catch (SqlException ex)
              {
+                 vlbErreur = true;
                  var clsGen = new clsTctypeclients();
                  clsGen.clsResultat = new clsResultat();
                  clsGen.clsResultat.SL_RESULTAT = "FALSE";
                  clsGen.clsResultat.SL_MESSAGE = ex.Message;
-                 lstGenerique.Add(clsGen);
+                 lstGenerique.Insert(0, clsGen);
              }
              catch (Exception ex)
              {
+                 vlbErreur = true;
                  var clsGen = new clsTctypeclients();
                  clsGen.clsResultat = new clsResultat();
                  clsGen.clsResultat.SL_RESULTAT = "FALSE";
                  clsGen.clsResultat.SL_MESSAGE = ex.Message;
-                 lstGenerique.Add(clsGen);
+                 lstGenerique.Insert(0, clsGen);
              }
              finally
              {
-                 clsDonnee.pvgTerminerTransaction(!With1.OR_BOOLEEN);
+                 clsDonnee.pvgTerminerTransaction(!With1.OR_BOOLEEN || vlbErreur);
+             }
+             if (lstGenerique.Count == 0)
+             {
+                 var clsGen = new clsTctypeclients();
+                 clsGen.clsResultat = new clsResultat();
+                 clsGen.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                 clsGen.clsResultat.SL_RESULTAT = "TRUE";
+                 clsGen.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                 lstGenerique.Add(clsGen);
              }
 			  return lstGenerique[0];
          }
