@@ -373,6 +373,8 @@ namespace GarbeRix.WCF
 
             #endregion
 
+            bool vlpEchec = false;
+
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -406,27 +408,29 @@ namespace GarbeRix.WCF
             }
             catch (SqlException sqlException)
             {
+                vlpEchec = true;
                 var clsEntity = new clsTccommune();
                 clsEntity.clsResultat = new clsResultat();
 
                 clsEntity.clsResultat.SL_RESULTAT = "FALSE";
                 clsEntity.clsResultat.SL_MESSAGE = sqlException.Message;
 
-                ListeEntity.Add(clsEntity);
+                ListeEntity.Insert(0, clsEntity);
             }
             catch (Exception exception)
             {
+                vlpEchec = true;
                 var clsEntity = new clsTccommune();
                 clsEntity.clsResultat = new clsResultat();
 
                 clsEntity.clsResultat.SL_RESULTAT = "FALSE";
                 clsEntity.clsResultat.SL_MESSAGE = exception.Message;
 
-                ListeEntity.Add(clsEntity);
+                ListeEntity.Insert(0, clsEntity);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpEchec);
             }
 
             return ListeEntity[0];
