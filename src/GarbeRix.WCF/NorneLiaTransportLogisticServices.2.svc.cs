@@ -262,6 +262,7 @@ namespace GarbeRix.WCF
                 #endregion
 
             }
+            bool vlbErreur = true;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -292,7 +293,7 @@ namespace GarbeRix.WCF
                     }
                 }
 
-
+                vlbErreur = false;
             }
             catch (SqlException se)
             {
@@ -316,9 +317,9 @@ namespace GarbeRix.WCF
 
                 lstRetour.Add(otcplancomptable);
             }
-            finally { clsDonnee.pvgTerminerTransaction(!tabObjRetour.OR_BOOLEEN); }
+            finally { clsDonnee.pvgTerminerTransaction(!tabObjRetour.OR_BOOLEEN || vlbErreur); }
 
-            return lstRetour[0];
+            return lstRetour[lstRetour.Count - 1];
         }
 
 
