@@ -400,26 +400,26 @@ namespace GarbeRix.WCF
                     vlTctransferts.ID_TYPEPIECEDESTINATAIRE = item.ID_TYPEPIECEDESTINATAIRE;
                     vlTctransferts.CODETRACKING = item.CODETRACKING;
                     vlTctransferts.ID_MODELIVRAISON = item.ID_MODELIVRAISON;
-                    vlTctransferts.DATE_SAISIETRANSFERT = DateTime.Parse(item.DATE_SAISIETRANSFERT);
-                    vlTctransferts.DATE_DEPARTTRANSFERT = DateTime.Parse(item.DATE_DEPARTTRANSFERT);
-                    vlTctransferts.DATE_ARRIVEETRANSFERT = DateTime.Parse(item.DATE_ARRIVEETRANSFERT);
-                    vlTctransferts.DATE_RETRAITTRANSFERT = DateTime.Parse(item.DATE_RETRAITTRANSFERT);
+                    if (!string.IsNullOrEmpty(item.DATE_SAISIETRANSFERT)) vlTctransferts.DATE_SAISIETRANSFERT = DateTime.Parse(item.DATE_SAISIETRANSFERT);
+                    if (!string.IsNullOrEmpty(item.DATE_DEPARTTRANSFERT)) vlTctransferts.DATE_DEPARTTRANSFERT = DateTime.Parse(item.DATE_DEPARTTRANSFERT);
+                    if (!string.IsNullOrEmpty(item.DATE_ARRIVEETRANSFERT)) vlTctransferts.DATE_ARRIVEETRANSFERT = DateTime.Parse(item.DATE_ARRIVEETRANSFERT);
+                    if (!string.IsNullOrEmpty(item.DATE_RETRAITTRANSFERT)) vlTctransferts.DATE_RETRAITTRANSFERT = DateTime.Parse(item.DATE_RETRAITTRANSFERT);
                     vlTctransferts.STATUT_TRANSFERT = item.STATUT_TRANSFERT;
                     vlTctransferts.ID_COMMUNEDEPART = item.ID_COMMUNEDEPART;
                     vlTctransferts.ID_COMMUNEARRIVEE = item.ID_COMMUNEARRIVEE;
                     vlTctransferts.ADRESSE_LIVRAISON = item.ADRESSE_LIVRAISON;
                     vlTctransferts.ID_TRANSPORTEUR = item.ID_TRANSPORTEUR;
-                    vlTctransferts.POIDSCOLIS = decimal.Parse(item.POIDSCOLIS);
-                    vlTctransferts.LONGUEUR = decimal.Parse(item.LONGUEUR);
-                    vlTctransferts.LARGEUR = decimal.Parse(item.LARGEUR);
-                    vlTctransferts.HAUTEUR = decimal.Parse(item.HAUTEUR);
+                    if (!string.IsNullOrEmpty(item.POIDSCOLIS)) vlTctransferts.POIDSCOLIS = decimal.Parse(item.POIDSCOLIS);
+                    if (!string.IsNullOrEmpty(item.LONGUEUR)) vlTctransferts.LONGUEUR = decimal.Parse(item.LONGUEUR);
+                    if (!string.IsNullOrEmpty(item.LARGEUR)) vlTctransferts.LARGEUR = decimal.Parse(item.LARGEUR);
+                    if (!string.IsNullOrEmpty(item.HAUTEUR)) vlTctransferts.HAUTEUR = decimal.Parse(item.HAUTEUR);
                     vlTctransferts.ID_UTILISATEUR = item.ID_UTILISATEUR;
                     vlTctransferts.CL_IDCLIENT = item.CL_IDCLIENT;
                     vlTctransferts.COMMENTAIRE_LIVRAISON = item.COMMENTAIRE_LIVRAISON;
                     vlTctransferts.REFERENCE_TRANSFERT = item.REFERENCE_TRANSFERT;
                     vlTctransferts.ST_CODESTATUTTRANSFERT = item.ST_CODESTATUTTRANSFERT;
-                    vlTctransferts.VOLUMECOLIS = decimal.Parse(item.VOLUMECOLIS);
-                    vlTctransferts.COUT_TRANSFERT = double.Parse(item.COUT_TRANSFERT);
+                    if (!string.IsNullOrEmpty(item.VOLUMECOLIS)) vlTctransferts.VOLUMECOLIS = decimal.Parse(item.VOLUMECOLIS);
+                    if (!string.IsNullOrEmpty(item.COUT_TRANSFERT)) vlTctransferts.COUT_TRANSFERT = double.Parse(item.COUT_TRANSFERT);
                     vlTctransferts.ADRESSE_DEPART = item.ADRESSE_DEPART;
                     vlTctransferts.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
                     vlRetour.SetValue(true, vlTctransfertsWSBLL.pvgMiseajour(clsDonnee, vlTctransferts, vlObjetEnvoi), "Operation successfully completed !!!");
@@ -465,11 +465,12 @@ namespace GarbeRix.WCF
             }
             catch (SqlException SQLEX)
             {
+                vlRetour.OR_BOOLEEN = false;
                 clsTctransferts vlTctransfertsE = new clsTctransferts();
                 vlTctransfertsE.clsResultat = new clsResultat();
                 vlTctransfertsE.clsResultat.SL_RESULTAT = "FALSE";
                 vlTctransfertsE.clsResultat.SL_MESSAGE = SQLEX.Message;
-                vlErreur.Add(vlTctransfertsE);
+                vlErreur.Insert(0, vlTctransfertsE);
             }
             catch (Exception EX)
             {
@@ -478,7 +479,7 @@ namespace GarbeRix.WCF
                 vlTctransfertsE.clsResultat = new clsResultat();
                 vlTctransfertsE.clsResultat.SL_RESULTAT = "FALSE";
                 vlTctransfertsE.clsResultat.SL_MESSAGE = EX.Message;
-                vlErreur.Add(vlTctransfertsE);
+                vlErreur.Insert(0, vlTctransfertsE);
             }
             finally
             {
