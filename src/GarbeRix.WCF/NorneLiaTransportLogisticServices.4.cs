@@ -149,7 +149,8 @@ namespace GarbeRix.WCF
                     clsTccontacteBojLoc.CT_EMAIL = objetLoc.CT_EMAIL;
                     clsTccontacteBojLoc.CT_TELEPHONE = objetLoc.CT_TELEPHONE;
                     clsTccontacteBojLoc.CT_MESSAGE = objetLoc.CT_MESSAGE;
-                    clsTccontacteBojLoc.CT_DATESAISIE = DateTime.Parse(objetLoc.CT_DATESAISIE);
+                    if (!string.IsNullOrEmpty(objetLoc.CT_DATESAISIE))
+                        clsTccontacteBojLoc.CT_DATESAISIE = DateTime.Parse(objetLoc.CT_DATESAISIE);
                     clsTccontacteBojLoc.CT_PUBLIER = objetLoc.CT_PUBLIER;
                     clsTccontacteBojLoc.TYPEOPERATION = objetLoc.clsObjetEnvoi.TYPEOPERATION;
                     clsObjetRetourLoc.SetValue(true, clsTccontacteWSBLLLoc.pvgMiseajour(clsDonnee, clsTccontacteBojLoc, clsObjetEnvoiLoc), "Operation successfully completed !!!");
@@ -166,21 +167,23 @@ namespace GarbeRix.WCF
             }
             catch (SqlException exceptionSqlLoc)
             {
+                clsObjetRetourLoc = new clsObjetRetour();
                 clsTccontacte clsTccontacteInitial = new clsTccontacte();
                 clsTccontacteInitial.clsResultat = new clsResultat();
                 clsTccontacteInitial.clsResultat.SL_RESULTAT = "FALSE";
                 clsTccontacteInitial.clsResultat.SL_MESSAGE = exceptionSqlLoc.Message;
                 clsTccontacteRetourLoc.Add(clsTccontacteInitial);
-                return clsTccontacteRetourLoc[0];
+                return clsTccontacteInitial;
             }
             catch (Exception exceptionLoc)
             {
+                clsObjetRetourLoc = new clsObjetRetour();
                 clsTccontacte clsTccontacteInitial = new clsTccontacte();
                 clsTccontacteInitial.clsResultat = new clsResultat();
                 clsTccontacteInitial.clsResultat.SL_RESULTAT = "FALSE";
                 clsTccontacteInitial.clsResultat.SL_MESSAGE = exceptionLoc.Message;
                 clsTccontacteRetourLoc.Add(clsTccontacteInitial);
-                return clsTccontacteRetourLoc[0];
+                return clsTccontacteInitial;
             }
             finally
             {
