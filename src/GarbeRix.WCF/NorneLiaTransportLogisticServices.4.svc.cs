@@ -681,7 +681,7 @@ namespace GarbeRix.WCF
                 objTransfertDto.clsResultat = new clsResultat();
                 objTransfertDto.clsResultat.SL_RESULTAT = "FALSE";
                 objTransfertDto.clsResultat.SL_MESSAGE = ex.Message;
-                lst.Add(objTransfertDto);
+                lst.Insert(0, objTransfertDto);
             }
             catch (Exception Ex)
             {
@@ -689,11 +689,11 @@ namespace GarbeRix.WCF
                 objTransfertDto.clsResultat = new clsResultat();
                 objTransfertDto.clsResultat.SL_RESULTAT = "FALSE";
                 objTransfertDto.clsResultat.SL_MESSAGE = Ex.Message;
-                lst.Add(objTransfertDto);
+                lst.Insert(0, objTransfertDto);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!objRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!objRetour.OR_BOOLEEN || lst.Exists(t => t.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
             return lst[0];
