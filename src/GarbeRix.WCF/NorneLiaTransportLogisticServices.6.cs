@@ -168,6 +168,7 @@ public DTO.clsTctransfertsdemande pvgMajTctransfertsdemande(List<DTO.clsTctransf
 		 
     }
 
+    bool vlpErreur = false;
     try
     {
         //DEMARRER LA TRANSACTION
@@ -205,29 +206,29 @@ clsTctransfertsdemande.TELEPHONEDESTINATAIRE = item.TELEPHONEDESTINATAIRE;
 clsTctransfertsdemande.TYPEDECOLIS = item.TYPEDECOLIS;
 
 
-if (item.NBRECOLOIS != "") clsTctransfertsdemande.NBRECOLOIS = Int32.Parse(item.NBRECOLOIS); else clsTctransfertsdemande.NBRECOLOIS = 0;        
+if (!String.IsNullOrEmpty(item.NBRECOLOIS)) clsTctransfertsdemande.NBRECOLOIS = Int32.Parse(item.NBRECOLOIS); else clsTctransfertsdemande.NBRECOLOIS = 0;        
 
 
-clsTctransfertsdemande.DATE_SAISIETRANSFERTSDEMANDE = DateTime.Parse(item.DATE_SAISIETRANSFERTSDEMANDE);        
+if (item.clsObjetEnvoi.TYPEOPERATION != "2") clsTctransfertsdemande.DATE_SAISIETRANSFERTSDEMANDE = DateTime.Parse(item.DATE_SAISIETRANSFERTSDEMANDE);        
 
 
 clsTctransfertsdemande.ADRESSE_LIVRAISON = item.ADRESSE_LIVRAISON;
 
 	
-if (item.POIDSCOLIS != "") clsTctransfertsdemande.POIDSCOLIS = decimal.Parse(item.POIDSCOLIS); else clsTctransfertsdemande.POIDSCOLIS = decimal.Zero;
+if (!String.IsNullOrEmpty(item.POIDSCOLIS)) clsTctransfertsdemande.POIDSCOLIS = decimal.Parse(item.POIDSCOLIS); else clsTctransfertsdemande.POIDSCOLIS = decimal.Zero;
 
 	
-if (item.LONGUEUR != "") clsTctransfertsdemande.LONGUEUR = decimal.Parse(item.LONGUEUR); else clsTctransfertsdemande.LONGUEUR = decimal.Zero;
+if (!String.IsNullOrEmpty(item.LONGUEUR)) clsTctransfertsdemande.LONGUEUR = decimal.Parse(item.LONGUEUR); else clsTctransfertsdemande.LONGUEUR = decimal.Zero;
 			
-if (item.LARGEUR != "") clsTctransfertsdemande.LARGEUR = decimal.Parse(item.LARGEUR); else clsTctransfertsdemande.LARGEUR = decimal.Zero;
+if (!String.IsNullOrEmpty(item.LARGEUR)) clsTctransfertsdemande.LARGEUR = decimal.Parse(item.LARGEUR); else clsTctransfertsdemande.LARGEUR = decimal.Zero;
 			
-if (item.HAUTEUR != "") clsTctransfertsdemande.HAUTEUR = decimal.Parse(item.HAUTEUR); else clsTctransfertsdemande.HAUTEUR = decimal.Zero;
+if (!String.IsNullOrEmpty(item.HAUTEUR)) clsTctransfertsdemande.HAUTEUR = decimal.Parse(item.HAUTEUR); else clsTctransfertsdemande.HAUTEUR = decimal.Zero;
 
 	
 clsTctransfertsdemande.COMMENTAIRE_SPECIAL = item.COMMENTAIRE_SPECIAL;
 
 
-if (item.VOLUMECOLIS != "") clsTctransfertsdemande.VOLUMECOLIS = decimal.Parse(item.VOLUMECOLIS); else clsTctransfertsdemande.VOLUMECOLIS = decimal.Zero;        
+if (!String.IsNullOrEmpty(item.VOLUMECOLIS)) clsTctransfertsdemande.VOLUMECOLIS = decimal.Parse(item.VOLUMECOLIS); else clsTctransfertsdemande.VOLUMECOLIS = decimal.Zero;        
 
 
 clsTctransfertsdemande.ADRESSE_DEPART = item.ADRESSE_DEPART;
@@ -248,7 +249,7 @@ clsTctransfertsdemande.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
 
                 WCF.Utilities.EmailService emailService = new WCF.Utilities.EmailService();
 
-                if (item.EMAILEXPEDITEUR.Contains("@") && clsTctransfertsdemande.TYPEOPERATION == "0")
+                if (clsTctransfertsdemande.TYPEOPERATION == "0" && item.EMAILEXPEDITEUR.Contains("@"))
                 {
                     toEmail = item.EMAILEXPEDITEUR;
                     var SenderName = item.NOMPRENOMSEXPEDITEUR;
@@ -282,6 +283,8 @@ clsTctransfertsdemande.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
     }
     catch (SqlException erc)
     {
+        vlpErreur = true;
+        Resultat.Clear();
         DTO.clsTctransfertsdemande tc = new DTO.clsTctransfertsdemande();
         tc.clsResultat = new DTO.Common.clsResultat();
         tc.clsResultat.SL_RESULTAT = "FALSE";
@@ -290,6 +293,8 @@ clsTctransfertsdemande.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
     }
     catch (System.Exception erg)
     {
+        vlpErreur = true;
+        Resultat.Clear();
         DTO.clsTctransfertsdemande tc = new DTO.clsTctransfertsdemande();
         tc.clsResultat = new DTO.Common.clsResultat();
         tc.clsResultat.SL_RESULTAT = "FALSE";
@@ -300,7 +305,7 @@ clsTctransfertsdemande.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
     {
         //FERMER LA TRANSACTION
         //EN CAS D'ERREUR EFFECTUER CA
-        clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+        clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpErreur);
     }
 
     return Resultat[0];
