@@ -204,6 +204,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -219,11 +220,11 @@ namespace GarbeRix.WCF
                     clsTctransactionpaiement.ID_TRANSFERTS = Objet.ID_TRANSFERTS;
                     clsTctransactionpaiement.NUMEROSEQUENCETRANSACTION = Objet.NUMEROSEQUENCETRANSACTION;
                     clsTctransactionpaiement.REFTRANSACTION = Objet.REFTRANSACTION;
-                    clsTctransactionpaiement.DATESAISIETRANSACTION = DateTime.Parse(Objet.DATESAISIETRANSACTION);
+                    if (!String.IsNullOrEmpty(Objet.DATESAISIETRANSACTION)) clsTctransactionpaiement.DATESAISIETRANSACTION = DateTime.Parse(Objet.DATESAISIETRANSACTION);
                     clsTctransactionpaiement.ID_TYPESCHEMACOMPTABLE = Objet.ID_TYPESCHEMACOMPTABLE;
                     clsTctransactionpaiement.LIBELLE_TRANSACTION = Objet.LIBELLE_TRANSACTION;
-                    clsTctransactionpaiement.MONTANTDEBITTRANSACTION = Double.Parse(Objet.MONTANTDEBITTRANSACTION);
-                    clsTctransactionpaiement.MONTANTCREDITTRANSACTION = Double.Parse(Objet.MONTANTCREDITTRANSACTION);
+                    if (!String.IsNullOrEmpty(Objet.MONTANTDEBITTRANSACTION)) clsTctransactionpaiement.MONTANTDEBITTRANSACTION = Double.Parse(Objet.MONTANTDEBITTRANSACTION);
+                    if (!String.IsNullOrEmpty(Objet.MONTANTCREDITTRANSACTION)) clsTctransactionpaiement.MONTANTCREDITTRANSACTION = Double.Parse(Objet.MONTANTCREDITTRANSACTION);
                     clsTctransactionpaiement.STATUTTRANSACTION = Objet.STATUTTRANSACTION;
                     clsTctransactionpaiement.ID_PLANCOMPTABLE = Objet.ID_PLANCOMPTABLE;
                     clsTctransactionpaiement.ID_MOYENPAIEMENT = Objet.ID_MOYENPAIEMENT;
@@ -249,7 +250,8 @@ namespace GarbeRix.WCF
                 clsTctransactionpaiement.clsResultat = new clsResultat();
                 clsTctransactionpaiement.clsResultat.SL_RESULTAT = "FALSE";
                 clsTctransactionpaiement.clsResultat.SL_MESSAGE = clsSQLException.Message;
-                Resultats.Add(clsTctransactionpaiement);
+                Resultats.Insert(0, clsTctransactionpaiement);
+                vlbErreur = true;
             }
             catch (Exception clsException)
             {
@@ -257,11 +259,12 @@ namespace GarbeRix.WCF
                 clsTctransactionpaiement.clsResultat = new clsResultat();
                 clsTctransactionpaiement.clsResultat.SL_RESULTAT = "FALSE";
                 clsTctransactionpaiement.clsResultat.SL_MESSAGE = clsException.Message;
-                Resultats.Add(clsTctransactionpaiement);
+                Resultats.Insert(0, clsTctransactionpaiement);
+                vlbErreur = true;
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
             }
 
             return Resultats[0];
