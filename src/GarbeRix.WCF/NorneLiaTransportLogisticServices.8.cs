@@ -400,6 +400,7 @@ namespace GarbeRix.WCF
 				}
 			}
 
+			bool vErreur = false;
 			try
 			{
 				clsDonnee.pvgDemarrerTransaction();
@@ -440,7 +441,8 @@ namespace GarbeRix.WCF
 
 				vEntityBase.clsResultat.SL_RESULTAT = "FALSE";
 				vEntityBase.clsResultat.SL_MESSAGE = ex.Message;
-				vList.Add(vEntityBase);
+				vList.Insert(0, vEntityBase);
+				vErreur = true;
 			}
 			catch (Exception ex)
 			{
@@ -449,11 +451,12 @@ namespace GarbeRix.WCF
 
 				vEntityBase.clsResultat.SL_RESULTAT = "FALSE";
 				vEntityBase.clsResultat.SL_MESSAGE = ex.Message;
-				vList.Add(vEntityBase);
+				vList.Insert(0, vEntityBase);
+				vErreur = true;
 			}
 			finally
 			{
-				clsDonnee.pvgTerminerTransaction(!vobjRetour.OR_BOOLEEN);
+				clsDonnee.pvgTerminerTransaction(!vobjRetour.OR_BOOLEEN || vErreur);
 			}
 
 			return vList[0];
