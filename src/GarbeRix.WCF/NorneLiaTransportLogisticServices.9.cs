@@ -27,6 +27,7 @@ namespace GarbeRix.WCF
         public clsTctransfertstatut pvgMajTctransfertstatut(List<clsTctransfertstatut> Objets)
         {
             clsObjetRetour OJ = new clsObjetRetour();
+            bool vlbTermine = false;
             clsObjetEnvoi clsObjetEnvoi = new clsObjetEnvoi();
             clsObjetEnvoi.OE_D = ConfigurationManager.AppSettings["OE_D"];
             clsObjetEnvoi.OE_X = ConfigurationManager.AppSettings["OE_X"];
@@ -108,6 +109,7 @@ namespace GarbeRix.WCF
                         List_clsTctransfertstatut.Add(clsTctransfertstatutWCFRetour);
                     }
                 }
+                vlbTermine = true;
 
             }
             catch (System.Data.SqlClient.SqlException ex)
@@ -129,9 +131,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!OJ.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!OJ.OR_BOOLEEN || !vlbTermine);
             }
-            return List_clsTctransfertstatut[0];
+            return List_clsTctransfertstatut[List_clsTctransfertstatut.Count - 1];
         }
 
 
