@@ -377,6 +377,7 @@ namespace GarbeRix.WCF
 
             }
 
+            bool vlbOperationReussie = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -410,6 +411,7 @@ namespace GarbeRix.WCF
 
                 }
 
+                vlbOperationReussie = clsObjetRetour.OR_BOOLEEN;
             }
             catch (SqlException ex)
             {
@@ -420,7 +422,7 @@ namespace GarbeRix.WCF
                 clsTcpaysErr.clsResultat.SL_MESSAGE = ex.Message;
 
                 listeObjets.Add(clsTcpaysErr);
-                return listeObjets[0];
+                return clsTcpaysErr;
             }
             catch (Exception ex)
             {
@@ -431,11 +433,11 @@ namespace GarbeRix.WCF
                 clsTcpaysErr.clsResultat.SL_MESSAGE = ex.Message;
 
                 listeObjets.Add(clsTcpaysErr);
-                return listeObjets[0];
+                return clsTcpaysErr;
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vlbOperationReussie);
             }
 
             return listeObjets[0];
