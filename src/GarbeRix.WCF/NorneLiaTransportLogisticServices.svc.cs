@@ -249,6 +249,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogUtilisateur = clsObjetEnvoi.OE_X;
 
             List<clsTctypepiece> Listes = new List<clsTctypepiece>();
+            bool vlbEchec = false;
             CultureInfo culture = new CultureInfo("fr-FR");
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
@@ -326,23 +327,25 @@ namespace GarbeRix.WCF
             }
             catch (SqlException e)
             {
+                vlbEchec = true;
                 clsTctypepiece clsTctypepiece = new clsTctypepiece();
                 clsTctypepiece.clsResultat = new clsResultat();
                 clsTctypepiece.clsResultat.SL_RESULTAT = "FALSE";
                 clsTctypepiece.clsResultat.SL_MESSAGE = e.Message;
-                Listes.Add(clsTctypepiece);
+                Listes.Insert(0, clsTctypepiece);
             }
             catch (Exception e)
             {
+                vlbEchec = true;
                 clsTctypepiece clsTctypepiece = new clsTctypepiece();
                 clsTctypepiece.clsResultat = new clsResultat();
                 clsTctypepiece.clsResultat.SL_RESULTAT = "FALSE";
                 clsTctypepiece.clsResultat.SL_MESSAGE = e.Message;
-                Listes.Add(clsTctypepiece);
+                Listes.Insert(0, clsTctypepiece);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(vlbEchec || !clsObjetRetour.OR_BOOLEEN);
             }
             return Listes[0];
         }
