@@ -134,7 +134,7 @@ namespace GarbeRix.WCF
                 clsTcgpstracker.clsResultat = new clsResultat();
                 clsTcgpstracker.clsResultat.SL_RESULTAT = "FALSE";
                 clsTcgpstracker.clsResultat.SL_MESSAGE = vvErrBadExec.Message;
-                vLobjObjetsSortie.Add(clsTcgpstracker);
+                vLobjObjetsSortie.Insert(0, clsTcgpstracker);
             }
             catch (Exception vvErrBadGen)
             {
@@ -143,11 +143,11 @@ namespace GarbeRix.WCF
                 clsTcgpstracker.clsResultat = new clsResultat();
                 clsTcgpstracker.clsResultat.SL_RESULTAT = "FALSE";
                 clsTcgpstracker.clsResultat.SL_MESSAGE = vvErrBadGen.Message;
-                vLobjObjetsSortie.Add(clsTcgpstracker);
+                vLobjObjetsSortie.Insert(0, clsTcgpstracker);
             }
             finally
             {
-                this.clsDonnee.pvgTerminerTransaction(!vLobjObjetRetour.OR_BOOLEEN);
+                this.clsDonnee.pvgTerminerTransaction(!vLobjObjetRetour.OR_BOOLEEN || vLobjObjetsSortie.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
             return vLobjObjetsSortie[0];
         }
