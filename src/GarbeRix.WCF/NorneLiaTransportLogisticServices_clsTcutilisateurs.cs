@@ -141,6 +141,7 @@ namespace GarbeRix.WCF
 				}
             }
 
+            bool vlbEchec = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -178,25 +179,27 @@ namespace GarbeRix.WCF
 
             catch (System.Data.SqlClient.SqlException sqlException)
             {
+                vlbEchec = true;
                 clsTcutilisateurs newItem = new clsTcutilisateurs();
                 newItem.clsResultat = new DTO.Common.clsResultat();
                 newItem.clsResultat.SL_RESULTAT = "FALSE";
                 newItem.clsResultat.SL_MESSAGE = sqlException.Message;
 
-                lstResultat.Add(newItem);
+                lstResultat.Insert(0, newItem);
             }
             catch (Exception ex)
             {
+                vlbEchec = true;
                 clsTcutilisateurs newItem = new clsTcutilisateurs();
                 newItem.clsResultat = new DTO.Common.clsResultat();
                 newItem.clsResultat.SL_RESULTAT = "FALSE";
                 newItem.clsResultat.SL_MESSAGE = ex.Message;
 
-                lstResultat.Add(newItem);
+                lstResultat.Insert(0, newItem);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(pmlObjetRetour.OR_BOOLEEN == false);
+                clsDonnee.pvgTerminerTransaction(pmlObjetRetour.OR_BOOLEEN == false || vlbEchec);
             }
 
             return lstResultat[0];
