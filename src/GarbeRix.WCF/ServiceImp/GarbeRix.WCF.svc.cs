@@ -21,6 +21,7 @@ namespace GarbeRix.WCF
         {
             //Variable
             clsObjetRetour VI_RETOUR = new clsObjetRetour();
+            bool VI_ERREUR = false;
             clsObjetEnvoi VI_ENVOI = new clsObjetEnvoi();
             VI_ENVOI.OE_D = ConfigurationManager.AppSettings["OE_D"];
             VI_ENVOI.OE_X = ConfigurationManager.AppSettings["OE_X"];
@@ -124,7 +125,7 @@ namespace GarbeRix.WCF
                     VI_OBJET.ID_TARIFICATION = item.ID_TARIFICATION;
                     VI_OBJET.ID_COMMUNEDEPART = item.ID_COMMUNEDEPART;
                     VI_OBJET.ID_COMMUNEARRIVEE = item.ID_COMMUNEARRIVEE;
-                    VI_OBJET.MONTANT = double.Parse(item.MONTANT);
+                    VI_OBJET.MONTANT = String.IsNullOrEmpty(item.MONTANT) ? default(double) : double.Parse(item.MONTANT);
                     VI_OBJET.ID_MODELIVRAISON = item.ID_MODELIVRAISON;
                     VI_OBJET.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
 
@@ -144,6 +145,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException err)
             {
+                VI_ERREUR = true;
                 clsTctarification VI_VALEURLISTE = new clsTctarification();
                 VI_VALEURLISTE.clsResultat = new clsResultat();
                 VI_VALEURLISTE.clsResultat.SL_RESULTAT = "FALSE";
@@ -152,6 +154,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception err)
             {
+                VI_ERREUR = true;
                 clsTctarification VI_VALEURLISTE = new clsTctarification();
                 VI_VALEURLISTE.clsResultat = new clsResultat();
                 VI_VALEURLISTE.clsResultat.SL_RESULTAT = "FALSE";
@@ -160,9 +163,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!VI_RETOUR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!VI_RETOUR.OR_BOOLEEN || VI_ERREUR);
             }
-            return LI_LISTES[0];
+            return LI_LISTES[LI_LISTES.Count - 1];
         }
 
         public List<clsTctarification> pvgListeTctarification(List<clsObjetEnvoiListe> Objets)
