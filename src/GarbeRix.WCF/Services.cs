@@ -288,6 +288,7 @@ namespace GarbeRix.WCF
 					return list[0];
 				}
 			}
+			bool vlpEchec = false;
 			try
 			{
 				this.clsDonnee.pvgDemarrerTransaction();
@@ -314,6 +315,7 @@ namespace GarbeRix.WCF
 			}
 			catch (SqlException ex)
 			{
+				vlpEchec = true;
 				clsTcmoyenpaiement clsTcmoyenpaiement8 = new clsTcmoyenpaiement();
 				clsTcmoyenpaiement8.clsResultat = new clsResultat();
 				clsTcmoyenpaiement8.clsResultat.SL_RESULTAT = "FALSE";
@@ -322,6 +324,7 @@ namespace GarbeRix.WCF
 			}
 			catch (Exception ex2)
 			{
+				vlpEchec = true;
 				clsTcmoyenpaiement clsTcmoyenpaiement9 = new clsTcmoyenpaiement();
 				clsTcmoyenpaiement9.clsResultat = new clsResultat();
 				clsTcmoyenpaiement9.clsResultat.SL_RESULTAT = "FALSE";
@@ -330,9 +333,9 @@ namespace GarbeRix.WCF
 			}
 			finally
 			{
-				this.clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+				this.clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpEchec);
 			}
-			return list[0];
+			return list.Count > 0 ? list[list.Count - 1] : new clsTcmoyenpaiement { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 		}
 	}
 }
