@@ -115,6 +115,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlpSucces = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -128,8 +129,8 @@ namespace GarbeRix.WCF
                     clsOrderdetailtable.ProductDetailID = Objet.ProductDetailID;
                     clsOrderdetailtable.ProductHeaderID = Objet.ProductHeaderID;
                     clsOrderdetailtable.DiscountID = Objet.DiscountID;
-                    clsOrderdetailtable.Quantity = int.Parse(Objet.Quantity);
-                    clsOrderdetailtable.UnitPrice = double.Parse(Objet.UnitPrice);
+                    clsOrderdetailtable.Quantity = string.IsNullOrEmpty(Objet.Quantity) ? 0 : int.Parse(Objet.Quantity);
+                    clsOrderdetailtable.UnitPrice = string.IsNullOrEmpty(Objet.UnitPrice) ? 0 : double.Parse(Objet.UnitPrice);
                     clsOrderdetailtable.TYPEOPERATION = Objet.clsObjetEnvoi.TYPEOPERATION;
                     oJ_ObjetRetour.SetValue(true, clsOrderdetailtableWSBLL.pvgMiseajour(clsDonnee, clsOrderdetailtable, aI_ObjetEnvoi), "Operation successfully completed !!!");
                     if (oJ_ObjetRetour.OR_BOOLEEN)
@@ -143,6 +144,7 @@ namespace GarbeRix.WCF
                         Results.Add(Resultat);
                     }
                 }
+                vlpSucces = true;
             }
             catch (SqlException sqlExp)
             {
@@ -163,10 +165,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!oJ_ObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vlpSucces || !oJ_ObjetRetour.OR_BOOLEEN);
             }
 
-            return Results[0];
+            return Results[Results.Count - 1];
         }
 
         public List<clsOrderdetailtable> pvgListeOrderDetail(List<clsObjetEnvoiListe> Objets)
