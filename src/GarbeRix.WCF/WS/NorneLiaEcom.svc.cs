@@ -272,6 +272,7 @@ namespace GarbeRix.WCF
 
 
 
+            bool vlpEchec = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -308,25 +309,27 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlpEchec = true;
                 GarbeRix.DTO.clsTransaction_scheme L_clsTran = new DTO.clsTransaction_scheme();
                 L_clsTran.clsResultat = new DTO.Common.clsResultat();
 
                 L_clsTran.clsResultat.SL_RESULTAT = "FALSE";
                 L_clsTran.clsResultat.SL_MESSAGE = ex.Message;
 
-                L_lstclsTransaction_scheme.Add(L_clsTran);
+                L_lstclsTransaction_scheme.Insert(0, L_clsTran);
             }
             catch (Exception ex)
             {
+                vlpEchec = true;
                 GarbeRix.DTO.clsTransaction_scheme L_clsTran = new DTO.clsTransaction_scheme();
                 L_clsTran.clsResultat = new DTO.Common.clsResultat();
 
                 L_clsTran.clsResultat.SL_RESULTAT = "FALSE";
                 L_clsTran.clsResultat.SL_MESSAGE = ex.Message;
-                L_lstclsTransaction_scheme.Add(L_clsTran);
+                L_lstclsTransaction_scheme.Insert(0, L_clsTran);
 
             }
-            finally { clsDonnee.pvgTerminerTransaction(!L_clsObjetRetour.OR_BOOLEEN); }
+            finally { clsDonnee.pvgTerminerTransaction(vlpEchec || !L_clsObjetRetour.OR_BOOLEEN); }
 
             return L_lstclsTransaction_scheme[0];
         }
