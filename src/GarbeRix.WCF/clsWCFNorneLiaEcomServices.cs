@@ -137,6 +137,7 @@ namespace GarbeRix.WCF
             CultureInfo cultureInfo = new CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = cultureInfo;
             IEnumerable<clsSizetypebyleveltable> enumerable = Objets;
+            bool vlgEchec = false;
             foreach (clsSizetypebyleveltable objetEnvoiListe in enumerable)
             {
                 bool foundClsObjetEnvoi = objetEnvoiListe.clsObjetEnvoi == null;
@@ -259,6 +260,7 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException sqlException)
             {
+                vlgEchec = true;
                 clsSizetypebyleveltable objSizetypebyleveltables = new clsSizetypebyleveltable();
                 objSizetypebyleveltables.clsResultat = new clsResultat();
                 objSizetypebyleveltables.clsResultat.SL_RESULTAT = "FALSE";
@@ -271,13 +273,14 @@ namespace GarbeRix.WCF
                 objSizetypebyleveltables.clsResultat = new clsResultat();
                 objSizetypebyleveltables.clsResultat.SL_RESULTAT = "FALSE";
                 objSizetypebyleveltables.clsResultat.SL_MESSAGE = ex.Message;
+                vlgEchec = true;
                 ListeObjRetour.Add(objSizetypebyleveltables);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!vlgObjRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vlgObjRetour.OR_BOOLEEN || vlgEchec);
             }
-            return ListeObjRetour[0];
+            return ListeObjRetour[ListeObjRetour.Count - 1];
         }
         public List<clsSizetypebyleveltable> pvgListeSizeTypeByLevel(List<clsObjetEnvoiListe> Objets)
         {
