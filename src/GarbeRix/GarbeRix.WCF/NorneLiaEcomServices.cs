@@ -81,6 +81,7 @@ namespace GarbeRix.WCF
                     clsUserstatustableBOJ.UserStatus = Item.UserStatus;
                     clsUserstatustableBOJ.TYPEOPERATION = Item.clsObjetEnvoi.TYPEOPERATION;
 
+                    clsObjetRetour = new BOJ.clsObjetRetour();
                     clsObjetRetour.SetValue(true, clsUserstatustableWSBLL.pvgMiseajour(clsDonnee, clsUserstatustableBOJ, clsObjetEnvoi), "Operation successfully completed !!!");
                     if (clsObjetRetour.OR_BOOLEEN)
                     {
@@ -113,7 +114,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
-            return clsUserstatustableReponse[0];
+            return clsUserstatustableReponse[clsUserstatustableReponse.Count - 1];
         }
         public List<clsUserstatustable> pvgListeUserStatus(List<clsObjetEnvoiListe> Objets)
         {
