@@ -240,6 +240,7 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                leRetour = new BOJ.clsObjetRetour();
                 DTO.clsTransaction_scheme_type o = new DTO.clsTransaction_scheme_type();
                 o.clsResultat = new DTO.Common.clsResultat();
                 o.clsResultat.SL_RESULTAT = "FALSE";
@@ -248,6 +249,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                leRetour = new BOJ.clsObjetRetour();
                 DTO.clsTransaction_scheme_type o = new DTO.clsTransaction_scheme_type();
                 o.clsResultat = new DTO.Common.clsResultat();
                 o.clsResultat.SL_RESULTAT = "FALSE";
@@ -262,7 +264,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!leRetour.OR_BOOLEEN);
             }
 
-            return ListeTransaction_scheme_type[0];
+            return ListeTransaction_scheme_type.Count > 0 ? ListeTransaction_scheme_type[ListeTransaction_scheme_type.Count - 1] : new DTO.clsTransaction_scheme_type { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<DTO.clsTransaction_scheme_type> pvgListeTransactionschemetype(List<DTO.Common.clsObjetEnvoiListe> Objets)
