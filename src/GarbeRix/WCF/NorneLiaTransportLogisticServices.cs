@@ -93,6 +93,7 @@ namespace GarbeRix.WCF
 
             }
             #endregion
+            bool vlbErreur = false;
             try
             {
 
@@ -125,10 +126,12 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException SqlError)
             {
+                vlbErreur = true;
                 clsTctypevehicule TctTypeVehicule = new clsTctypevehicule();
                 TctTypeVehicule.clsResultat = new clsResultat();
                 TctTypeVehicule.clsResultat.SL_RESULTAT = "FALSE";
                 TctTypeVehicule.clsResultat.SL_MESSAGE = SqlError.Message;
+                Resultats.Clear();
                 Resultats.Add(TctTypeVehicule);
             }
             catch (Exception ex)
@@ -138,13 +141,15 @@ namespace GarbeRix.WCF
                 TctTypeVehicule.clsResultat = new clsResultat();
                 TctTypeVehicule.clsResultat.SL_RESULTAT = "FALSE";
                 TctTypeVehicule.clsResultat.SL_MESSAGE = ex.Message;
+                vlbErreur = true;
+                Resultats.Clear();
                 Resultats.Add(TctTypeVehicule);
 
 
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsRetour.OR_BOOLEEN || vlbErreur);
             }
             return Resultats[0];
         }
