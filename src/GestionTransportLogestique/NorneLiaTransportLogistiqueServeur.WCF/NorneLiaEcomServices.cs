@@ -413,6 +413,8 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbErreur = false;
+
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -453,6 +455,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbErreur = true;
                 var objres = new clsTagtable
                 {
                     clsResultat =
@@ -462,6 +465,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlbErreur = true;
                 var objres = new clsTagtable
                 {
                     clsResultat =
@@ -471,10 +475,24 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetrecherche.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(vlbErreur || !clsObjetrecherche.OR_BOOLEEN);
             }
 
-            return lstUnit[0];
+            if (lstUnit.Count == 0)
+            {
+                return new clsTagtable
+                {
+                    clsResultat =
+                        new clsResultat
+                        {
+                            SL_CODEMESSAGE = "SUCCESS",
+                            SL_RESULTAT = "TRUE",
+                            SL_MESSAGE = "Operation successfully completed !!!"
+                        }
+                };
+            }
+
+            return lstUnit[lstUnit.Count - 1];
         }
         #endregion
     }
