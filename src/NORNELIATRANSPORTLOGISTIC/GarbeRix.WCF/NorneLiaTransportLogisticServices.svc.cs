@@ -267,6 +267,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool loc2JErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -281,7 +282,7 @@ namespace GarbeRix.WCF
                     loc2JTctransporteur.ID_COMPAGNIETRANSPORT = loc2JTransaction.ID_COMPAGNIETRANSPORT;
                     loc2JTctransporteur.TELEPHONE_TRANSPORTEUR = loc2JTransaction.TELEPHONE_TRANSPORTEUR;
                     loc2JTctransporteur.MATRICULEVEHICULE_TRANSPORTEUR = loc2JTransaction.MATRICULEVEHICULE_TRANSPORTEUR;
-                    loc2JTctransporteur.DATESAISIE_TRANSPORTEUR = DateTime.Parse(loc2JTransaction.DATESAISIE_TRANSPORTEUR);
+                    if (!string.IsNullOrEmpty(loc2JTransaction.DATESAISIE_TRANSPORTEUR)) loc2JTctransporteur.DATESAISIE_TRANSPORTEUR = DateTime.Parse(loc2JTransaction.DATESAISIE_TRANSPORTEUR);
                     loc2JTctransporteur.ID_TYPEPIECE = loc2JTransaction.ID_TYPEPIECE;
                     loc2JTctransporteur.NUMEROPIECE_TRANSPORTEUR = loc2JTransaction.NUMEROPIECE_TRANSPORTEUR;
                     loc2JTctransporteur.ID_UTILISATEUR = loc2JTransaction.ID_UTILISATEUR;
@@ -290,8 +291,8 @@ namespace GarbeRix.WCF
                     loc2JTctransporteur.EMAIL_TRANSPORTEUR = loc2JTransaction.EMAIL_TRANSPORTEUR;
                     loc2JTctransporteur.CONTACTNOM_TRANSPORTEUR = loc2JTransaction.CONTACTNOM_TRANSPORTEUR;
                     loc2JTctransporteur.CONTACTTELEPHONE_TRANSPORTEUR = loc2JTransaction.CONTACTTELEPHONE_TRANSPORTEUR;
-                    loc2JTctransporteur.VOLUMEMAX_TRANSPORTEUR = double.Parse(loc2JTransaction.VOLUMEMAX_TRANSPORTEUR);
-                    loc2JTctransporteur.POIDSMAX_TRANSPORTEUR = double.Parse(loc2JTransaction.POIDSMAX_TRANSPORTEUR);
+                    if (!string.IsNullOrEmpty(loc2JTransaction.VOLUMEMAX_TRANSPORTEUR)) loc2JTctransporteur.VOLUMEMAX_TRANSPORTEUR = double.Parse(loc2JTransaction.VOLUMEMAX_TRANSPORTEUR);
+                    if (!string.IsNullOrEmpty(loc2JTransaction.POIDSMAX_TRANSPORTEUR)) loc2JTctransporteur.POIDSMAX_TRANSPORTEUR = double.Parse(loc2JTransaction.POIDSMAX_TRANSPORTEUR);
                     loc2JTctransporteur.ST_CODESTATUTCLIENT = loc2JTransaction.ST_CODESTATUTCLIENT;
                     loc2JTctransporteur.TYPEOPERATION = loc2JTransaction.clsObjetEnvoi.TYPEOPERATION;
                     loc2JObjetRetour.SetValue(true, loc2JTctransporteurWSBLL.pvgMiseajour(clsDonnee, loc2JTctransporteur, loc2JObjetEnvoi), "Operation successfully completed !!!");
@@ -354,6 +355,7 @@ namespace GarbeRix.WCF
                 transaction.clsResultat = new clsResultat();
                 transaction.clsResultat.SL_RESULTAT = "FALSE";
                 transaction.clsResultat.SL_MESSAGE = Ex.Message;
+                loc2JErreur = true;
                 loc2JTransactions.Add(transaction);
             }
             catch (Exception ex)
@@ -362,14 +364,15 @@ namespace GarbeRix.WCF
                 transaction.clsResultat = new clsResultat();
                 transaction.clsResultat.SL_RESULTAT = "FALSE";
                 transaction.clsResultat.SL_MESSAGE = ex.Message;
+                loc2JErreur = true;
                 loc2JTransactions.Add(transaction);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!loc2JObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!loc2JObjetRetour.OR_BOOLEEN || loc2JErreur);
             }
 
-            return loc2JTransactions[0];
+            return loc2JTransactions[loc2JTransactions.Count - 1];
         }
     }
 }
