@@ -157,7 +157,7 @@ namespace GarbeRix.WCF
                 objet.clsResultat.SL_RESULTAT = "FALSE";
                 objet.clsResultat.SL_MESSAGE = eX.Message.ToString();
 
-                lstTAUX.Add(objet);
+                lstTAUX.Insert(0, objet);
 
 
 
@@ -172,13 +172,13 @@ namespace GarbeRix.WCF
                 objet.clsResultat.SL_RESULTAT = "FALSE";
                 objet.clsResultat.SL_MESSAGE = eX.Message.ToString();
 
-                lstTAUX.Add(objet);
+                lstTAUX.Insert(0, objet);
 
 
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || (lstTAUX.Count > 0 && lstTAUX[0].clsResultat.SL_RESULTAT == "FALSE"));
             }
 
             return lstTAUX[0];
