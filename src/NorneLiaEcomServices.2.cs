@@ -402,6 +402,7 @@ namespace GarbeRix.WCF
                     return LesResultats[0];
                 }
             }
+            bool vlpErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -431,27 +432,29 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                vlpErreur = true;
                 //Une exception envoyé à l'utilisateur
                 clsProductheaderimagetable resultats = new clsProductheaderimagetable();
                 resultats.clsResultat = new clsResultat();
                 resultats.clsResultat.SL_RESULTAT = "FALSE";
                 resultats.clsResultat.SL_MESSAGE = ex.Message;
                 LesResultats.Add(resultats);
-                return LesResultats[0];
+                return resultats;
             }
             catch (Exception ex)
             {
+                vlpErreur = true;
                 //Une exception envoyé à l'utilisateur
                 clsProductheaderimagetable resultats = new clsProductheaderimagetable();
                 resultats.clsResultat = new clsResultat();
                 resultats.clsResultat.SL_RESULTAT = "FALSE";
                 resultats.clsResultat.SL_MESSAGE = ex.Message;
                 LesResultats.Add(resultats);
-                return LesResultats[0];
+                return resultats;
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN || vlpErreur);
             }
         }
     }
