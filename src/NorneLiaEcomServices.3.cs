@@ -280,7 +280,8 @@ namespace GarbeRix.WCF
                     clsCinetpay_transactions.id_cinetrans = objetDTO.id_cinetrans;
                     clsCinetpay_transactions.id_cinetpay = objetDTO.id_cinetpay;
                     clsCinetpay_transactions.id_utilisateur = objetDTO.id_utilisateur;
-                    clsCinetpay_transactions.montant = Double.Parse(objetDTO.montant.Replace(".", ","));
+                    if (!string.IsNullOrEmpty(objetDTO.montant))
+                        clsCinetpay_transactions.montant = Double.Parse(objetDTO.montant.Replace(".", ","));
 
                     if (objetDTO.clsObjetEnvoi.TYPEOPERATION == "1")
                     {
@@ -301,7 +302,8 @@ namespace GarbeRix.WCF
                     clsCinetpay_transactions.ID_TYPESCHEMACOMPTABLE = objetDTO.ID_TYPESCHEMACOMPTABLE;
                     clsCinetpay_transactions.payment_method = objetDTO.payment_method;
                     clsCinetpay_transactions.messagess = objetDTO.messagess;
-                    clsCinetpay_transactions.created_at = DateTime.Parse(objetDTO.created_at);
+                    if (!string.IsNullOrEmpty(objetDTO.created_at))
+                        clsCinetpay_transactions.created_at = DateTime.Parse(objetDTO.created_at);
                     clsCinetpay_transactions.TYPEOPERATION = objetDTO.clsObjetEnvoi.TYPEOPERATION;
                     // Proceder à la mise à jour
                     clsObjetRetour.SetValue(true,
@@ -324,6 +326,8 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                clsObjetRetour = new clsObjetRetour();
+                listeObjets.Clear();
                 clsCinetpay_transactions EnrObjetDTO = new clsCinetpay_transactions();
                 EnrObjetDTO.clsResultat = new clsResultat();
                 EnrObjetDTO.clsResultat.SL_RESULTAT = "FALSE";
@@ -332,6 +336,8 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                clsObjetRetour = new clsObjetRetour();
+                listeObjets.Clear();
                 clsCinetpay_transactions EnrObjetDTO = new clsCinetpay_transactions();
                 EnrObjetDTO.clsResultat = new clsResultat();
                 EnrObjetDTO.clsResultat.SL_RESULTAT = "FALSE";
