@@ -83,6 +83,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlpTermine = false;
             try
             {
                 {
@@ -111,6 +112,7 @@ namespace GarbeRix.WCF
                             TabRetour.Add(m_ElementRetour);
                         }
                     }
+                    vlpTermine = true;
                 }
             }
 
@@ -135,9 +137,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!MonRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!(vlpTermine && MonRetour.OR_BOOLEEN));
             }
-            return TabRetour[0];
+            return TabRetour.Count > 0 ? TabRetour[TabRetour.Count - 1] : new clsGendertable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsGendertable> pvgListeGender(List<clsObjetEnvoiListe> Objets)
