@@ -199,8 +199,8 @@ namespace GarbeRix.WCF
                     lo.ColorTypeID = item.ColorTypeID;
                     lo.SizeTypeByLevelID = item.SizeTypeByLevelID;
                     lo.UnitID = item.UnitID;
-                    lo.Quantity = Int32.Parse(item.Quantity);
-                    lo.UnitPrice = Double.Parse(item.UnitPrice);
+                    if (!String.IsNullOrEmpty(item.Quantity)) lo.Quantity = Int32.Parse(item.Quantity);
+                    if (!String.IsNullOrEmpty(item.UnitPrice)) lo.UnitPrice = Double.Parse(item.UnitPrice);
                     lo.Barcode = item.Barcode;
                     lo.StatusID = item.StatusID;
                     lo.CreatedBy_UserID = item.CreatedBy_UserID;
@@ -221,19 +221,21 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                loo = new clsObjetRetour();
                 var output1 = new clsProductdetailtable();
                 output1.clsResultat = new clsResultat();
                 output1.clsResultat.SL_RESULTAT = "FALSE";
                 output1.clsResultat.SL_MESSAGE = ex.Message;
-                output.Add(output1);
+                output.Insert(0, output1);
             }
             catch (Exception ex)
             {
+                loo = new clsObjetRetour();
                 var output1 = new clsProductdetailtable();
                 output1.clsResultat = new clsResultat();
                 output1.clsResultat.SL_RESULTAT = "FALSE";
                 output1.clsResultat.SL_MESSAGE = ex.Message;
-                output.Add(output1);
+                output.Insert(0, output1);
             }
             finally
             {
