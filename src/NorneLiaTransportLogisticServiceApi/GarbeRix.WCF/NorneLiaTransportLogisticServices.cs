@@ -197,7 +197,7 @@ namespace GarbeRix.WCF
                    Ent.LONGITUDE = item.LONGITUDE;
                    Ent.LATITUDE = item.LATITUDE;
                    Ent.TIMESTAMP = item.TIMESTAMP;
-                   Ent.DATESAISIE = DateTime.Parse(item.DATESAISIE);
+                   if (!string.IsNullOrEmpty(item.DATESAISIE)) Ent.DATESAISIE = DateTime.Parse(item.DATESAISIE);
                    Ent.ST_CODESTATUTSUIVIETRANSFERT = item.ST_CODESTATUTSUIVIETRANSFERT;
                    Ent.ID_COMMUNE = item.ID_COMMUNE;
                    
@@ -238,10 +238,10 @@ namespace GarbeRix.WCF
            }
            finally
            {
-               clsDonnee.pvgTerminerTransaction(!OBJ.OR_BOOLEEN);
+               clsDonnee.pvgTerminerTransaction(!OBJ.OR_BOOLEEN || vLIST.Exists(e => e.clsResultat.SL_RESULTAT == "FALSE"));
            }
 
-           return vLIST[0];
+           return vLIST[vLIST.Count - 1];
        }
        public List<clsTcsuivietransfert> pvgListeTcsuivietransfert(List<clsObjetEnvoiListe> Objets)
        {
