@@ -75,7 +75,7 @@ namespace GarbeRix.WCF
                                 clsMaincategorytable.Main_CategoryTitle = DtRow["Main_CategoryTitle"].ToString();
                                 clsMaincategorytable.CreatedBy_UserID = DtRow["CreatedBy_UserID"].ToString();
                                 clsMaincategorytable.CreatedDate = ClasseDate.pvgFormaterDate(DtRow["CreatedDate"].ToString());
-                                clsMaincategorytable.CreatedTime = ClasseDate.pvgFormaterDate(DtRow["CreatedTime"].ToString());
+                                clsMaincategorytable.CreatedTime = DtRow["CreatedTime"].ToString();
                                 clsMaincategorytable.StatusID = DtRow["StatusID"].ToString();
 
                                 clsMaincategorytable.clsResultat.SL_CODEMESSAGE = "SUCCESS";
