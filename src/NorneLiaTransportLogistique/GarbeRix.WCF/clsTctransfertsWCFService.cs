@@ -382,6 +382,7 @@ namespace GarbeRix.WCF
                 }
             }
             #endregion
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -401,26 +402,26 @@ namespace GarbeRix.WCF
                     loTractations.ID_TYPEPIECEDESTINATAIRE = loXTractations.ID_TYPEPIECEDESTINATAIRE;
                     loTractations.CODETRACKING = loXTractations.CODETRACKING;
                     loTractations.ID_MODELIVRAISON = loXTractations.ID_MODELIVRAISON;
-                    loTractations.DATE_SAISIETRANSFERT = DateTime.Parse(loXTractations.DATE_SAISIETRANSFERT);
-                    loTractations.DATE_DEPARTTRANSFERT = DateTime.Parse(loXTractations.DATE_DEPARTTRANSFERT);
-                    loTractations.DATE_ARRIVEETRANSFERT = DateTime.Parse(loXTractations.DATE_ARRIVEETRANSFERT);
-                    loTractations.DATE_RETRAITTRANSFERT = DateTime.Parse(loXTractations.DATE_RETRAITTRANSFERT);
+                    loTractations.DATE_SAISIETRANSFERT = String.IsNullOrEmpty(loXTractations.DATE_SAISIETRANSFERT) ? default(DateTime) : DateTime.Parse(loXTractations.DATE_SAISIETRANSFERT);
+                    loTractations.DATE_DEPARTTRANSFERT = String.IsNullOrEmpty(loXTractations.DATE_DEPARTTRANSFERT) ? default(DateTime) : DateTime.Parse(loXTractations.DATE_DEPARTTRANSFERT);
+                    loTractations.DATE_ARRIVEETRANSFERT = String.IsNullOrEmpty(loXTractations.DATE_ARRIVEETRANSFERT) ? default(DateTime) : DateTime.Parse(loXTractations.DATE_ARRIVEETRANSFERT);
+                    loTractations.DATE_RETRAITTRANSFERT = String.IsNullOrEmpty(loXTractations.DATE_RETRAITTRANSFERT) ? default(DateTime) : DateTime.Parse(loXTractations.DATE_RETRAITTRANSFERT);
                     loTractations.STATUT_TRANSFERT = loXTractations.STATUT_TRANSFERT;
                     loTractations.ID_COMMUNEDEPART = loXTractations.ID_COMMUNEDEPART;
                     loTractations.ID_COMMUNEARRIVEE = loXTractations.ID_COMMUNEARRIVEE;
                     loTractations.ADRESSE_LIVRAISON = loXTractations.ADRESSE_LIVRAISON;
                     loTractations.ID_TRANSPORTEUR = loXTractations.ID_TRANSPORTEUR;
-                    loTractations.POIDSCOLIS = decimal.Parse(loXTractations.POIDSCOLIS);
-                    loTractations.LONGUEUR = decimal.Parse(loXTractations.LONGUEUR);
-                    loTractations.LARGEUR = decimal.Parse(loXTractations.LARGEUR);
-                    loTractations.HAUTEUR = decimal.Parse(loXTractations.HAUTEUR);
+                    loTractations.POIDSCOLIS = String.IsNullOrEmpty(loXTractations.POIDSCOLIS) ? default(decimal) : decimal.Parse(loXTractations.POIDSCOLIS);
+                    loTractations.LONGUEUR = String.IsNullOrEmpty(loXTractations.LONGUEUR) ? default(decimal) : decimal.Parse(loXTractations.LONGUEUR);
+                    loTractations.LARGEUR = String.IsNullOrEmpty(loXTractations.LARGEUR) ? default(decimal) : decimal.Parse(loXTractations.LARGEUR);
+                    loTractations.HAUTEUR = String.IsNullOrEmpty(loXTractations.HAUTEUR) ? default(decimal) : decimal.Parse(loXTractations.HAUTEUR);
                     loTractations.ID_UTILISATEUR = loXTractations.ID_UTILISATEUR;
                     loTractations.CL_IDCLIENT = loXTractations.CL_IDCLIENT;
                     loTractations.COMMENTAIRE_LIVRAISON = loXTractations.COMMENTAIRE_LIVRAISON;
                     loTractations.REFERENCE_TRANSFERT = loXTractations.REFERENCE_TRANSFERT;
                     loTractations.ST_CODESTATUTTRANSFERT = loXTractations.ST_CODESTATUTTRANSFERT;
-                    loTractations.VOLUMECOLIS = decimal.Parse(loXTractations.VOLUMECOLIS);
-                    loTractations.COUT_TRANSFERT = double.Parse(loXTractations.COUT_TRANSFERT);
+                    loTractations.VOLUMECOLIS = String.IsNullOrEmpty(loXTractations.VOLUMECOLIS) ? default(decimal) : decimal.Parse(loXTractations.VOLUMECOLIS);
+                    loTractations.COUT_TRANSFERT = String.IsNullOrEmpty(loXTractations.COUT_TRANSFERT) ? default(double) : double.Parse(loXTractations.COUT_TRANSFERT);
                     loTractations.ADRESSE_DEPART = loXTractations.ADRESSE_DEPART;
                     loTractations.TYPEOPERATION = loXTractations.clsObjetEnvoi.TYPEOPERATION;
                     loObjetRetour.SetValue(true, loTractationsWSBLL.pvgMiseajour(clsDonnee, loTractations, loObjetEnvoi), "Operation successfully completed !!!");
@@ -509,6 +510,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlbErreur = true;
                 clsTctransferts loTractationWCF = new clsTctransferts();
                 loTractationWCF.clsResultat = new clsResultat();
                 loTractationWCF.clsResultat.SL_RESULTAT = "FALSE";
@@ -517,6 +519,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlbErreur = true;
                 clsTctransferts loTractationWCF = new clsTctransferts();
                 loTractationWCF.clsResultat = new clsResultat();
                 loTractationWCF.clsResultat.SL_RESULTAT = "FALSE";
@@ -525,9 +528,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || vlbErreur);
             }
-            return Liste[0];
+            return Liste[Liste.Count - 1];
         }
         #endregion
     }
