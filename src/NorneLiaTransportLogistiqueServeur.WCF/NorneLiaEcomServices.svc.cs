@@ -332,9 +332,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || clsCustomerreviewtableListe.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return clsCustomerreviewtableListe[0];
+            return clsCustomerreviewtableListe.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? clsCustomerreviewtableListe[0];
         }
     }
 }
