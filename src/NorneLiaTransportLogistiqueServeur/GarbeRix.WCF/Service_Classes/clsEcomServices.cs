@@ -207,6 +207,7 @@ namespace GarbeRix.WCF
                 }
             }
 
+            bool vlbTermine = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -231,6 +232,7 @@ namespace GarbeRix.WCF
                         lstResultats.Add(oRes);
                     }
                 }
+                vlbTermine = true;
             }
             catch (SqlException sqle)
             {
@@ -250,9 +252,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN || !vlbTermine);
             }
-            return lstResultats[0];
+            return lstResultats[lstResultats.Count - 1];
         }
         public List<clsCustomerreviewimagetable> pvgListeCustomerReviewImage(List<clsObjetEnvoiListe> Objets)
         {
