@@ -183,6 +183,7 @@ namespace GarbeRix.WCF
                     return loSizeLevelMiseAjourListe[0];
                 }
             }
+            bool vlbErreur = false;
             //----------MEMBRE NOT NULLABLE SizeLevelID---------
             //----------MEMBRE NOT NULLABLE SizeLevel---------
             try
@@ -212,6 +213,8 @@ namespace GarbeRix.WCF
             }
             catch (SqlException loErreur)
             {
+                vlbErreur = true;
+                loSizeLevelMiseAjourListe.Clear();
                 clsSizeleveltable loSizeLevelMiseAjour = new clsSizeleveltable();
                 loSizeLevelMiseAjour.clsResultat = new clsResultat();
                 loSizeLevelMiseAjour.clsResultat.SL_RESULTAT = "FALSE";
@@ -220,6 +223,8 @@ namespace GarbeRix.WCF
             }
             catch (Exception loErreur)
             {
+                vlbErreur = true;
+                loSizeLevelMiseAjourListe.Clear();
                 clsSizeleveltable loSizeLevelMiseAjour = new clsSizeleveltable();
                 loSizeLevelMiseAjour.clsResultat = new clsResultat();
                 loSizeLevelMiseAjour.clsResultat.SL_RESULTAT = "FALSE";
@@ -228,7 +233,7 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(vlbErreur || !loObjetRetour.OR_BOOLEEN);
             }
             return loSizeLevelMiseAjourListe[0];
         }
