@@ -110,6 +110,7 @@ namespace GarbeRix.WCF
                 clsJourneetravail p = new clsJourneetravail();
                 p.clsResultat = new clsResultat { SL_RESULTAT = "FALSE" };
                 p.clsResultat.SL_MESSAGE = ex.Message;
+                liste.Clear();
                 liste.Add(p);
             }
             catch (Exception ex)
@@ -117,12 +118,13 @@ namespace GarbeRix.WCF
                 clsJourneetravail p = new clsJourneetravail();
                 p.clsResultat = new clsResultat { SL_RESULTAT = "FALSE" };
                 p.clsResultat.SL_MESSAGE = ex.Message;
+				liste.Clear();
 				liste.Add(p);
             }
             finally
             {
 				clsDonnee.
-				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN);
+				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN || liste[0].clsResultat.SL_RESULTAT == "FALSE");
             }
             return liste[0];
         }
@@ -397,6 +399,7 @@ namespace GarbeRix.WCF
                 clsTcsociete p = new clsTcsociete();
                 p.clsResultat = new clsResultat { SL_RESULTAT = "FALSE" };
                 p.clsResultat.SL_MESSAGE = ex.Message;
+                liste.Clear();
                 liste.Add(p);
             }
             catch (Exception ex)
@@ -404,12 +407,13 @@ namespace GarbeRix.WCF
                 clsTcsociete p = new clsTcsociete();
                 p.clsResultat = new clsResultat { SL_RESULTAT = "FALSE" };
                 p.clsResultat.SL_MESSAGE = ex.Message;
+				liste.Clear();
 				liste.Add(p);
             }
             finally
             {
 				clsDonnee.
-				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN);
+				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN || liste[0].clsResultat.SL_RESULTAT == "FALSE");
             }
             return liste[0];
         }
