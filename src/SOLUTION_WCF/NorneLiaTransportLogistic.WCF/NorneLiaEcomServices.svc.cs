@@ -142,6 +142,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = objEnvoi.OE_D;
             clsDonnee.vogUtilisateur = objEnvoi.OE_X;
             List<clsProductheadertable> lstclsProductheadertable = new List<clsProductheadertable>();
+            bool vlbErreur = false;
             CultureInfo ci = new CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = ci;
 
@@ -360,6 +361,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException e)
             {
+                vlbErreur = true;
                 clsProductheadertable clse = new clsProductheadertable();
                 clse.clsResultat = new clsResultat();
                 clse.clsResultat.SL_RESULTAT = "FALSE";
@@ -368,6 +370,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception e)
             {
+                vlbErreur = true;
                 clsProductheadertable clse = new clsProductheadertable();
                 clse.clsResultat = new clsResultat();
                 clse.clsResultat.SL_RESULTAT = "FALSE";
@@ -376,10 +379,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!objretour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!objretour.OR_BOOLEEN || vlbErreur);
             }
 
-            return lstclsProductheadertable[0];
+            return lstclsProductheadertable[lstclsProductheadertable.Count - 1];
 
         }
         #endregion
