@@ -133,7 +133,8 @@ namespace GarbeRix.WCF
                     OBJCLIENTSDAO.WishListID = OBJItem.WishListID;
                     OBJCLIENTSDAO.WishList_UserID = OBJItem.WishList_UserID;
                     OBJCLIENTSDAO.ProductHeaderID = OBJItem.ProductHeaderID;
-                    OBJCLIENTSDAO.AddDate = DateTime.Parse(OBJItem.AddDate);
+                    if (!string.IsNullOrEmpty(OBJItem.AddDate))
+                        OBJCLIENTSDAO.AddDate = DateTime.Parse(OBJItem.AddDate);
 
                     OBJCLIENTSDAO.TYPEOPERATION = OBJItem.clsObjetEnvoi.TYPEOPERATION;
                     OBJCLSOBJETRETOUR.SetValue(true, OBJWSBLL.pvgMiseajour(clsDonnee, OBJCLIENTSDAO, OBJCLSOBJENVOI), "Operation successfully completed !!!");
@@ -152,6 +153,8 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException exc)
             {
+                OBJCLSOBJETRETOUR.OR_BOOLEEN = false;
+                OBJSELF.Clear();
                 var OBJClientRetour = new clsWishlisttable();
                 OBJClientRetour.clsResultat = new clsResultat();
                 OBJClientRetour.clsResultat.SL_RESULTAT = "FALSE";
@@ -160,6 +163,8 @@ namespace GarbeRix.WCF
             }
             catch (Exception exc)
             {
+                OBJCLSOBJETRETOUR.OR_BOOLEEN = false;
+                OBJSELF.Clear();
                 var OBJClientRetour = new clsWishlisttable();
                 OBJClientRetour.clsResultat = new clsResultat();
                 OBJClientRetour.clsResultat.SL_RESULTAT = "FALSE";
