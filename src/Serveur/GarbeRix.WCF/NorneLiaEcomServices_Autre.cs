@@ -278,6 +278,8 @@ namespace GarbeRix.WCF
         }
                 catch (System.Data.SqlClient.SqlException SqlExcept)
                 {
+                    OR.OR_BOOLEEN = false;
+                    Ls.Clear();
                     clsCitytable CityTable = new clsCitytable();
                     CityTable.clsResultat = new clsResultat();
 
@@ -289,6 +291,8 @@ namespace GarbeRix.WCF
                 }
                 catch (System.Exception ex)
                 {
+                   OR.OR_BOOLEEN = false;
+                   Ls.Clear();
                    clsCitytable CityTable = new clsCitytable();
                    CityTable.clsResultat = new clsResultat();
 
