@@ -272,6 +272,7 @@ namespace GarbeRix.WCF
 
             }
 
+            bool vlErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -286,7 +287,8 @@ namespace GarbeRix.WCF
                     vlclsPasswordrecoverytable.PasswordRecoveryID = clsPasswordrecoverytable.PasswordRecoveryID;
                     vlclsPasswordrecoverytable.UserID = clsPasswordrecoverytable.UserID;
                     vlclsPasswordrecoverytable.RecoveryCode = clsPasswordrecoverytable.RecoveryCode;
-                    vlclsPasswordrecoverytable.RecoveryCodeExpiryDateTime = DateTime.Parse(clsPasswordrecoverytable.RecoveryCodeExpiryDateTime);
+                    if (!String.IsNullOrEmpty(clsPasswordrecoverytable.RecoveryCodeExpiryDateTime))
+                        vlclsPasswordrecoverytable.RecoveryCodeExpiryDateTime = DateTime.Parse(clsPasswordrecoverytable.RecoveryCodeExpiryDateTime);
                     vlclsPasswordrecoverytable.RecoveryStatus = clsPasswordrecoverytable.RecoveryStatus;
                     vlclsPasswordrecoverytable.OldPassword = clsPasswordrecoverytable.OldPassword;
                     vlclsPasswordrecoverytable.TYPEOPERATION = clsPasswordrecoverytable.clsObjetEnvoi.TYPEOPERATION;
@@ -309,6 +311,7 @@ namespace GarbeRix.WCF
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                vlErreur = true;
                 DTO.clsPasswordrecoverytable _clsPasswordrecoverytable = new DTO.clsPasswordrecoverytable();
                 _clsPasswordrecoverytable.clsResultat = new DTO.Common.clsResultat();
                 _clsPasswordrecoverytable.clsResultat.SL_RESULTAT = "FALSE";
@@ -318,6 +321,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlErreur = true;
                 DTO.clsPasswordrecoverytable _clsPasswordrecoverytable = new DTO.clsPasswordrecoverytable();
                 _clsPasswordrecoverytable.clsResultat = new DTO.Common.clsResultat();
                 _clsPasswordrecoverytable.clsResultat.SL_RESULTAT = "FALSE";
@@ -327,7 +331,7 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                if (vlObjetRetour.OR_BOOLEEN)
+                if (vlObjetRetour.OR_BOOLEEN && !vlErreur)
                 {
                     clsDonnee.pvgTerminerTransaction(false);
                 }
@@ -336,7 +340,7 @@ namespace GarbeRix.WCF
                     clsDonnee.pvgTerminerTransaction(true);
                 }
             }
-            return columnToReturn[0];
+            return columnToReturn[columnToReturn.Count - 1];
         }
 
 
