@@ -164,10 +164,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || liste.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return liste[0];
+            return liste[liste.Count - 1];
         }
 
         public List<clsJourneetravail> pvgListeJourneeTravail(List<DTO.Common.clsObjetEnvoiListe> Objets)
@@ -559,10 +559,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || liste.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return liste[0];
+            return liste[liste.Count - 1];
         }
 
     }
