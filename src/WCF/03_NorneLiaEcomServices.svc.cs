@@ -133,6 +133,7 @@ namespace GarbeRix.WCF
 			clsDonnee.vogCleCryptage = clsObjetEnvoi.OE_D;
 			clsDonnee.vogUtilisateur = clsObjetEnvoi.OE_X;
 			List<clsUseraddresstable> List = new List<clsUseraddresstable>();
+			bool vlpEchec = false;
 			CultureInfo enUS = new CultureInfo("fr-FR");
 			System.Threading.Thread.CurrentThread.CurrentCulture = enUS;
 
@@ -281,23 +282,25 @@ namespace GarbeRix.WCF
 			}
 			catch (SqlException ex)
 			{
+				vlpEchec = true;
 				clsUseraddresstable obj = new clsUseraddresstable();
 				obj.clsResultat = new Common.clsResultat();
 				obj.clsResultat.SL_RESULTAT = "FALSE";
 				obj.clsResultat.SL_MESSAGE = ex.Message;
-				List.Add(obj);
+				List.Insert(0, obj);
 			}
 			catch (Exception ex)
 			{
+				vlpEchec = true;
 				clsUseraddresstable obj = new clsUseraddresstable();
 				obj.clsResultat = new Common.clsResultat();
 				obj.clsResultat.SL_RESULTAT = "FALSE";
 				obj.clsResultat.SL_MESSAGE = ex.Message;
-				List.Add(obj);
+				List.Insert(0, obj);
 			}
 			finally
 			{
-				clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+				clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpEchec);
 			}
 
 			return List[0];
