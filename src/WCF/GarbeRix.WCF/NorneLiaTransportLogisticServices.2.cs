@@ -427,10 +427,10 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!vllRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!vllRetour.OR_BOOLEEN || vlpListeObjets.Exists(o => o.clsResultat != null && o.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return vlpListeObjets[0];
+            return vlpListeObjets[vlpListeObjets.Count - 1];
         }
 
         #endregion
