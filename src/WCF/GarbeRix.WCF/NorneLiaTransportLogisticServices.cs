@@ -369,7 +369,7 @@ namespace GarbeRix.WCF
                 entity.clsResultat = new clsResultat();
                 entity.clsResultat.SL_RESULTAT = "FALSE";
                 entity.clsResultat.SL_MESSAGE = sqle.Message;
-                oblList.Add(entity);
+                oblList.Insert(0, entity);
             }
             catch (Exception eee)
             {
@@ -377,11 +377,11 @@ namespace GarbeRix.WCF
                 entity.clsResultat = new clsResultat();
                 entity.clsResultat.SL_RESULTAT = "FALSE";
                 entity.clsResultat.SL_MESSAGE = eee.Message;
-                oblList.Add(entity);
+                oblList.Insert(0, entity);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!_clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!_clsObjetRetour.OR_BOOLEEN || oblList.Exists(e => e.clsResultat.SL_RESULTAT == "FALSE"));
             }
             return oblList[0];
         }
