@@ -155,10 +155,10 @@ namespace GarbeRix.WCF
 			}
 			finally
 			{
-				clsDonnee.pvgTerminerTransaction(!TmpObjetRetour.OR_BOOLEEN);
+				clsDonnee.pvgTerminerTransaction(!TmpObjetRetour.OR_BOOLEEN || (TmpDonnee.Count > 0 && TmpDonnee[TmpDonnee.Count - 1].clsResultat.SL_RESULTAT == "FALSE"));
 			}
 
-			return TmpDonnee[0];
+			return TmpDonnee[TmpDonnee.Count - 1];
 		}
 
 		#region pvgListeProductFeature
