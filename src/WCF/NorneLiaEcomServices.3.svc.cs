@@ -302,6 +302,7 @@ namespace GarbeRix.WCF
                     return List_Resultat[0];
                 }
             }
+            bool vlbErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -333,6 +334,7 @@ namespace GarbeRix.WCF
                 sclsShippingtypetableD.clsResultat = new clsResultat();
                 sclsShippingtypetableD.clsResultat.SL_RESULTAT = "FALSE";
                 sclsShippingtypetableD.clsResultat.SL_MESSAGE = exsql.Message;
+                vlbErreur = true;
                 List_Resultat.Add(sclsShippingtypetableD);
             }
             catch (Exception ex)
@@ -341,13 +343,23 @@ namespace GarbeRix.WCF
                 sclsShippingtypetableD.clsResultat = new clsResultat();
                 sclsShippingtypetableD.clsResultat.SL_RESULTAT = "FALSE";
                 sclsShippingtypetableD.clsResultat.SL_MESSAGE = ex.Message;
+                vlbErreur = true;
                 List_Resultat.Add(sclsShippingtypetableD);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!sObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!sObjetRetour.OR_BOOLEEN || vlbErreur);
             }
-            return List_Resultat[0];
+            if (List_Resultat.Count == 0)
+            {
+                clsShippingtypetable sclsShippingtypetableD = new clsShippingtypetable();
+                sclsShippingtypetableD.clsResultat = new clsResultat();
+                sclsShippingtypetableD.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                sclsShippingtypetableD.clsResultat.SL_RESULTAT = "TRUE";
+                sclsShippingtypetableD.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                List_Resultat.Add(sclsShippingtypetableD);
+            }
+            return List_Resultat[List_Resultat.Count - 1];
         }
     }
 }
