@@ -177,6 +177,7 @@ namespace GarbeRix.WCF
                     return lvgUsertables[0];
                 }
             }
+            bool lvgErreur = false;
             try
             {
                 clsDonnee.pvgDemarrerTransaction();
@@ -208,6 +209,7 @@ namespace GarbeRix.WCF
                         lvgUsertable2.clsResultat.SL_CODEMESSAGE = "SUCCESS";
                         lvgUsertable2.clsResultat.SL_RESULTAT = "TRUE";
                         lvgUsertable2.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                        string lvgUserID = lvgObjetRetour.OR_STRING;
                         if (li_i.clsUseraddresstables != null)
                         {
                             foreach (clsUseraddresstable li_u in li_i.clsUseraddresstables)
@@ -216,7 +218,7 @@ namespace GarbeRix.WCF
                                 clsUseraddresstableWSBLL lvgUseraddresstableWSBLL = new clsUseraddresstableWSBLL();
                                 BOJ.clsUseraddresstable lvgUseraddresstable = new BOJ.clsUseraddresstable();
                                 lvgUseraddresstable.UserAddressID = li_u.UserAddressID;
-                                lvgUseraddresstable.UserID = lvgObjetRetour.OR_STRING;
+                                lvgUseraddresstable.UserID = lvgUserID;
                                 lvgUseraddresstable.AddressTypeID = li_u.AddressTypeID;
                                 lvgUseraddresstable.FullAddress = li_u.FullAddress;
                                 lvgUseraddresstable.CityID = li_u.CityID;
@@ -233,23 +235,25 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                lvgErreur = true;
                 clsUsertable lvgUsertable = new clsUsertable();
                 lvgUsertable.clsResultat = new clsResultat();
                 lvgUsertable.clsResultat.SL_RESULTAT = "FALSE";
                 lvgUsertable.clsResultat.SL_MESSAGE = ex.Message;
-                lvgUsertables.Add(lvgUsertable);
+                lvgUsertables.Insert(0, lvgUsertable);
             }
             catch (Exception ex)
             {
+                lvgErreur = true;
                 clsUsertable lvgUsertable = new clsUsertable();
                 lvgUsertable.clsResultat = new clsResultat();
                 lvgUsertable.clsResultat.SL_RESULTAT = "FALSE";
                 lvgUsertable.clsResultat.SL_MESSAGE = ex.Message;
-                lvgUsertables.Add(lvgUsertable);
+                lvgUsertables.Insert(0, lvgUsertable);
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!lvgObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!lvgObjetRetour.OR_BOOLEEN || lvgErreur);
             }
 
             return lvgUsertables[0];
