@@ -233,6 +233,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = vlpObjetEnvoi.OE_D;
             clsDonnee.vogUtilisateur = vlpObjetEnvoi.OE_X;
             List<clsCategoryTable> allResponses = new List<clsCategoryTable>();
+            bool vlpEchec = false;
             CultureInfo ci = new CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = ci;
             foreach (var item in Objets)
@@ -339,6 +340,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException ex)
             {
+                vlpEchec = true;
                 var response = new clsCategoryTable();
                 response.clsResultat = new clsResultat();
                 response.clsResultat.SL_RESULTAT = "FALSE";
@@ -347,6 +349,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlpEchec = true;
                 var response = new clsCategoryTable();
                 response.clsResultat = new clsResultat();
                 response.clsResultat.SL_RESULTAT = "FALSE";
@@ -355,9 +358,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!(vlpObjetRetour.OR_BOOLEEN));
+                clsDonnee.pvgTerminerTransaction(!(vlpObjetRetour.OR_BOOLEEN) || vlpEchec);
             }
-            return allResponses[0];
+            return allResponses[allResponses.Count - 1];
         }
     }
 }
