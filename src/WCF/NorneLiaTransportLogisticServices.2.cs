@@ -252,9 +252,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!clsRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsRetour.OR_BOOLEEN || clsOject.Exists(o => o.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return clsOject[0];
+            return clsOject.Count > 0 ? clsOject[clsOject.Count - 1] : new clsTcstatutclient { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsTcstatutclient> pvgListeTcstatutclient(List<clsObjetEnvoiListe> Objets)
