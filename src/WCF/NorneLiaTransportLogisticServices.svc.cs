@@ -231,7 +231,7 @@ namespace GarbeRix.WCF
                     param.TELEPHONE_COMPAGNIETRANSPORT = item.TELEPHONE_COMPAGNIETRANSPORT;
                     param.EMAIL_COMPAGNIETRANSPORT = item.EMAIL_COMPAGNIETRANSPORT;
                     param.NOMREPRESENTANT_COMPAGNIETRANSPORT = item.NOMREPRESENTANT_COMPAGNIETRANSPORT;
-                    param.DATESAISIE_COMPAGNIETRANSPORT = DateTime.Parse(item.DATESAISIE_COMPAGNIETRANSPORT);
+                    param.DATESAISIE_COMPAGNIETRANSPORT = string.IsNullOrEmpty(item.DATESAISIE_COMPAGNIETRANSPORT) ? DateTime.MinValue : DateTime.Parse(item.DATESAISIE_COMPAGNIETRANSPORT);
                     param.ID_UTILISATEUR = item.ID_UTILISATEUR;
                     param.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
 
@@ -265,7 +265,8 @@ namespace GarbeRix.WCF
                     }
                 };
 
-                lstCompagnietransport.Add(resultat);
+                OGO_RETOUR = new clsObjetRetour();
+                lstCompagnietransport.Insert(0, resultat);
             }
             catch (Exception e)
             {
@@ -278,7 +279,8 @@ namespace GarbeRix.WCF
                     }
                 };
 
-                lstCompagnietransport.Add(resultat);
+                OGO_RETOUR = new clsObjetRetour();
+                lstCompagnietransport.Insert(0, resultat);
             }
             finally
             {
