@@ -156,6 +156,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = vlObjetEnvoi.OE_D;
             clsDonnee.vogUtilisateur = vlObjetEnvoi.OE_X;
             List<clsCountrytable> vlLstCountry = new List<clsCountrytable>();
+            bool vlEchec = false;
             System.Globalization.CultureInfo customCulture = new System.Globalization.CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = customCulture;
             foreach (clsCountrytable instObj in Objets)
@@ -241,6 +242,7 @@ namespace GarbeRix.WCF
             }
             catch (SqlException sqlExc)
             {
+                vlEchec = true;
                 string strMessage = sqlExc.Message;
                 clsCountrytable instCountry = new clsCountrytable();
                 instCountry.clsResultat = new clsResultat();
@@ -250,6 +252,7 @@ namespace GarbeRix.WCF
             }
             catch (Exception ex)
             {
+                vlEchec = true;
                 string strMessage = ex.Message;
                 clsCountrytable instCountry = new clsCountrytable();
                 instCountry.clsResultat = new clsResultat();
@@ -259,9 +262,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!vlObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(vlEchec || !vlObjetRetour.OR_BOOLEEN);
             }
-            return vlLstCountry[0];
+            return vlLstCountry[vlLstCountry.Count - 1];
 
 
         }
