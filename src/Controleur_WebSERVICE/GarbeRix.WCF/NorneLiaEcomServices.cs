@@ -390,7 +390,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!objRetour.OR_BOOLEEN);
             }
-            return objReturns[0];
+            return objReturns.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? objReturns[0];
         }
     }
 }

@@ -269,9 +269,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!olsRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!olsRetour.OR_BOOLEEN || olRetour.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return olRetour[0];
+            return olRetour.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? olRetour[0];
         }
 
     }

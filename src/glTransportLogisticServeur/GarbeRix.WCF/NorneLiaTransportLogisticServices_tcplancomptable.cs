@@ -303,12 +303,12 @@ namespace GarbeRix.WCF
             finally
             {
                 // fin de transaction
-                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlListeTcutilisateursqrcodeoperateur.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
 
 
-            return vlListeTcutilisateursqrcodeoperateur[0];
+            return vlListeTcutilisateursqrcodeoperateur.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? vlListeTcutilisateursqrcodeoperateur[0];
         }
 
         public List<DTO.clsTcutilisateursqrcodeoperateur> pvgListeTcutilisateursqrcodeoperateur(List<DTO.Common.clsObjetEnvoiListe> Objets)

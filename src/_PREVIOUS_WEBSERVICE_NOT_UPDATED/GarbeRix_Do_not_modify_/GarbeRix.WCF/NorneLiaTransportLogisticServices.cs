@@ -311,9 +311,9 @@ namespace GarbeRix.WCF
             }
             finally
             {
-                clsDonnee.pvgTerminerTransaction(!lo_OR.OR_BOOLEEN);
+                clsDonnee.pvgTerminerTransaction(!lo_OR.OR_BOOLEEN || v_lista.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return v_lista[0];
+            return v_lista.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? v_lista[0];
         }
 
         #endregion
