@@ -321,7 +321,7 @@ namespace GarbeRix.WCF
                     categoryTable.Cat_CategoryNumber = item.Cat_CategoryNumber;
                     categoryTable.Cat_CategoryTitle = item.Cat_CategoryTitle;
                     categoryTable.CreatedBy_UserID = item.CreatedBy_UserID;
-                    categoryTable.Cat_CreatedDate = DateTime.Parse(item.Cat_CreatedDate);
+                    if (!string.IsNullOrEmpty(item.Cat_CreatedDate)) categoryTable.Cat_CreatedDate = DateTime.Parse(item.Cat_CreatedDate);
                     categoryTable.StatusID = item.StatusID;
                     categoryTable.Cat_CategoryDescription = item.Cat_CategoryDescription;
                     categoryTable.Cat_CategoryUrlImage = item.Cat_CategoryUrlImage;

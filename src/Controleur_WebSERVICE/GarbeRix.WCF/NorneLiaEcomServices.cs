@@ -304,8 +304,11 @@ namespace GarbeRix.WCF
                                 clsOrderdetailtable.ProductDetailID = _clsOrderdetailtable.ProductDetailID;
                                 clsOrderdetailtable.ProductHeaderID = _clsOrderdetailtable.ProductHeaderID;
                                 clsOrderdetailtable.DiscountID = _clsOrderdetailtable.DiscountID;
-                                clsOrderdetailtable.Quantity = int.Parse(_clsOrderdetailtable.Quantity);
-                                clsOrderdetailtable.UnitPrice = double.Parse(_clsOrderdetailtable.UnitPrice);
+                                if (_clsOrderdetailtable.clsObjetEnvoi.TYPEOPERATION != "2")
+                                {
+                                    clsOrderdetailtable.Quantity = int.Parse(_clsOrderdetailtable.Quantity);
+                                    clsOrderdetailtable.UnitPrice = double.Parse(_clsOrderdetailtable.UnitPrice);
+                                }
                                 clsOrderdetailtable.TYPEOPERATION = _clsOrderdetailtable.clsObjetEnvoi.TYPEOPERATION;
 
                                 clsObjetRetour objRetour2 = new clsObjetRetour();

@@ -335,9 +335,12 @@ namespace GarbeRix.WCF
                                 pclsProductdetail.ColorTypeID = pclsProductdetailtable.ColorTypeID;
                                 pclsProductdetail.SizeTypeByLevelID = pclsProductdetailtable.SizeTypeByLevelID;
                                 pclsProductdetail.UnitID = pclsProductdetailtable.UnitID;
-                                pclsProductdetail.Quantity = int.Parse(pclsProductdetailtable.Quantity);
-                                pclsProductdetail.UnitPrice = double.Parse(pclsProductdetailtable.UnitPrice);
-                                pclsProductdetail.UnitPriceFake = double.Parse(pclsProductdetailtable.UnitPriceFake);
+                                if (pclsProductdetailtable.clsObjetEnvoi.TYPEOPERATION != "2")
+                                {
+                                    pclsProductdetail.Quantity = int.Parse(pclsProductdetailtable.Quantity);
+                                    pclsProductdetail.UnitPrice = double.Parse(pclsProductdetailtable.UnitPrice);
+                                    pclsProductdetail.UnitPriceFake = double.Parse(pclsProductdetailtable.UnitPriceFake);
+                                }
                                 pclsProductdetail.Barcode = pclsProductdetailtable.Barcode;    
                                 pclsProductdetail.StatusID = pclsProductdetailtable.StatusID;
                                 pclsProductdetail.CreatedBy_UserID = pclsProductdetailtable.CreatedBy_UserID;

@@ -232,7 +232,7 @@ namespace GarbeRix.WCF
                     GarbeRix.BOJ.clsShippingfeetable ObjMettreajour = new GarbeRix.BOJ.clsShippingfeetable();
                     ObjMettreajour.ShippingFeeID = clsShippingfeetable.ShippingFeeID;
                     ObjMettreajour.CityID = clsShippingfeetable.CityID;
-                    ObjMettreajour.ShippingFee = float.Parse(clsShippingfeetable.ShippingFee);
+                    if (!String.IsNullOrEmpty(clsShippingfeetable.ShippingFee)) ObjMettreajour.ShippingFee = float.Parse(clsShippingfeetable.ShippingFee);
                     ObjMettreajour.DeliveryTimeinDays = clsShippingfeetable.DeliveryTimeinDays;
                     ObjMettreajour.StatusID = clsShippingfeetable.StatusID;
                     ObjMettreajour.TYPEOPERATION = clsShippingfeetable.clsObjetEnvoi.TYPEOPERATION;

@@ -263,7 +263,7 @@ namespace GarbeRix.WCF
 
                     oB.ID_COMMUNE = Record.ID_COMMUNE;
 
-                    oB.CL_DATESAISIE =DateTime.Parse(Record.CL_DATESAISIE);
+                    if (!string.IsNullOrEmpty(Record.CL_DATESAISIE)) oB.CL_DATESAISIE =DateTime.Parse(Record.CL_DATESAISIE);
 
                     oB.CL_CODEPOSTALCLIENT = Record.CL_CODEPOSTALCLIENT;
 
