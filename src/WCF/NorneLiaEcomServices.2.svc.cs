@@ -114,7 +114,7 @@ namespace GarbeRix.WCF
                                             clsSubcategorytable.FirstName = drSubcategory["FirstName"].ToString();
                                             clsSubcategorytable.LastName = drSubcategory["LastName"].ToString();
                                             clsSubcategorytable.CreatedDate = ClasseDate.pvgFormaterDate(drSubcategory["CreatedDate"].ToString());
-                                            clsSubcategorytable.CreatedTime = ClasseDate.pvgFormaterDate(drSubcategory["CreatedTime"].ToString());
+                                            clsSubcategorytable.CreatedTime = drSubcategory["CreatedTime"].ToString();
                                             clsSubcategorytable.StatusID = drSubcategory["StatusID"].ToString();
                                             clsSubcategorytable.CreatedBy_UserID = drSubcategory["CreatedBy_UserID"].ToString();
                                             clsSubcategorytable.Sub_CategoryDescription = drSubcategory["Sub_CategoryDescription"].ToString();

@@ -328,7 +328,7 @@ namespace GarbeRix.WCF
                                     FirstName = r["FirstName"].ToString(),
                                     LastName = r["LastName"].ToString(),
                                     CreatedDate = WEB.WSTOOLS.clsDate.ClasseDate.pvgFormaterDate(r["CreatedDate"].ToString()),
-                                    CreatedTime = WEB.WSTOOLS.clsDate.ClasseDate.pvgFormaterDate(r["CreatedTime"].ToString()),
+                                    CreatedTime = r["CreatedTime"].ToString(),
                                     StatusID = r["StatusID"].ToString(),
                                     Sub_CategoryDescription = r["Sub_CategoryDescription"].ToString(),
                                 };
