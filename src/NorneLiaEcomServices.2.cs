@@ -274,7 +274,7 @@ namespace GarbeRix.WCF
 
                     var MntUnitPrice = double.Parse(item.UnitPrice);
                     var MntQte = double.Parse(item.Quantity);
-                    Livraison = double.Parse(item.Livraison);
+                    if (!string.IsNullOrEmpty(item.Livraison)) Livraison = double.Parse(item.Livraison);
                     MntPanier = MntPanier + (MntUnitPrice * MntQte);
                 }
                 mntFacture = MntPanier + Livraison;
