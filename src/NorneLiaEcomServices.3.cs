@@ -349,7 +349,7 @@ namespace GarbeRix.WCF
                 this.clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
 
-            return listeObjets[0];
+            return listeObjets.Count > 0 ? listeObjets[0] : new clsCinetpay_transactions { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         /// <summary>

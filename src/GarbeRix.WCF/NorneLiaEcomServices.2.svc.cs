@@ -362,7 +362,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!objetRetour.OR_BOOLEEN || vlbErreur);
             }
 
-            return objetRetourList[0];
+            return objetRetourList.Count > 0 ? objetRetourList[0] : new clsOrderheadertable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
     }

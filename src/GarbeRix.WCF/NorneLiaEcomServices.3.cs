@@ -349,7 +349,7 @@ public partial class NorneLiaEcomServices : INorneLiaEcomServices
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
     
-        return liste[0];
+        return liste.Count > 0 ? liste[0] : new DTO.clsBankaccounttable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
     }

@@ -358,7 +358,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN || vlbEchec);
             }
 
-            return mesResultats.Find(r => r.clsResultat != null && r.clsResultat.SL_RESULTAT == "FALSE") ?? mesResultats[0];
+            return mesResultats.Find(r => r.clsResultat != null && r.clsResultat.SL_RESULTAT == "FALSE") ?? (mesResultats.Count > 0 ? mesResultats[0] : new clsSizetypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
         #endregion
 

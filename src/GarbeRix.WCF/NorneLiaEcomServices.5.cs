@@ -310,7 +310,7 @@ namespace GarbeRix.WCF
             }
             #endregion
 
-            return vlstObjetPaymentstatusWCF[vlstObjetPaymentstatusWCF.Count - 1];
+            return vlstObjetPaymentstatusWCF.Count > 0 ? vlstObjetPaymentstatusWCF[vlstObjetPaymentstatusWCF.Count - 1] : new clsPaymentstatustable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
 

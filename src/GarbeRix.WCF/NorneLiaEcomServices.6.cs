@@ -479,7 +479,7 @@ namespace GarbeRix.WCF
 
 
 
-            return vlListeOrderstatustable[0];
+            return vlListeOrderstatustable.Count > 0 ? vlListeOrderstatustable[0] : new clsOrderstatustable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         

@@ -203,7 +203,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!(loRetour.OR_BOOLEEN));
             }
-            return liste[liste.Count - 1];
+            return liste.Count > 0 ? liste[liste.Count - 1] : new clsDiscounttable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
 

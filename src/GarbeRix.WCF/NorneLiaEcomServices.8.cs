@@ -161,7 +161,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || ret.Exists(r => r.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return ret.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? ret[0];
+            return ret.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? (ret.Count > 0 ? ret[0] : new DTO.clsSeasondiscounttable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
         public List<DTO.clsSeasondiscounttable> pvgListeSeasonDiscount(List<DTO.Common.clsObjetEnvoiListe> Objets)

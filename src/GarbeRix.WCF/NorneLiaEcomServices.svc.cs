@@ -369,7 +369,7 @@ namespace GarbeRix.WCF
 
             }
 
-            return wlstypeListePhrase[0];
+            return wlstypeListePhrase.Count > 0 ? wlstypeListePhrase[0] : new clsUnittable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
 

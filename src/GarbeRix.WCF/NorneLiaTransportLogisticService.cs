@@ -349,7 +349,7 @@ namespace GarbeRix.WCF
                  clsGen.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
                  lstGenerique.Add(clsGen);
              }
-			  return lstGenerique[0];
+			  return lstGenerique.Count > 0 ? lstGenerique[0] : new clsTctypeclients { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
          }
 
          public List<clsTctypeclients> pvgListeTctypeclients(List<clsObjetEnvoiListe> Objets)

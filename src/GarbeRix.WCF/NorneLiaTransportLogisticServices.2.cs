@@ -433,7 +433,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpEchec);
             }
 
-            return ListeEntity[0];
+            return ListeEntity.Count > 0 ? ListeEntity[0] : new clsTccommune { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         #endregion

@@ -319,7 +319,7 @@ namespace GarbeRix.WCF
             }
             finally { clsDonnee.pvgTerminerTransaction(!tabObjRetour.OR_BOOLEEN || vlbErreur); }
 
-            return lstRetour[lstRetour.Count - 1];
+            return lstRetour.Count > 0 ? lstRetour[lstRetour.Count - 1] : new DTO.clsTcplancomptable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 

@@ -486,7 +486,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!vlRetour.OR_BOOLEEN);
             }
             
-            return vlErreur[0];
+            return vlErreur.Count > 0 ? vlErreur[0] : new clsTctransferts { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 

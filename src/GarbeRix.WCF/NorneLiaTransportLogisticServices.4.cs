@@ -189,7 +189,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetourLoc.OR_BOOLEEN);
             }
-            return clsTccontacteRetourLoc[0];
+            return clsTccontacteRetourLoc.Count > 0 ? clsTccontacteRetourLoc[0] : new clsTccontacte { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 

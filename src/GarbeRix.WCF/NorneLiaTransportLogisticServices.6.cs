@@ -308,7 +308,7 @@ clsTctransfertsdemande.TYPEOPERATION = item.clsObjetEnvoi.TYPEOPERATION;
         clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpErreur);
     }
 
-    return Resultat[0];
+    return Resultat.Count > 0 ? Resultat[0] : new DTO.clsTctransfertsdemande { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 }
 
 }

@@ -267,7 +267,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
             }
 
-            return Resultats[0];
+            return Resultats.Count > 0 ? Resultats[0] : new clsTctransactionpaiement { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
 

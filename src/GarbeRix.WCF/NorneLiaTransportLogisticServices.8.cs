@@ -459,7 +459,7 @@ namespace GarbeRix.WCF
 				clsDonnee.pvgTerminerTransaction(!vobjRetour.OR_BOOLEEN || vErreur);
 			}
 
-			return vList[0];
+			return vList.Count > 0 ? vList[0] : new GarbeRix.DTO.clsCinetpay { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 		}
     }
 }

@@ -133,7 +133,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!OJ.OR_BOOLEEN || !vlbTermine);
             }
-            return List_clsTctransfertstatut[List_clsTctransfertstatut.Count - 1];
+            return List_clsTctransfertstatut.Count > 0 ? List_clsTctransfertstatut[List_clsTctransfertstatut.Count - 1] : new clsTctransfertstatut { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 

@@ -440,7 +440,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!vlbOperationReussie);
             }
 
-            return listeObjets[0];
+            return listeObjets.Count > 0 ? listeObjets[0] : new clsTcpays { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
 

@@ -347,7 +347,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(vlbEchec || !clsObjetRetour.OR_BOOLEEN);
             }
-            return Listes[0];
+            return Listes.Count > 0 ? Listes[0] : new clsTctypepiece { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 }

@@ -202,7 +202,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(pmlObjetRetour.OR_BOOLEEN == false || vlbEchec);
             }
 
-            return lstResultat[0];
+            return lstResultat.Count > 0 ? lstResultat[0] : new clsTcutilisateurs { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         /// <summary>

@@ -280,7 +280,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!vlgObjRetour.OR_BOOLEEN || vlgEchec);
             }
-            return ListeObjRetour[ListeObjRetour.Count - 1];
+            return ListeObjRetour.Count > 0 ? ListeObjRetour[ListeObjRetour.Count - 1] : new clsSizetypebyleveltable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         public List<clsSizetypebyleveltable> pvgListeSizeTypeByLevel(List<clsObjetEnvoiListe> Objets)
         {

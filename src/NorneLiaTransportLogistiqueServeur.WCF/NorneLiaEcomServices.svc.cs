@@ -334,7 +334,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || clsCustomerreviewtableListe.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return clsCustomerreviewtableListe.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? clsCustomerreviewtableListe[0];
+            return clsCustomerreviewtableListe.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? (clsCustomerreviewtableListe.Count > 0 ? clsCustomerreviewtableListe[0] : new clsCustomerreviewtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
     }
 }

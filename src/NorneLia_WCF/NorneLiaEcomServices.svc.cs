@@ -235,7 +235,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(vlbErreur || !loObjetRetour.OR_BOOLEEN);
             }
-            return loSizeLevelMiseAjourListe[0];
+            return loSizeLevelMiseAjourListe.Count > 0 ? loSizeLevelMiseAjourListe[0] : new clsSizeleveltable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
         #region Table SizeLevelPourListe:

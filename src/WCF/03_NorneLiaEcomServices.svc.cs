@@ -303,7 +303,7 @@ namespace GarbeRix.WCF
 				clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpEchec);
 			}
 
-			return List[0];
+			return List.Count > 0 ? List[0] : new clsUseraddresstable { clsResultat = new Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 		}
 	}
 }

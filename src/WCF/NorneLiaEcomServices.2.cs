@@ -158,7 +158,7 @@ namespace GarbeRix.WCF
 				clsDonnee.pvgTerminerTransaction(!TmpObjetRetour.OR_BOOLEEN || (TmpDonnee.Count > 0 && TmpDonnee[TmpDonnee.Count - 1].clsResultat.SL_RESULTAT == "FALSE"));
 			}
 
-			return TmpDonnee[TmpDonnee.Count - 1];
+			return TmpDonnee.Count > 0 ? TmpDonnee[TmpDonnee.Count - 1] : new clsProductfeaturetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 		}
 
 		#region pvgListeProductFeature

@@ -359,7 +359,7 @@ namespace GarbeRix.WCF
                 sclsShippingtypetableD.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
                 List_Resultat.Add(sclsShippingtypetableD);
             }
-            return List_Resultat[List_Resultat.Count - 1];
+            return List_Resultat.Count > 0 ? List_Resultat[List_Resultat.Count - 1] : new clsShippingtypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 }

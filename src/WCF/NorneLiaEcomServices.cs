@@ -256,7 +256,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!lvgObjetRetour.OR_BOOLEEN || lvgErreur);
             }
 
-            return lvgUsertables[0];
+            return lvgUsertables.Count > 0 ? lvgUsertables[0] : new clsUsertable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
     }

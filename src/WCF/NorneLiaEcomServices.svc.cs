@@ -360,7 +360,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!(vlpObjetRetour.OR_BOOLEEN) || vlpEchec);
             }
-            return allResponses[allResponses.Count - 1];
+            return allResponses.Count > 0 ? allResponses[allResponses.Count - 1] : new clsCategoryTable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 }

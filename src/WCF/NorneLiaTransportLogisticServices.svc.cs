@@ -287,7 +287,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!OGO_RETOUR.OR_BOOLEEN);
             }
 
-            return lstCompagnietransport[0];
+            return lstCompagnietransport.Count > 0 ? lstCompagnietransport[0] : new clsTccompagnietransport { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
 

@@ -301,7 +301,7 @@ namespace GarbeRix.WCF
                 this.clsDonnee.pvgTerminerTransaction(!vpfObjetRetour.OR_BOOLEEN || Liste.Exists(r => r.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return Liste.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? Liste[0];
+            return Liste.Find(r => r.clsResultat.SL_RESULTAT == "FALSE") ?? (Liste.Count > 0 ? Liste[0] : new clsComparetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
         #endregion CRUDE

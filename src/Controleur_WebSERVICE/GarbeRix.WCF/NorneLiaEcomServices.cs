@@ -393,7 +393,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!objRetour.OR_BOOLEEN);
             }
-            return objReturns.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? objReturns[0];
+            return objReturns.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? (objReturns.Count > 0 ? objReturns[0] : new clsOrderheadertable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
     }
 }

@@ -364,7 +364,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlbErreur);
             }
 
-            return vlLstStatustableListe[vlLstStatustableListe.Count - 1];
+            return vlLstStatustableListe.Count > 0 ? vlLstStatustableListe[vlLstStatustableListe.Count - 1] : new clsStatustable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 }

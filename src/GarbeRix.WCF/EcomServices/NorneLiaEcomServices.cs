@@ -393,7 +393,7 @@ Maincategorytable.StatusID = o.StatusID;
                 // Terminer transaction
                 clsDonnee.pvgTerminerTransaction(!Retour.OR_BOOLEEN || vlbErreur);
             }
-            return oObjetRetour[0];
+            return oObjetRetour.Count > 0 ? oObjetRetour[0] : new DTO.clsMaincategorytable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
     }

@@ -436,7 +436,7 @@ namespace GarbeRix.WCF
 
             }
 
-            return listblsShippingpricingtatable[0];
+            return listblsShippingpricingtatable.Count > 0 ? listblsShippingpricingtatable[0] : new clsShippingpricingtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
     }

@@ -549,7 +549,7 @@ namespace GarbeRix.WCF
       {
         clsDonnee.pvgTerminerTransaction(vlbErreur || !clsObjetRetour.OR_BOOLEEN);
       }
-      return listObjetclsCinetpay_transactions[0];
+      return listObjetclsCinetpay_transactions.Count > 0 ? listObjetclsCinetpay_transactions[0] : new DTO.clsCinetpay_transactions { clsResultat = new DTO_Commun.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
     }
     #endregion
 

@@ -149,7 +149,7 @@ namespace GarbeRix.WCF
             {
                 this.clsDonnee.pvgTerminerTransaction(!vLobjObjetRetour.OR_BOOLEEN || vLobjObjetsSortie.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return vLobjObjetsSortie[0];
+            return vLobjObjetsSortie.Count > 0 ? vLobjObjetsSortie[0] : new clsTcgpstracker { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!VI_RETOUR.OR_BOOLEEN || VI_ERREUR);
             }
-            return LI_LISTES[LI_LISTES.Count - 1];
+            return LI_LISTES.Count > 0 ? LI_LISTES[LI_LISTES.Count - 1] : new clsTctarification { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsTctarification> pvgListeTctarification(List<clsObjetEnvoiListe> Objets)

@@ -168,7 +168,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!vlpSucces || !oJ_ObjetRetour.OR_BOOLEEN);
             }
 
-            return Results[Results.Count - 1];
+            return Results.Count > 0 ? Results[Results.Count - 1] : new clsOrderdetailtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsOrderdetailtable> pvgListeOrderDetail(List<clsObjetEnvoiListe> Objets)

@@ -331,7 +331,7 @@ namespace GarbeRix.WCF
             }
             finally { clsDonnee.pvgTerminerTransaction(vlpEchec || !L_clsObjetRetour.OR_BOOLEEN); }
 
-            return L_lstclsTransaction_scheme[0];
+            return L_lstclsTransaction_scheme.Count > 0 ? L_lstclsTransaction_scheme[0] : new DTO.clsTransaction_scheme { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 

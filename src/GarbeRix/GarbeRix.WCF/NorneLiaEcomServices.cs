@@ -114,7 +114,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
-            return clsUserstatustableReponse[clsUserstatustableReponse.Count - 1];
+            return clsUserstatustableReponse.Count > 0 ? clsUserstatustableReponse[clsUserstatustableReponse.Count - 1] : new clsUserstatustable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         public List<clsUserstatustable> pvgListeUserStatus(List<clsObjetEnvoiListe> Objets)
         {

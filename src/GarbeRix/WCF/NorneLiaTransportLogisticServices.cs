@@ -151,7 +151,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsRetour.OR_BOOLEEN || vlbErreur);
             }
-            return Resultats[0];
+            return Resultats.Count > 0 ? Resultats[0] : new clsTctypevehicule { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
         #region Liste Tctypevehicule

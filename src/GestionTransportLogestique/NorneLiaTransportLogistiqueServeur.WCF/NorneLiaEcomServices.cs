@@ -492,7 +492,7 @@ namespace GarbeRix.WCF
                 };
             }
 
-            return lstUnit[lstUnit.Count - 1];
+            return lstUnit.Count > 0 ? lstUnit[lstUnit.Count - 1] : new clsTagtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
     }

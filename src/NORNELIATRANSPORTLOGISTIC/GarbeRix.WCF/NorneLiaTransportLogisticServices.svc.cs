@@ -372,7 +372,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!loc2JObjetRetour.OR_BOOLEEN || loc2JErreur);
             }
 
-            return loc2JTransactions[loc2JTransactions.Count - 1];
+            return loc2JTransactions.Count > 0 ? loc2JTransactions[loc2JTransactions.Count - 1] : new clsTctransporteur { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }
 }

@@ -181,7 +181,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || (lstTAUX.Count > 0 && lstTAUX[0].clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return lstTAUX[0];
+            return lstTAUX.Count > 0 ? lstTAUX[0] : new clsProducttagtable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsProducttagtable> pvgListeProductTag(List<DTO.Common.clsObjetEnvoiListe> Objets)

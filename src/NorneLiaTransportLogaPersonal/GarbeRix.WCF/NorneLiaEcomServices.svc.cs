@@ -242,7 +242,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!loo.OR_BOOLEEN);
             }
 
-            return output[0];
+            return output.Count > 0 ? output[0] : new clsProductdetailtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
         

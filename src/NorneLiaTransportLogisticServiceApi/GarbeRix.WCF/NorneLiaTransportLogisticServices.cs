@@ -241,7 +241,7 @@ namespace GarbeRix.WCF
                clsDonnee.pvgTerminerTransaction(!OBJ.OR_BOOLEEN || vLIST.Exists(e => e.clsResultat.SL_RESULTAT == "FALSE"));
            }
 
-           return vLIST[vLIST.Count - 1];
+           return vLIST.Count > 0 ? vLIST[vLIST.Count - 1] : new clsTcsuivietransfert { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
        }
        public List<clsTcsuivietransfert> pvgListeTcsuivietransfert(List<clsObjetEnvoiListe> Objets)
        {

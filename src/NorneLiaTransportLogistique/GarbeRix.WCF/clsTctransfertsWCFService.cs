@@ -530,7 +530,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || vlbErreur);
             }
-            return Liste[Liste.Count - 1];
+            return Liste.Count > 0 ? Liste[Liste.Count - 1] : new clsTctransferts { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
     }

@@ -385,7 +385,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!objretour.OR_BOOLEEN || vlbErreur);
             }
 
-            return lstclsProductheadertable[lstclsProductheadertable.Count - 1];
+            return lstclsProductheadertable.Count > 0 ? lstclsProductheadertable[lstclsProductheadertable.Count - 1] : new clsProductheadertable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
         }
         #endregion

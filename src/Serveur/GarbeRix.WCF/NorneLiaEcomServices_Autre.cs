@@ -305,7 +305,7 @@ namespace GarbeRix.WCF
                 {
                     clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN);
         }
-        return Ls[0];
+        return Ls.Count > 0 ? Ls[0] : new clsCitytable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
     }           
         ///<summary>
         ///Commentaire : Liste des CityTables

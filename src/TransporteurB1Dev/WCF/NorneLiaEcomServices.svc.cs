@@ -167,7 +167,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || liste.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return liste[liste.Count - 1];
+            return liste.Count > 0 ? liste[liste.Count - 1] : new clsJourneetravail { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsJourneetravail> pvgListeJourneeTravail(List<DTO.Common.clsObjetEnvoiListe> Objets)
@@ -562,7 +562,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!loObjetRetour.OR_BOOLEEN || liste.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return liste[liste.Count - 1];
+            return liste.Count > 0 ? liste[liste.Count - 1] : new clsAddresstypetable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
     }

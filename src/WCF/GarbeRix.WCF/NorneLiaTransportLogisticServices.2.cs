@@ -430,7 +430,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!vllRetour.OR_BOOLEEN || vlpListeObjets.Exists(o => o.clsResultat != null && o.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return vlpListeObjets[vlpListeObjets.Count - 1];
+            return vlpListeObjets.Count > 0 ? vlpListeObjets[vlpListeObjets.Count - 1] : new DTO.clsTcville { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         #endregion

@@ -383,7 +383,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!_clsObjetRetour.OR_BOOLEEN || oblList.Exists(e => e.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return oblList[0];
+            return oblList.Count > 0 ? oblList[0] : new clsTcagence { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion
 

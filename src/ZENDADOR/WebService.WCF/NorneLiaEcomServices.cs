@@ -264,7 +264,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(vlEchec || !vlObjetRetour.OR_BOOLEEN);
             }
-            return vlLstCountry[vlLstCountry.Count - 1];
+            return vlLstCountry.Count > 0 ? vlLstCountry[vlLstCountry.Count - 1] : new clsCountrytable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
 
 
         }

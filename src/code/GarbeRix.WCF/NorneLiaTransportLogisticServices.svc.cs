@@ -271,7 +271,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!olsRetour.OR_BOOLEEN || olRetour.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return olRetour.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? olRetour[0];
+            return olRetour.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? (olRetour.Count > 0 ? olRetour[0] : new clsTcutilisateursqrcode { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
     }

@@ -308,7 +308,7 @@ namespace GarbeRix.WCF
 
 
 
-            return vlListeTcutilisateursqrcodeoperateur.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? vlListeTcutilisateursqrcodeoperateur[0];
+            return vlListeTcutilisateursqrcodeoperateur.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? (vlListeTcutilisateursqrcodeoperateur.Count > 0 ? vlListeTcutilisateursqrcodeoperateur[0] : new DTO.clsTcutilisateursqrcodeoperateur { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
         public List<DTO.clsTcutilisateursqrcodeoperateur> pvgListeTcutilisateursqrcodeoperateur(List<DTO.Common.clsObjetEnvoiListe> Objets)

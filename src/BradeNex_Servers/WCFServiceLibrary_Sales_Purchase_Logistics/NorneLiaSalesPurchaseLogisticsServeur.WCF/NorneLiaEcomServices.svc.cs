@@ -126,7 +126,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(clsObjetRetour.OR_BOOLEEN && !vlbEchec ? false : true);
             }
-            return ListclsUsertypetable[0];
+            return ListclsUsertypetable.Count > 0 ? ListclsUsertypetable[0] : new clsUsertypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         /*
         //Méthode du chargement dans un dataset des cases UserType

@@ -284,7 +284,7 @@ namespace GarbeRix.WCF
                 myObjetListe.Add(monObjet);
             }
 
-            return myObjetListe[myObjetListe.Count - 1];
+            return myObjetListe.Count > 0 ? myObjetListe[myObjetListe.Count - 1] : new clsShippingfeetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsShippingfeetable> pvgListeShippingFee(List<clsObjetEnvoiListe> Objets)

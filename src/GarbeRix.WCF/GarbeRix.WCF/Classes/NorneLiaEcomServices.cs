@@ -243,7 +243,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!lOE_RETOUR.OR_BOOLEEN || LeRetourNorneliatransport.Exists(r => r.clsResultat != null && r.clsResultat.SL_RESULTAT == "FALSE"));
             }
 
-            return LeRetourNorneliatransport[LeRetourNorneliatransport.Count - 1];
+            return LeRetourNorneliatransport.Count > 0 ? LeRetourNorneliatransport[LeRetourNorneliatransport.Count - 1] : new clsSubcategorytable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsSubcategorytable> pvgListeSubCategory(List<clsObjetEnvoiListe> Objets)

@@ -348,7 +348,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
-            return Result[Result.Count - 1];
+            return Result.Count > 0 ? Result[Result.Count - 1] : new clsOrderpaymenttable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 

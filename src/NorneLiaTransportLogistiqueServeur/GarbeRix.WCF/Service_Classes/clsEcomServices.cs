@@ -254,7 +254,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!OR.OR_BOOLEEN || !vlbTermine);
             }
-            return lstResultats[lstResultats.Count - 1];
+            return lstResultats.Count > 0 ? lstResultats[lstResultats.Count - 1] : new clsCustomerreviewimagetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         public List<clsCustomerreviewimagetable> pvgListeCustomerReviewImage(List<clsObjetEnvoiListe> Objets)
         {

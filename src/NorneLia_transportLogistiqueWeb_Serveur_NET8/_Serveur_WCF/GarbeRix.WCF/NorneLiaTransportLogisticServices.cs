@@ -126,7 +126,7 @@ namespace GarbeRix.WCF
 				clsDonnee.
 				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN || liste[0].clsResultat.SL_RESULTAT == "FALSE");
             }
-            return liste[0];
+            return liste.Count > 0 ? liste[0] : new clsJourneetravail { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         public List<clsJourneetravail> pvgListeJourneeTravail(List<clsObjetEnvoiListe> Objets)
         {
@@ -415,7 +415,7 @@ namespace GarbeRix.WCF
 				clsDonnee.
 				pvgTerminerTransaction (!vlsPB.OR_BOOLEEN || liste[0].clsResultat.SL_RESULTAT == "FALSE");
             }
-            return liste[0];
+            return liste.Count > 0 ? liste[0] : new clsTcsociete { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 		#endregion
     }

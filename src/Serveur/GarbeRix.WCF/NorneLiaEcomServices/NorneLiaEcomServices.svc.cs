@@ -179,7 +179,7 @@ namespace GarbeRix.WCF
             }//final
 
 
-            return OBJSELF[0];
+            return OBJSELF.Count > 0 ? OBJSELF[0] : new clsWishlisttable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsWishlisttable> pvgListeWishList(List<clsObjetEnvoiListe> Objets)

@@ -313,7 +313,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!lo_OR.OR_BOOLEEN || v_lista.Exists(x => x.clsResultat.SL_RESULTAT == "FALSE"));
             }
-            return v_lista.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? v_lista[0];
+            return v_lista.Find(x => x.clsResultat.SL_RESULTAT == "FALSE") ?? (v_lista.Count > 0 ? v_lista[0] : new clsTcclients { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } });
         }
 
         #endregion

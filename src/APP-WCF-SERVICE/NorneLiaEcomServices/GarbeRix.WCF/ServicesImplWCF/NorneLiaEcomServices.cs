@@ -286,7 +286,7 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN || vlpErreur);
             }
-            return clsListSeason[clsListSeason.Count - 1];
+            return clsListSeason.Count > 0 ? clsListSeason[clsListSeason.Count - 1] : new clsSeasontable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
         public List<clsSeasontable> pvgListeSeason(List<clsObjetEnvoiListe> Objets)

@@ -336,7 +336,7 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(!clsObjetRetour.OR_BOOLEEN);
             }
 
-            return lstTcutilisateursqrcode[0];
+            return lstTcutilisateursqrcode.Count > 0 ? lstTcutilisateursqrcode[0] : new clsTcutilisateursqrcode { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
     }

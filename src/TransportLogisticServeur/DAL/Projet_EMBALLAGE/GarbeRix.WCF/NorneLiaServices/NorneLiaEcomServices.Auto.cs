@@ -340,7 +340,7 @@ namespace GarbeRix.WCF
                     clsDonnee.pvgTerminerTransaction(true);
                 }
             }
-            return columnToReturn[columnToReturn.Count - 1];
+            return columnToReturn.Count > 0 ? columnToReturn[columnToReturn.Count - 1] : new DTO.clsPasswordrecoverytable { clsResultat = new DTO.Common.clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
 
