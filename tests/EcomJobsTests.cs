@@ -64,11 +64,17 @@ namespace GarbeRix.WCF.Tests
         [Fact] public void ColorType() { string t = U(); Ok(S.pvgMajColorType(L(new clsColortypetable { ColorTitle = t, ColorCode = "#fff", StatusID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeColorType(P("")), x => x.ColorTitle == t);
             Assert.Contains(S.pvgListeColorTypeCombo(P("")), x => x.ColorTitle == t); }
         [Fact] public void Season() { string t = U(); Ok(S.pvgMajSeason(L(new clsSeasontable { SeasonTitle = t, SeasonStartDate = "01/01/2026", SeasonEndDate = "31/03/2026", CreatedBy_UserID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeSeason(P("")), x => x.SeasonTitle == t);
-            Assert.Contains(S.pvgListeSeasonCombo(P("")), x => x.SeasonTitle == t); }
+            Assert.Contains(S.pvgListeSeasonCombo(P("")), x => x.SeasonTitle == t);
+            // A delete needs only the key.
+            Ok(S.pvgMajSeason(L(new clsSeasontable { SeasonID = S.pvgListeSeason(P("")).Single(x => x.SeasonTitle == t).SeasonID, clsObjetEnvoi = Op("2") }))); Assert.DoesNotContain(S.pvgListeSeason(P("")), x => x.SeasonTitle == t); }
         [Fact] public void Shippingtype() { string t = U(); Ok(S.pvgMajShippingtype(L(new clsShippingtypetable { St_LabelShippingType = t, clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeShippingtype(P("")), x => x.St_LabelShippingType == t);
             Assert.Contains(S.pvgListeShippingtypeCombo(P("")), x => x.St_LabelShippingType == t); }
         [Fact] public void ShippingFee() { string c = Ville(); Ok(S.pvgMajShippingFee(L(new clsShippingfeetable { CityID = c, ShippingFee = "1500", DeliveryTimeinDays = "3", StatusID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeShippingFee(P(c)), x => x.ShippingFee == "1500");
-            Assert.Contains(S.pvgListeShippingFeeCombo(P(c)), x => x.ShippingFee == "1500"); }
+            Assert.Contains(S.pvgListeShippingFeeCombo(P(c)), x => x.ShippingFee == "1500");
+            // A batch whose second fee is written with a point is refused whole.
+            string c2 = Ville(); Faux(S.pvgMajShippingFee(L(new clsShippingfeetable { CityID = c2, ShippingFee = "1500", DeliveryTimeinDays = "3", StatusID = "1", clsObjetEnvoi = Op() },
+                new clsShippingfeetable { CityID = c2, ShippingFee = "1500.5", DeliveryTimeinDays = "3", StatusID = "1", clsObjetEnvoi = Op() })), "Input string was not in a correct format.");
+            Assert.DoesNotContain(S.pvgListeShippingFee(P(c2)), x => x.ShippingFee == "1500"); }
         [Fact] public void ShippingPricing() { string c = Ville(); Ok(S.pvgMajShippingPricing(L(new clsShippingpricingtable { CityID = c, St_IdShippingType = "1", Sh_AmountShippingPricing = "2500", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeShippingPricing(P(c)), x => x.Sh_AmountShippingPricing == "2500");
             Assert.Contains(S.pvgListeShippingPricingCombo(P(c)), x => x.Sh_AmountShippingPricing == "2500"); }
         [Fact] public void SizeTypeByLevel() { string v = U(); Ok(S.pvgMajSizeTypeByLevel(L(new clsSizetypebyleveltable { SizeTypeID = "1", SizeLevelID = "1", SizeLevelValue = v, StatusID = "1", GenderID = "1", clsObjetEnvoi = Op() }))); Assert.Contains(S.pvgListeSizeTypeByLevel(P("1")), x => x.SizeLevelValue == v);
@@ -154,10 +160,10 @@ namespace GarbeRix.WCF.Tests
         }
 
         // ---- users ----
-        private clsUsertable Utilisateur(string vppPasse)
+        private clsUsertable Utilisateur(string vppPasse, params clsUseraddresstable[] vppAdresses)
         {
             string n = U();
-            Ok(S.pvgMajUser(L(new clsUsertable { UserTypeID = "1", UserName = n, Password = vppPasse, EmailAddress = n + "@x.ci", FirstName = "F", LastName = n, ContactNo = "0700", GenderID = "1", UserStatusID = "1", UserProfilID = "1", clsObjetEnvoi = Op() })));
+            Ok(S.pvgMajUser(L(new clsUsertable { UserTypeID = "1", UserName = n, Password = vppPasse, EmailAddress = n + "@x.ci", FirstName = "F", LastName = n, ContactNo = "0700", GenderID = "1", UserStatusID = "1", UserProfilID = "1", clsUseraddresstables = vppAdresses.ToList(), clsObjetEnvoi = Op() })));
             return S.pvgListeUser(P("1", "")).Single(x => x.UserName == n);
         }
 
@@ -176,6 +182,10 @@ namespace GarbeRix.WCF.Tests
             Ok(S.pvgMajUserAddress(L(new clsUseraddresstable { UserID = u.UserID, AddressTypeID = "1", FullAddress = "Rue 12", CityID = "1", PostalCode = "01", ContactNo = "0700", StatusID = "1", clsObjetEnvoi = Op() })));
             Assert.Equal("Rue 12", S.pvgListeUserAddress(P(u.UserID)).Single().FullAddress);
             Assert.Equal("Rue 12", Assert.Single(S.pvgListeUserAddressCombo(P(u.UserID))).FullAddress);
+            // Every address given with a new user is the user's.
+            var r = new[] { "Rue 1", "Rue 2", "Rue 3" };
+            var v = Utilisateur("a", r.Select(a => new clsUseraddresstable { AddressTypeID = "1", FullAddress = a, CityID = "1", StatusID = "1", clsObjetEnvoi = Op() }).ToArray());
+            Assert.Equal(r, S.pvgListeUserAddress(P(v.UserID)).Select(x => x.FullAddress).OrderBy(x => x));
         }
 
         // ---- carts, compare, wish lists, reviews ----

@@ -261,6 +261,14 @@ namespace GarbeRix.WCF.Tests
             var tarif = Assert.Single(s.pvgListeTctarification(P(depart, "2", "1")));
             Assert.Equal(12.5, double.Parse(tarif.MONTANT, new System.Globalization.CultureInfo("fr-FR")));
             Assert.Equal(tarif.ID_TARIFICATION, Assert.Single(s.pvgListeTctarificationCombo(P(depart))).ID_TARIFICATION);
+            // A delete needs only the key.
+            Ok(s.pvgMajTctarification(new List<clsTctarification> { new clsTctarification { ID_TARIFICATION = tarif.ID_TARIFICATION, clsObjetEnvoi = Op("2") } }));
+            Assert.DoesNotContain(s.pvgListeTctarification(P(depart, "2", "1")), x => x.ID_TARIFICATION == tarif.ID_TARIFICATION);
+            // A batch whose second amount is written with a point is refused whole.
+            var refuse = s.pvgMajTctarification(new List<clsTctarification> { new clsTctarification { ID_COMMUNEDEPART = depart, ID_COMMUNEARRIVEE = "2", ID_MODELIVRAISON = "1", MONTANT = "12,5", clsObjetEnvoi = Op() },
+                new clsTctarification { ID_COMMUNEDEPART = depart, ID_COMMUNEARRIVEE = "2", ID_MODELIVRAISON = "1", MONTANT = "12.5", clsObjetEnvoi = Op() } });
+            Assert.Equal("FALSE", refuse.clsResultat.SL_RESULTAT);
+            Assert.DoesNotContain(s.pvgListeTctarification(P(depart, "2", "1")), x => x.ID_TARIFICATION != null);
         }
 
         [Fact]
