@@ -340,15 +340,6 @@ namespace GarbeRix.WCF
              {
                  clsDonnee.pvgTerminerTransaction(!With1.OR_BOOLEEN || vlbErreur);
              }
-             if (lstGenerique.Count == 0)
-             {
-                 var clsGen = new clsTctypeclients();
-                 clsGen.clsResultat = new clsResultat();
-                 clsGen.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                 clsGen.clsResultat.SL_RESULTAT = "TRUE";
-                 clsGen.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                 lstGenerique.Add(clsGen);
-             }
 			  return lstGenerique.Count > 0 ? lstGenerique[0] : new clsTctypeclients { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
          }
 

@@ -350,15 +350,6 @@ namespace GarbeRix.WCF
             {
                 clsDonnee.pvgTerminerTransaction(!sObjetRetour.OR_BOOLEEN || vlbErreur);
             }
-            if (List_Resultat.Count == 0)
-            {
-                clsShippingtypetable sclsShippingtypetableD = new clsShippingtypetable();
-                sclsShippingtypetableD.clsResultat = new clsResultat();
-                sclsShippingtypetableD.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                sclsShippingtypetableD.clsResultat.SL_RESULTAT = "TRUE";
-                sclsShippingtypetableD.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                List_Resultat.Add(sclsShippingtypetableD);
-            }
             return List_Resultat.Count > 0 ? List_Resultat[List_Resultat.Count - 1] : new clsShippingtypetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
     }

@@ -478,20 +478,6 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(vlbErreur || !clsObjetrecherche.OR_BOOLEEN);
             }
 
-            if (lstUnit.Count == 0)
-            {
-                return new clsTagtable
-                {
-                    clsResultat =
-                        new clsResultat
-                        {
-                            SL_CODEMESSAGE = "SUCCESS",
-                            SL_RESULTAT = "TRUE",
-                            SL_MESSAGE = "Operation successfully completed !!!"
-                        }
-                };
-            }
-
             return lstUnit.Count > 0 ? lstUnit[lstUnit.Count - 1] : new clsTagtable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
         #endregion

@@ -274,16 +274,6 @@ namespace GarbeRix.WCF
                 clsDonnee.pvgTerminerTransaction(vlbEchec || !clsObjetRetour.OR_BOOLEEN);
             }
 
-            if (myObjetListe.Count == 0)
-            {
-                clsShippingfeetable monObjet = new clsShippingfeetable();
-                monObjet.clsResultat = new clsResultat();
-                monObjet.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                monObjet.clsResultat.SL_RESULTAT = "TRUE";
-                monObjet.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                myObjetListe.Add(monObjet);
-            }
-
             return myObjetListe.Count > 0 ? myObjetListe[myObjetListe.Count - 1] : new clsShippingfeetable { clsResultat = new clsResultat { SL_CODEMESSAGE = "SUCCESS", SL_RESULTAT = "TRUE", SL_MESSAGE = "Operation successfully completed !!!" } };
         }
 
