@@ -249,6 +249,12 @@ namespace GarbeRix.WCF.Tests
             Assert.Equal("q.png", qr.QR_URLQRCODE);
             Assert.Equal(operateur, qr.OP_IDOPERATEURQRCODE);
             Assert.Equal(utilisateur, Assert.Single(s.pvgListeTcutilisateursqrcodeCombo(P(utilisateur))).ID_UTILISATEUR);
+            // A batch whose second code takes an existing key is refused whole.
+            string autre = U();
+            var refuse = s.pvgMajTcutilisateursqrcode(new List<clsTcutilisateursqrcode> { new clsTcutilisateursqrcode { ID_UTILISATEUR = autre, QR_URLQRCODE = "r.png", QR_STATUTQRCODE = "A", OP_IDOPERATEURQRCODE = operateur, clsObjetEnvoi = Op() },
+                new clsTcutilisateursqrcode { ID_QRCODE = qr.ID_QRCODE, ID_UTILISATEUR = autre, QR_URLQRCODE = "s.png", QR_STATUTQRCODE = "A", OP_IDOPERATEURQRCODE = operateur, clsObjetEnvoi = Op() } });
+            Assert.Equal("FALSE", refuse.clsResultat.SL_RESULTAT);
+            Assert.DoesNotContain(s.pvgListeTcutilisateursqrcode(P(autre)), x => x.ID_QRCODE != null);
         }
 
         // ---------- tariffs, tracking devices, payments ----------
@@ -329,6 +335,12 @@ namespace GarbeRix.WCF.Tests
             transfert.CL_IDCLIENT = s.pvgListeTcclients(P(agence, ""))[1].CL_IDCLIENT;
             Ajoute(transfert);
             Assert.Equal("9100,75", s.pvgListeTcclientsPlusChiffreAffaire(P(agence, ""))[1].CHIFFREAFFAIRES);
+            // A batch whose second date does not parse is refused whole; a delete needs only the key.
+            System.Func<string, clsTcclients> client = date => new clsTcclients { CL_CODECLIENT = U(), ID_AGENCE = agence, CL_NOMPRENOMSCLIENT = nom + "C", CL_EMAILCLIENT = "cl@x.ci", CL_TELEPHONECLIENT = "0808080808", CL_ADRESSECLIENT = "Cocody", ID_PAYS = "1", ID_VILLE = "1", ID_COMMUNE = "1", CL_DATESAISIE = date, CL_CODEPOSTALCLIENT = "00225", TY_CODETYPECLIENT = "01", ST_CODESTATUTCLIENT = "01", ID_UTILISATEUR = "1", clsObjetEnvoi = Op() };
+            var refuse = s.pvgMajTcclients(new List<clsTcclients> { client("10/12/2026"), client("31/02/2026") });
+            Assert.Equal("FALSE", refuse.clsResultat.SL_RESULTAT);
+            Ok(s.pvgMajTcclients(new List<clsTcclients> { new clsTcclients { CL_IDCLIENT = transfert.CL_IDCLIENT, ID_UTILISATEUR = "1", clsObjetEnvoi = Op("2") } }));
+            Assert.Equal(nom, Assert.Single(s.pvgListeTcclients(P(agence, ""))).CL_NOMPRENOMSCLIENT);
         }
 
         // ---------- transfers ----------
