@@ -1,8 +1,0 @@
-using GarbeRix.WSTOOLS;
-
-namespace GarbeRix.WCF
-{
-    public partial class NorneLiaTransportLogisticServices : INorneLiaTransportLogisticServices
-    {
-    }
-}
