@@ -395,12 +395,12 @@ namespace GarbeRix.WCF
                     vlbEchecBrand = false;
                     if (clsObjetRetour.OR_BOOLEEN)
                     {
-                        clsBrandtable clsBrandtablexxxS = new clsBrandtable();
-                        clsBrandtablexxxS.clsResultat = new clsResultat();
-                        clsBrandtablexxxS.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                        clsBrandtablexxxS.clsResultat.SL_RESULTAT = "TRUE";
-                        clsBrandtablexxxS.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                        lstclsBrandtable.Add(clsBrandtablexxxS);
+                        clsBrandtable clsBrandtableRetour = new clsBrandtable();
+                        clsBrandtableRetour.clsResultat = new clsResultat();
+                        clsBrandtableRetour.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                        clsBrandtableRetour.clsResultat.SL_RESULTAT = "TRUE";
+                        clsBrandtableRetour.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                        lstclsBrandtable.Add(clsBrandtableRetour);
                     }
                 }
             }

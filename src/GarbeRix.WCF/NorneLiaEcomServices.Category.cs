@@ -160,13 +160,13 @@ namespace GarbeRix.WCF
                                                         clsProductdetailtableWSBLL clsProductdetailtableWSBLL = new clsProductdetailtableWSBLL();
                                                         List<clsProductdetailtable> lstProductdetail = new List<clsProductdetailtable>();
                                                         clsObjetEnvoi_ProductDetail.OE_PARAM = new string[] { clsProductheadertable.ProductHeaderID };
-                                                        clsObjetRetour clsObjetRetour_ProductDeatil = new clsObjetRetour();
-                                                        clsObjetRetour_ProductDeatil.SetValue(true, clsProductdetailtableWSBLL.pvgChargerDansDataSet(clsDonnee, clsObjetEnvoi_ProductDetail), "Operation successfully completed !!!");
-                                                        if (clsObjetRetour_ProductDeatil.OR_BOOLEEN)
+                                                        clsObjetRetour clsObjetRetour_ProductDetail = new clsObjetRetour();
+                                                        clsObjetRetour_ProductDetail.SetValue(true, clsProductdetailtableWSBLL.pvgChargerDansDataSet(clsDonnee, clsObjetEnvoi_ProductDetail), "Operation successfully completed !!!");
+                                                        if (clsObjetRetour_ProductDetail.OR_BOOLEEN)
                                                         {
-                                                            if (clsObjetRetour_ProductDeatil.OR_DATASET.Tables[0].Rows.Count > 0)
+                                                            if (clsObjetRetour_ProductDetail.OR_DATASET.Tables[0].Rows.Count > 0)
                                                             {
-                                                                foreach (DataRow dr_ProductDetail in clsObjetRetour_ProductDeatil.OR_DATASET.Tables[0].Rows)
+                                                                foreach (DataRow dr_ProductDetail in clsObjetRetour_ProductDetail.OR_DATASET.Tables[0].Rows)
                                                                 {
                                                                     clsProductdetailtable clsProductdetailtable = new clsProductdetailtable();
                                                                     clsProductdetailtable.clsResultat = new clsResultat();

@@ -22,7 +22,7 @@ namespace GarbeRix.WCF
 {
     public partial class NorneLiaEcomServices : INorneLiaEcomServices
     {
-        #region Adresstable
+        #region Discounttable
         #region liste Discount Combo     
 
         public List<clsDiscounttable> pvgListeDiscountCombo(List<clsObjetEnvoiListe> Objets)
@@ -35,7 +35,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = vlObjetEnvoi.OE_D;
             clsDonnee.vogUtilisateur = vlObjetEnvoi.OE_X;
 
-            List<clsDiscounttable> vlLstAdresstable = new List<clsDiscounttable>();
+            List<clsDiscounttable> vlLstDiscounttable = new List<clsDiscounttable>();
             System.Globalization.CultureInfo customCulture = new System.Globalization.CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = customCulture;
 
@@ -44,25 +44,25 @@ namespace GarbeRix.WCF
                 //Test Si valeur de sebtrabsmissio null
                 if (instObj.clsObjetEnvoi == null)
                 {
-                    clsDiscounttable instAdresstable = new clsDiscounttable();
-                    instAdresstable.clsResultat = new clsResultat();
-                    instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                    instAdresstable.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
-                    vlLstAdresstable.Add(instAdresstable);
-                    return vlLstAdresstable;
+                    clsDiscounttable instDiscounttable = new clsDiscounttable();
+                    instDiscounttable.clsResultat = new clsResultat();
+                    instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                    instDiscounttable.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
+                    vlLstDiscounttable.Add(instDiscounttable);
+                    return vlLstDiscounttable;
                 }
                 //TYPEOPERATION
                 //Verification si TYPEOPERATION obligatoire
                 if (string.IsNullOrEmpty(instObj.clsObjetEnvoi.TYPEOPERATION))
                 {
-                    clsDiscounttable instAdresstable = new clsDiscounttable();
-                    instAdresstable.clsResultat = new clsResultat();
-                    instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                    instAdresstable.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
-                    vlLstAdresstable.Add(instAdresstable);
-                    return vlLstAdresstable;
+                    clsDiscounttable instDiscounttable = new clsDiscounttable();
+                    instDiscounttable.clsResultat = new clsResultat();
+                    instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                    instDiscounttable.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
+                    vlLstDiscounttable.Add(instDiscounttable);
+                    return vlLstDiscounttable;
                 }
             }
             try
@@ -72,9 +72,9 @@ namespace GarbeRix.WCF
                 foreach (clsObjetEnvoiListe instObj in Objets)
                 {
                     vlObjetEnvoi = new clsObjetEnvoi();
-                    clsDiscounttableWSBLL vlClsAdresstableWSBLL = new clsDiscounttableWSBLL();
+                    clsDiscounttableWSBLL vlClsDiscounttableWSBLL = new clsDiscounttableWSBLL();
                     vlObjetEnvoi.OE_PARAM = instObj.OE_PARAM;
-                    vlObjetRetour.SetValue(true, vlClsAdresstableWSBLL.pvgChargerDansDataSetPourCombo(this.clsDonnee, vlObjetEnvoi), "Operation successfully completed !!!"); //inform sur la chargement sur le dataset
+                    vlObjetRetour.SetValue(true, vlClsDiscounttableWSBLL.pvgChargerDansDataSetPourCombo(this.clsDonnee, vlObjetEnvoi), "Operation successfully completed !!!"); //inform sur la chargement sur le dataset
 
                     if (vlObjetRetour.OR_BOOLEEN) //prendre la resultat de dataset si = true
                     {
@@ -82,34 +82,34 @@ namespace GarbeRix.WCF
                         {
                             foreach (DataRow vlDaRowItem in vlObjetRetour.OR_DATASET.Tables[0].Rows)
                             {
-                                clsDiscounttable instAdresstable = new clsDiscounttable();
-                                instAdresstable.clsResultat = new clsResultat();
-                                instAdresstable.DiscountID = vlDaRowItem["DiscountID"].ToString();
-                                instAdresstable.DiscountTitle = vlDaRowItem["DiscountTitle"].ToString();
-                                instAdresstable.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                instAdresstable.clsResultat.SL_RESULTAT = "TRUE";
-                                instAdresstable.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                                vlLstAdresstable.Add(instAdresstable);
+                                clsDiscounttable instDiscounttable = new clsDiscounttable();
+                                instDiscounttable.clsResultat = new clsResultat();
+                                instDiscounttable.DiscountID = vlDaRowItem["DiscountID"].ToString();
+                                instDiscounttable.DiscountTitle = vlDaRowItem["DiscountTitle"].ToString();
+                                instDiscounttable.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                instDiscounttable.clsResultat.SL_RESULTAT = "TRUE";
+                                instDiscounttable.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                vlLstDiscounttable.Add(instDiscounttable);
                             }
                         }
                         else
                         {
-                            clsDiscounttable instAdresstable = new clsDiscounttable();
-                            instAdresstable.clsResultat = new clsResultat();
-                            instAdresstable.clsResultat.SL_CODEMESSAGE ="GNE0280";
-                            instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                            instAdresstable.clsResultat.SL_MESSAGE = "No items found !!!";
-                            vlLstAdresstable.Add(instAdresstable);
+                            clsDiscounttable instDiscounttable = new clsDiscounttable();
+                            instDiscounttable.clsResultat = new clsResultat();
+                            instDiscounttable.clsResultat.SL_CODEMESSAGE ="GNE0280";
+                            instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                            instDiscounttable.clsResultat.SL_MESSAGE = "No items found !!!";
+                            vlLstDiscounttable.Add(instDiscounttable);
                         }
                     }
                     else
                     {
-                        clsDiscounttable instAdresstable = new clsDiscounttable();
-                        instAdresstable.clsResultat = new clsResultat();
-                        instAdresstable.clsResultat.SL_CODEMESSAGE ="GNE0280";
-                        instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                        instAdresstable.clsResultat.SL_MESSAGE = "No items found !!!";
-                        vlLstAdresstable.Add(instAdresstable);
+                        clsDiscounttable instDiscounttable = new clsDiscounttable();
+                        instDiscounttable.clsResultat = new clsResultat();
+                        instDiscounttable.clsResultat.SL_CODEMESSAGE ="GNE0280";
+                        instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                        instDiscounttable.clsResultat.SL_MESSAGE = "No items found !!!";
+                        vlLstDiscounttable.Add(instDiscounttable);
                     }
                     
                 }
@@ -119,26 +119,26 @@ namespace GarbeRix.WCF
             catch (SqlException sqlExc)
             {
                 string strMessage = sqlExc.Message;
-                clsDiscounttable instAdresstable = new clsDiscounttable();
-                instAdresstable.clsResultat = new clsResultat();
-                instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                instAdresstable.clsResultat.SL_MESSAGE = strMessage;
-                vlLstAdresstable.Add(instAdresstable);
+                clsDiscounttable instDiscounttable = new clsDiscounttable();
+                instDiscounttable.clsResultat = new clsResultat();
+                instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                instDiscounttable.clsResultat.SL_MESSAGE = strMessage;
+                vlLstDiscounttable.Add(instDiscounttable);
             }
             catch (Exception ex)
             {
                 string strMessage = ex.Message;
-                clsDiscounttable instAdresstable = new clsDiscounttable();
-                instAdresstable.clsResultat = new clsResultat();
-                instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                instAdresstable.clsResultat.SL_MESSAGE = strMessage;
-                vlLstAdresstable.Add(instAdresstable);
+                clsDiscounttable instDiscounttable = new clsDiscounttable();
+                instDiscounttable.clsResultat = new clsResultat();
+                instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                instDiscounttable.clsResultat.SL_MESSAGE = strMessage;
+                vlLstDiscounttable.Add(instDiscounttable);
             }
             finally
             {
                 clsDonnee.pvgTerminerTransaction(!vlObjetRetour.OR_BOOLEEN);
             }
-            return vlLstAdresstable;
+            return vlLstDiscounttable;
         }        
         #endregion
 
@@ -282,7 +282,7 @@ namespace GarbeRix.WCF
             clsDonnee.vogCleCryptage = vlObjetEnvoi.OE_D;
             clsDonnee.vogUtilisateur = vlObjetEnvoi.OE_X;
 
-            List<clsCountrytable> vlLstAdresstable = new List<clsCountrytable>();
+            List<clsCountrytable> vlLstDiscounttable = new List<clsCountrytable>();
             System.Globalization.CultureInfo customCulture = new System.Globalization.CultureInfo("fr-FR");
             Thread.CurrentThread.CurrentCulture = customCulture;
 
@@ -291,25 +291,25 @@ namespace GarbeRix.WCF
                 //Test Si valeur de sebtrabsmissio null
                 if (instObj.clsObjetEnvoi == null)
                 {
-                    clsCountrytable instAdresstable = new clsCountrytable();
-                    instAdresstable.clsResultat = new clsResultat();
-                    instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                    instAdresstable.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
-                    vlLstAdresstable.Add(instAdresstable);
-                    return vlLstAdresstable;
+                    clsCountrytable instDiscounttable = new clsCountrytable();
+                    instDiscounttable.clsResultat = new clsResultat();
+                    instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                    instDiscounttable.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
+                    vlLstDiscounttable.Add(instDiscounttable);
+                    return vlLstDiscounttable;
                 }
                 //TYPEOPERATION
                 //Verification si TYPEOPERATION obligatoire
                 if (string.IsNullOrEmpty(instObj.clsObjetEnvoi.TYPEOPERATION))
                 {
-                    clsCountrytable instAdresstable = new clsCountrytable();
-                    instAdresstable.clsResultat = new clsResultat();
-                    instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                    instAdresstable.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
-                    vlLstAdresstable.Add(instAdresstable);
-                    return vlLstAdresstable;
+                    clsCountrytable instDiscounttable = new clsCountrytable();
+                    instDiscounttable.clsResultat = new clsResultat();
+                    instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                    instDiscounttable.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
+                    vlLstDiscounttable.Add(instDiscounttable);
+                    return vlLstDiscounttable;
                 }
             }
             try
@@ -319,9 +319,9 @@ namespace GarbeRix.WCF
                 foreach (clsObjetEnvoiListe instObj in Objets)
                 {
                     vlObjetEnvoi = new clsObjetEnvoi();
-                    clsCountrytableWSBLL vlClsAdresstableWSBLL = new clsCountrytableWSBLL();
+                    clsCountrytableWSBLL vlClsDiscounttableWSBLL = new clsCountrytableWSBLL();
                     vlObjetEnvoi.OE_PARAM = instObj.OE_PARAM;
-                    vlObjetRetour.SetValue(true, vlClsAdresstableWSBLL.pvgChargerDansDataSet(this.clsDonnee, vlObjetEnvoi), "Operation successfully completed !!!"); //inform sur la chargement sur le dataset
+                    vlObjetRetour.SetValue(true, vlClsDiscounttableWSBLL.pvgChargerDansDataSet(this.clsDonnee, vlObjetEnvoi), "Operation successfully completed !!!"); //inform sur la chargement sur le dataset
 
                     if (vlObjetRetour.OR_BOOLEEN) //prendre la resultat de dataset si = true
                     {
@@ -329,34 +329,34 @@ namespace GarbeRix.WCF
                         {
                             foreach (DataRow vlDaRowItem in vlObjetRetour.OR_DATASET.Tables[0].Rows)
                             {
-                                clsCountrytable instAdresstable = new clsCountrytable();
-                                instAdresstable.clsResultat = new clsResultat();
-                                instAdresstable.CountryID = vlDaRowItem["CountryID"].ToString();
-                                instAdresstable.CountryTitle = vlDaRowItem["CountryTitle"].ToString();
-                                instAdresstable.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                instAdresstable.clsResultat.SL_RESULTAT = "TRUE";
-                                instAdresstable.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                                vlLstAdresstable.Add(instAdresstable);
+                                clsCountrytable instDiscounttable = new clsCountrytable();
+                                instDiscounttable.clsResultat = new clsResultat();
+                                instDiscounttable.CountryID = vlDaRowItem["CountryID"].ToString();
+                                instDiscounttable.CountryTitle = vlDaRowItem["CountryTitle"].ToString();
+                                instDiscounttable.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                instDiscounttable.clsResultat.SL_RESULTAT = "TRUE";
+                                instDiscounttable.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                vlLstDiscounttable.Add(instDiscounttable);
                             }
                         }
                         else
                         {
-                            clsCountrytable instAdresstable = new clsCountrytable();
-                            instAdresstable.clsResultat = new clsResultat();
-                            instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                            instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                            instAdresstable.clsResultat.SL_MESSAGE = "No items found !!!";
-                            vlLstAdresstable.Add(instAdresstable);
+                            clsCountrytable instDiscounttable = new clsCountrytable();
+                            instDiscounttable.clsResultat = new clsResultat();
+                            instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                            instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                            instDiscounttable.clsResultat.SL_MESSAGE = "No items found !!!";
+                            vlLstDiscounttable.Add(instDiscounttable);
                         }
                     }
                     else
                     {
-                        clsCountrytable instAdresstable = new clsCountrytable();
-                        instAdresstable.clsResultat = new clsResultat();
-                        instAdresstable.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                        instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                        instAdresstable.clsResultat.SL_MESSAGE = "No items found !!!";
-                        vlLstAdresstable.Add(instAdresstable);
+                        clsCountrytable instDiscounttable = new clsCountrytable();
+                        instDiscounttable.clsResultat = new clsResultat();
+                        instDiscounttable.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                        instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                        instDiscounttable.clsResultat.SL_MESSAGE = "No items found !!!";
+                        vlLstDiscounttable.Add(instDiscounttable);
                     }
 
                 }
@@ -366,26 +366,26 @@ namespace GarbeRix.WCF
             catch (SqlException sqlExc)
             {
                 string strMessage = sqlExc.Message;
-                clsCountrytable instAdresstable = new clsCountrytable();
-                instAdresstable.clsResultat = new clsResultat();
-                instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                instAdresstable.clsResultat.SL_MESSAGE = strMessage;
-                vlLstAdresstable.Add(instAdresstable);
+                clsCountrytable instDiscounttable = new clsCountrytable();
+                instDiscounttable.clsResultat = new clsResultat();
+                instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                instDiscounttable.clsResultat.SL_MESSAGE = strMessage;
+                vlLstDiscounttable.Add(instDiscounttable);
             }
             catch (Exception ex)
             {
                 string strMessage = ex.Message;
-                clsCountrytable instAdresstable = new clsCountrytable();
-                instAdresstable.clsResultat = new clsResultat();
-                instAdresstable.clsResultat.SL_RESULTAT = "FALSE";
-                instAdresstable.clsResultat.SL_MESSAGE = strMessage;
-                vlLstAdresstable.Add(instAdresstable);
+                clsCountrytable instDiscounttable = new clsCountrytable();
+                instDiscounttable.clsResultat = new clsResultat();
+                instDiscounttable.clsResultat.SL_RESULTAT = "FALSE";
+                instDiscounttable.clsResultat.SL_MESSAGE = strMessage;
+                vlLstDiscounttable.Add(instDiscounttable);
             }
             finally
             {
                 clsDonnee.pvgTerminerTransaction(!vlObjetRetour.OR_BOOLEEN);
             }
-            return vlLstAdresstable;
+            return vlLstDiscounttable;
         }
         #endregion
 

@@ -18,8 +18,8 @@ namespace GarbeRix.WCF
         {
             BOJ.clsObjetRetour objRetourEnvoi = new BOJ.clsObjetRetour();
             BOJ.clsObjetEnvoi cleCryptage = new BOJ.clsObjetEnvoi();
-            cleCryptage.OE_D = (string)ConfigurationManager.AppSettings["OE_D"];
-            cleCryptage.OE_X = (string)ConfigurationManager.AppSettings["OE_X"];
+            cleCryptage.OE_D = ConfigurationManager.AppSettings["OE_D"];
+            cleCryptage.OE_X = ConfigurationManager.AppSettings["OE_X"];
 
             clsDonnee.vogCleCryptage = cleCryptage.OE_D;
             clsDonnee.vogUtilisateur = cleCryptage.OE_X;
@@ -137,8 +137,8 @@ namespace GarbeRix.WCF
         {
             BOJ.clsObjetRetour objRetourEnvoi = new BOJ.clsObjetRetour();
             BOJ.clsObjetEnvoi cleCryptage = new BOJ.clsObjetEnvoi();
-            cleCryptage.OE_D = (string)ConfigurationManager.AppSettings["OE_D"];
-            cleCryptage.OE_X = (string)ConfigurationManager.AppSettings["OE_X"];
+            cleCryptage.OE_D = ConfigurationManager.AppSettings["OE_D"];
+            cleCryptage.OE_X = ConfigurationManager.AppSettings["OE_X"];
 
             clsDonnee.vogCleCryptage = cleCryptage.OE_D;
             clsDonnee.vogUtilisateur = cleCryptage.OE_X;

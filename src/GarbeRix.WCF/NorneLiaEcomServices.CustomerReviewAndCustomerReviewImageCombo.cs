@@ -286,17 +286,17 @@ namespace GarbeRix.WCF
                 foreach (clsCustomerreviewtable Objet in Objets)
                 {
                     clsObjetEnvoi = new clsObjetEnvoi();
-                    clsCustomerreviewtableWSBLL clscategorieproductlineWSBLL = new clsCustomerreviewtableWSBLL();
-                    GarbeRix.BOJ.clsCustomerreviewtable clscategorieproduct4 = new GarbeRix.BOJ.clsCustomerreviewtable();
+                    clsCustomerreviewtableWSBLL clsCustomerreviewtableWSBLL = new clsCustomerreviewtableWSBLL();
+                    GarbeRix.BOJ.clsCustomerreviewtable clsCustomerreviewtableBOJ = new GarbeRix.BOJ.clsCustomerreviewtable();
 
-                    clscategorieproduct4.CustomerReviewID = Objet.CustomerReviewID;
-                    clscategorieproduct4.ProductHeaderID = Objet.ProductHeaderID;
-                    clscategorieproduct4.CustomerReview = Objet.CustomerReview;
-                    clscategorieproduct4.StatusID = Objet.StatusID;
-                    clscategorieproduct4.CustomerReview_UserID = Objet.CustomerReview_UserID;
-                    clscategorieproduct4.OrderHeaderID = Objet.OrderHeaderID;
-                    clscategorieproduct4.TYPEOPERATION = Objet.clsObjetEnvoi.TYPEOPERATION;
-                    clsObjetRetour.SetValue(true, clscategorieproductlineWSBLL.pvgMiseajour(clsDonnee, clscategorieproduct4, clsObjetEnvoi), "Operation successfully completed !!!");
+                    clsCustomerreviewtableBOJ.CustomerReviewID = Objet.CustomerReviewID;
+                    clsCustomerreviewtableBOJ.ProductHeaderID = Objet.ProductHeaderID;
+                    clsCustomerreviewtableBOJ.CustomerReview = Objet.CustomerReview;
+                    clsCustomerreviewtableBOJ.StatusID = Objet.StatusID;
+                    clsCustomerreviewtableBOJ.CustomerReview_UserID = Objet.CustomerReview_UserID;
+                    clsCustomerreviewtableBOJ.OrderHeaderID = Objet.OrderHeaderID;
+                    clsCustomerreviewtableBOJ.TYPEOPERATION = Objet.clsObjetEnvoi.TYPEOPERATION;
+                    clsObjetRetour.SetValue(true, clsCustomerreviewtableWSBLL.pvgMiseajour(clsDonnee, clsCustomerreviewtableBOJ, clsObjetEnvoi), "Operation successfully completed !!!");
                     if (clsObjetRetour.OR_BOOLEEN)
                     {
                         clsCustomerreviewtable objresultat = new clsCustomerreviewtable();

@@ -29,8 +29,8 @@ namespace GarbeRix.WCF
 
 
             List<DTO.clsOrderheadertable> OrderHeaderTables = new List<DTO.clsOrderheadertable>();
-            CultureInfo Dummy = new CultureInfo("fr-FR");
-            Thread.CurrentThread.CurrentCulture = Dummy;
+            CultureInfo culture = new CultureInfo("fr-FR");
+            Thread.CurrentThread.CurrentCulture = culture;
 
             foreach (var Objet in Objets)
             {

@@ -314,7 +314,7 @@ namespace GarbeRix.WCF
                         {
                             foreach (DataRow r in lOE_RETOUR.OR_DATASET.Tables[0].Rows)
                             {
-                                clsSubcategorytable LeRetourNorneliatrnasportClient = new clsSubcategorytable()
+                                clsSubcategorytable LeRetourNorneliatransportClient = new clsSubcategorytable()
                                 {
                                     clsResultat = new clsResultat(),
                                     Sub_CategoryID = r["Sub_CategoryID"].ToString(),
@@ -332,10 +332,10 @@ namespace GarbeRix.WCF
                                     StatusID = r["StatusID"].ToString(),
                                     Sub_CategoryDescription = r["Sub_CategoryDescription"].ToString(),
                                 };
-                                LeRetourNorneliatrnasportClient.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                LeRetourNorneliatrnasportClient.clsResultat.SL_RESULTAT = "TRUE";
-                                LeRetourNorneliatrnasportClient.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
-                                LeRetourNorneliatransport.Add(LeRetourNorneliatrnasportClient);
+                                LeRetourNorneliatransportClient.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                LeRetourNorneliatransportClient.clsResultat.SL_RESULTAT = "TRUE";
+                                LeRetourNorneliatransportClient.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                LeRetourNorneliatransport.Add(LeRetourNorneliatransportClient);
                             }
                         }
                         else

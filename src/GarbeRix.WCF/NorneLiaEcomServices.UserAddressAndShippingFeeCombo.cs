@@ -22,8 +22,8 @@ namespace GarbeRix.WCF
 			clsDonnee.vogCleCryptage = clsObjetEnvoi.OE_D;
 			clsDonnee.vogUtilisateur = clsObjetEnvoi.OE_X;
 			List<clsShippingfeetable> List = new List<clsShippingfeetable>();
-			CultureInfo enUS = new CultureInfo("fr-FR");
-			System.Threading.Thread.CurrentThread.CurrentCulture = enUS;
+			CultureInfo culture = new CultureInfo("fr-FR");
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
 			foreach (var item in Objets)
 			{
@@ -134,8 +134,8 @@ namespace GarbeRix.WCF
 			clsDonnee.vogUtilisateur = clsObjetEnvoi.OE_X;
 			List<clsUseraddresstable> List = new List<clsUseraddresstable>();
 			bool vlpEchec = false;
-			CultureInfo enUS = new CultureInfo("fr-FR");
-			System.Threading.Thread.CurrentThread.CurrentCulture = enUS;
+			CultureInfo culture = new CultureInfo("fr-FR");
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
 			foreach (var item in Objets)
 			{

@@ -45,32 +45,32 @@ namespace GarbeRix.WCF
             clsDonnee.vogUtilisateur = oEnvoi.OE_X;
 
             List<clsTcTableaudebordAdmin> clsTcTableaudebordAdminList = new List<clsTcTableaudebordAdmin>();
-            System.Globalization.CultureInfo danishCulture = new System.Globalization.CultureInfo("fr-FR");
-            System.Threading.Thread.CurrentThread.CurrentCulture = danishCulture;
+            System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("fr-FR");
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
             foreach (clsObjetEnvoiListe clsObjetEnvoiListe in Objets)
             {
                 if (clsObjetEnvoiListe.clsObjetEnvoi == null)
                 {
-                    clsTcTableaudebordAdmin clsTcutilisateupersonnellisting = new clsTcTableaudebordAdmin();
-                    clsTcutilisateupersonnellisting.clsResultat = new clsResultat();
-                    clsTcutilisateupersonnellisting.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    clsTcutilisateupersonnellisting.clsResultat.SL_RESULTAT = "FALSE";
-                    clsTcutilisateupersonnellisting.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
+                    clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                    clsTableaudebordAdmin.clsResultat = new clsResultat();
+                    clsTableaudebordAdmin.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                    clsTableaudebordAdmin.clsResultat.SL_MESSAGE = "Mandatory input !!! clsObjetEnvoi";
 
-                    clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnellisting);
+                    clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
                     return clsTcTableaudebordAdminList;
                 }
 
                 if (String.IsNullOrEmpty(clsObjetEnvoiListe.clsObjetEnvoi.TYPEOPERATION))
                 {
-                    clsTcTableaudebordAdmin clsTcutilisateupersonnellisting = new clsTcTableaudebordAdmin();
-                    clsTcutilisateupersonnellisting.clsResultat = new clsResultat();
-                    clsTcutilisateupersonnellisting.clsResultat.SL_CODEMESSAGE = "GNE0001";
-                    clsTcutilisateupersonnellisting.clsResultat.SL_RESULTAT = "FALSE";
-                    clsTcutilisateupersonnellisting.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
+                    clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                    clsTableaudebordAdmin.clsResultat = new clsResultat();
+                    clsTableaudebordAdmin.clsResultat.SL_CODEMESSAGE = "GNE0001";
+                    clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                    clsTableaudebordAdmin.clsResultat.SL_MESSAGE = "Mandatory input !!! TYPEOPERATION";
 
-                    clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnellisting);
+                    clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
                     return clsTcTableaudebordAdminList;
                 }
             }
@@ -92,21 +92,21 @@ namespace GarbeRix.WCF
                         {
                             foreach (DataRow dataRow in oRetour.OR_DATASET.Tables[0].Rows)
                             {
-                                clsTcTableaudebordAdmin clsTcutilisateupersonnel = new clsTcTableaudebordAdmin();
-                                clsTcutilisateupersonnel.clsResultat = new clsResultat();
-                                clsTcutilisateupersonnel.COLISENTRANSIT = double.Parse(dataRow["COLISENTRANSIT"].ToString()).ToString();
-                                clsTcutilisateupersonnel.COLISLIVRES = double.Parse(dataRow["COLISLIVRES"].ToString()).ToString();
-                                clsTcutilisateupersonnel.CHIFFREAFFAIRES = double.Parse(dataRow["CHIFFREAFFAIRES"].ToString()).ToString();
-                                clsTcutilisateupersonnel.COLISENATTENTE = double.Parse(dataRow["COLISENATTENTE"].ToString()).ToString();
-                                clsTcutilisateupersonnel.TAUX_DE_LIVRAISON_A_TEMPS = double.Parse(dataRow["TAUX_DE_LIVRAISON_A_TEMPS"].ToString()).ToString();
-                                clsTcutilisateupersonnel.SATISFACTION_CLIENT = double.Parse(dataRow["SATISFACTION_CLIENT"].ToString()).ToString();
-                                clsTcutilisateupersonnel.TAUX_DE_RECLAMATION = double.Parse(dataRow["TAUX_DE_RECLAMATION"].ToString()).ToString();
+                                clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                                clsTableaudebordAdmin.clsResultat = new clsResultat();
+                                clsTableaudebordAdmin.COLISENTRANSIT = double.Parse(dataRow["COLISENTRANSIT"].ToString()).ToString();
+                                clsTableaudebordAdmin.COLISLIVRES = double.Parse(dataRow["COLISLIVRES"].ToString()).ToString();
+                                clsTableaudebordAdmin.CHIFFREAFFAIRES = double.Parse(dataRow["CHIFFREAFFAIRES"].ToString()).ToString();
+                                clsTableaudebordAdmin.COLISENATTENTE = double.Parse(dataRow["COLISENATTENTE"].ToString()).ToString();
+                                clsTableaudebordAdmin.TAUX_DE_LIVRAISON_A_TEMPS = double.Parse(dataRow["TAUX_DE_LIVRAISON_A_TEMPS"].ToString()).ToString();
+                                clsTableaudebordAdmin.SATISFACTION_CLIENT = double.Parse(dataRow["SATISFACTION_CLIENT"].ToString()).ToString();
+                                clsTableaudebordAdmin.TAUX_DE_RECLAMATION = double.Parse(dataRow["TAUX_DE_RECLAMATION"].ToString()).ToString();
 
                                 //Details Villes
                                 clsObjetRetour oRetourVille = new clsObjetRetour();
-                                clsTcutilisateupersonnel.clsTcTableaudebordAdminVilless = new List<clsTcTableaudebordAdminVilles>();
+                                clsTableaudebordAdmin.clsTcTableaudebordAdminVilless = new List<clsTcTableaudebordAdminVilles>();
 
-                                List<clsTcTableaudebordAdminVilles> clsTcutilisateupersonnelVillelist = new List<clsTcTableaudebordAdminVilles>();
+                                List<clsTcTableaudebordAdminVilles> clsTableaudebordAdminVillelist = new List<clsTcTableaudebordAdminVilles>();
 
                                 //Détail param
                                 clsTcutilisateursWSBLL = new clsTcutilisateursWSBLL();
@@ -117,46 +117,46 @@ namespace GarbeRix.WCF
                                     {
                                         foreach (DataRow dataRowVille in oRetourVille.OR_DATASET.Tables[0].Rows)
                                         {
-                                            clsTcTableaudebordAdminVilles clsTcutilisateupersonnelVille = new clsTcTableaudebordAdminVilles();
-                                            clsTcutilisateupersonnelVille.clsResultat = new clsResultat();
-                                            clsTcutilisateupersonnelVille.NOMVILLE = dataRowVille["NOMVILLE"].ToString();
-                                            clsTcutilisateupersonnelVille.LATITUDE = dataRowVille["LATITUDE"].ToString();
-                                            clsTcutilisateupersonnelVille.LONGITUDE = dataRowVille["LONGITUDE"].ToString();
+                                            clsTcTableaudebordAdminVilles clsTableaudebordAdminVille = new clsTcTableaudebordAdminVilles();
+                                            clsTableaudebordAdminVille.clsResultat = new clsResultat();
+                                            clsTableaudebordAdminVille.NOMVILLE = dataRowVille["NOMVILLE"].ToString();
+                                            clsTableaudebordAdminVille.LATITUDE = dataRowVille["LATITUDE"].ToString();
+                                            clsTableaudebordAdminVille.LONGITUDE = dataRowVille["LONGITUDE"].ToString();
 
-                                            clsTcutilisateupersonnelVille.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                            clsTcutilisateupersonnelVille.clsResultat.SL_RESULTAT = "TRUE";
-                                            clsTcutilisateupersonnelVille.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                            clsTableaudebordAdminVille.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                            clsTableaudebordAdminVille.clsResultat.SL_RESULTAT = "TRUE";
+                                            clsTableaudebordAdminVille.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
 
-                                            clsTcutilisateupersonnelVillelist.Add(clsTcutilisateupersonnelVille);
+                                            clsTableaudebordAdminVillelist.Add(clsTableaudebordAdminVille);
                                         }
                                     }
                                     else
                                     {
-                                        clsTcTableaudebordAdminVilles clsTcutilisateupersonnelVille = new clsTcTableaudebordAdminVilles();
-                                        clsTcutilisateupersonnelVille.clsResultat = new clsResultat();
-                                        clsTcutilisateupersonnelVille.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                                        clsTcutilisateupersonnelVille.clsResultat.SL_RESULTAT = "FALSE";
-                                        clsTcutilisateupersonnelVille.clsResultat.SL_MESSAGE = "No items found !!!";
+                                        clsTcTableaudebordAdminVilles clsTableaudebordAdminVille = new clsTcTableaudebordAdminVilles();
+                                        clsTableaudebordAdminVille.clsResultat = new clsResultat();
+                                        clsTableaudebordAdminVille.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                                        clsTableaudebordAdminVille.clsResultat.SL_RESULTAT = "FALSE";
+                                        clsTableaudebordAdminVille.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                                        clsTcutilisateupersonnelVillelist.Add(clsTcutilisateupersonnelVille);
+                                        clsTableaudebordAdminVillelist.Add(clsTableaudebordAdminVille);
                                     }
                                 }
                                 else
                                 {
-                                    clsTcTableaudebordAdminVilles clsTcutilisateupersonnelVille = new clsTcTableaudebordAdminVilles();
-                                    clsTcutilisateupersonnelVille.clsResultat = new clsResultat();
-                                    clsTcutilisateupersonnelVille.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                                    clsTcutilisateupersonnelVille.clsResultat.SL_RESULTAT = "FALSE";
-                                    clsTcutilisateupersonnelVille.clsResultat.SL_MESSAGE = "No items found !!!";
+                                    clsTcTableaudebordAdminVilles clsTableaudebordAdminVille = new clsTcTableaudebordAdminVilles();
+                                    clsTableaudebordAdminVille.clsResultat = new clsResultat();
+                                    clsTableaudebordAdminVille.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                                    clsTableaudebordAdminVille.clsResultat.SL_RESULTAT = "FALSE";
+                                    clsTableaudebordAdminVille.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                                    clsTcutilisateupersonnelVillelist.Add(clsTcutilisateupersonnelVille);
+                                    clsTableaudebordAdminVillelist.Add(clsTableaudebordAdminVille);
                                 }
 
                                 //Details Expedition
                                 clsObjetRetour oRetourEpedition = new clsObjetRetour();
-                                clsTcutilisateupersonnel.clsTcTableaudebordAdminExpeditionss = new List<clsTcTableaudebordAdminExpeditions>();
+                                clsTableaudebordAdmin.clsTcTableaudebordAdminExpeditionss = new List<clsTcTableaudebordAdminExpeditions>();
 
-                                List<clsTcTableaudebordAdminExpeditions> clsTcutilisateupersonnelExpeditionlist = new List<clsTcTableaudebordAdminExpeditions>();
+                                List<clsTcTableaudebordAdminExpeditions> clsTableaudebordAdminExpeditionlist = new List<clsTcTableaudebordAdminExpeditions>();
 
                                 //Détail param
                                 clsTcutilisateursWSBLL = new clsTcutilisateursWSBLL();
@@ -167,92 +167,92 @@ namespace GarbeRix.WCF
                                     {
                                         foreach (DataRow dataRowExpedition in oRetourEpedition.OR_DATASET.Tables[0].Rows)
                                         {
-                                            clsTcTableaudebordAdminExpeditions clsTcutilisateupersonnelExpedition = new clsTcTableaudebordAdminExpeditions();
-                                            clsTcutilisateupersonnelExpedition.clsResultat = new clsResultat();
-                                            clsTcutilisateupersonnelExpedition.TRACKINGNUMBER = dataRowExpedition["TRACKINGNUMBER"].ToString();
-                                            clsTcutilisateupersonnelExpedition.ORIGIN = dataRowExpedition["ORIGIN"].ToString();
-                                            clsTcutilisateupersonnelExpedition.DESTINATION = dataRowExpedition["DESTINATION"].ToString();
-                                            clsTcutilisateupersonnelExpedition.TABSTATUS = dataRowExpedition["TABSTATUS"].ToString();
+                                            clsTcTableaudebordAdminExpeditions clsTableaudebordAdminExpedition = new clsTcTableaudebordAdminExpeditions();
+                                            clsTableaudebordAdminExpedition.clsResultat = new clsResultat();
+                                            clsTableaudebordAdminExpedition.TRACKINGNUMBER = dataRowExpedition["TRACKINGNUMBER"].ToString();
+                                            clsTableaudebordAdminExpedition.ORIGIN = dataRowExpedition["ORIGIN"].ToString();
+                                            clsTableaudebordAdminExpedition.DESTINATION = dataRowExpedition["DESTINATION"].ToString();
+                                            clsTableaudebordAdminExpedition.TABSTATUS = dataRowExpedition["TABSTATUS"].ToString();
 
-                                            clsTcutilisateupersonnelExpedition.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                            clsTcutilisateupersonnelExpedition.clsResultat.SL_RESULTAT = "TRUE";
-                                            clsTcutilisateupersonnelExpedition.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                            clsTableaudebordAdminExpedition.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                            clsTableaudebordAdminExpedition.clsResultat.SL_RESULTAT = "TRUE";
+                                            clsTableaudebordAdminExpedition.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
 
-                                            clsTcutilisateupersonnelExpeditionlist.Add(clsTcutilisateupersonnelExpedition);
+                                            clsTableaudebordAdminExpeditionlist.Add(clsTableaudebordAdminExpedition);
                                         }
                                     }
                                     else
                                     {
-                                        clsTcTableaudebordAdminExpeditions clsTcutilisateupersonnelExpedition = new clsTcTableaudebordAdminExpeditions();
-                                        clsTcutilisateupersonnelExpedition.clsResultat = new clsResultat();
-                                        clsTcutilisateupersonnelExpedition.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                                        clsTcutilisateupersonnelExpedition.clsResultat.SL_RESULTAT = "FALSE";
-                                        clsTcutilisateupersonnelExpedition.clsResultat.SL_MESSAGE = "No items found !!!";
+                                        clsTcTableaudebordAdminExpeditions clsTableaudebordAdminExpedition = new clsTcTableaudebordAdminExpeditions();
+                                        clsTableaudebordAdminExpedition.clsResultat = new clsResultat();
+                                        clsTableaudebordAdminExpedition.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                                        clsTableaudebordAdminExpedition.clsResultat.SL_RESULTAT = "FALSE";
+                                        clsTableaudebordAdminExpedition.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                                        clsTcutilisateupersonnelExpeditionlist.Add(clsTcutilisateupersonnelExpedition);
+                                        clsTableaudebordAdminExpeditionlist.Add(clsTableaudebordAdminExpedition);
                                     }
                                 }
                                 else
                                 {
-                                    clsTcTableaudebordAdminExpeditions clsTcutilisateupersonnelExpedition = new clsTcTableaudebordAdminExpeditions();
-                                    clsTcutilisateupersonnelExpedition.clsResultat = new clsResultat();
-                                    clsTcutilisateupersonnelExpedition.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                                    clsTcutilisateupersonnelExpedition.clsResultat.SL_RESULTAT = "FALSE";
-                                    clsTcutilisateupersonnelExpedition.clsResultat.SL_MESSAGE = "No items found !!!";
+                                    clsTcTableaudebordAdminExpeditions clsTableaudebordAdminExpedition = new clsTcTableaudebordAdminExpeditions();
+                                    clsTableaudebordAdminExpedition.clsResultat = new clsResultat();
+                                    clsTableaudebordAdminExpedition.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                                    clsTableaudebordAdminExpedition.clsResultat.SL_RESULTAT = "FALSE";
+                                    clsTableaudebordAdminExpedition.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                                    clsTcutilisateupersonnelExpeditionlist.Add(clsTcutilisateupersonnelExpedition);
+                                    clsTableaudebordAdminExpeditionlist.Add(clsTableaudebordAdminExpedition);
                                 }
 
-                                clsTcutilisateupersonnel.clsTcTableaudebordAdminVilless = clsTcutilisateupersonnelVillelist;
-                                clsTcutilisateupersonnel.clsTcTableaudebordAdminExpeditionss = clsTcutilisateupersonnelExpeditionlist;
+                                clsTableaudebordAdmin.clsTcTableaudebordAdminVilless = clsTableaudebordAdminVillelist;
+                                clsTableaudebordAdmin.clsTcTableaudebordAdminExpeditionss = clsTableaudebordAdminExpeditionlist;
 
-                                clsTcutilisateupersonnel.clsResultat.SL_CODEMESSAGE = "SUCCESS";
-                                clsTcutilisateupersonnel.clsResultat.SL_RESULTAT = "TRUE";
-                                clsTcutilisateupersonnel.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
+                                clsTableaudebordAdmin.clsResultat.SL_CODEMESSAGE = "SUCCESS";
+                                clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "TRUE";
+                                clsTableaudebordAdmin.clsResultat.SL_MESSAGE = "Operation successfully completed !!!";
 
-                                clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnel);
+                                clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
                             }
                         }
                         else
                         {
-                            clsTcTableaudebordAdmin clsTcutilisateupersonnel = new clsTcTableaudebordAdmin();
-                            clsTcutilisateupersonnel.clsResultat = new clsResultat();
-                            clsTcutilisateupersonnel.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                            clsTcutilisateupersonnel.clsResultat.SL_RESULTAT = "FALSE";
-                            clsTcutilisateupersonnel.clsResultat.SL_MESSAGE = "No items found !!!";
+                            clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                            clsTableaudebordAdmin.clsResultat = new clsResultat();
+                            clsTableaudebordAdmin.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                            clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                            clsTableaudebordAdmin.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                            clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnel);
+                            clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
                         }
                     }
                     else
                     {
-                        clsTcTableaudebordAdmin clsTcutilisateupersonnel = new clsTcTableaudebordAdmin();
-                        clsTcutilisateupersonnel.clsResultat = new clsResultat();
-                        clsTcutilisateupersonnel.clsResultat.SL_CODEMESSAGE = "GNE0280";
-                        clsTcutilisateupersonnel.clsResultat.SL_RESULTAT = "FALSE";
-                        clsTcutilisateupersonnel.clsResultat.SL_MESSAGE = "No items found !!!";
+                        clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                        clsTableaudebordAdmin.clsResultat = new clsResultat();
+                        clsTableaudebordAdmin.clsResultat.SL_CODEMESSAGE = "GNE0280";
+                        clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                        clsTableaudebordAdmin.clsResultat.SL_MESSAGE = "No items found !!!";
 
-                        clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnel);
+                        clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
                     }
                 }
             }
             catch (SqlException ex)
             {
-                clsTcTableaudebordAdmin clsTcutilisateupersonnel = new clsTcTableaudebordAdmin();
-                clsTcutilisateupersonnel.clsResultat = new clsResultat();
-                clsTcutilisateupersonnel.clsResultat.SL_RESULTAT = "FALSE";
-                clsTcutilisateupersonnel.clsResultat.SL_MESSAGE = ex.Message;
+                clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                clsTableaudebordAdmin.clsResultat = new clsResultat();
+                clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                clsTableaudebordAdmin.clsResultat.SL_MESSAGE = ex.Message;
 
-                clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnel);
+                clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
             }
             catch (Exception e)
             {
-                clsTcTableaudebordAdmin clsTcutilisateupersonnel = new clsTcTableaudebordAdmin();
-                clsTcutilisateupersonnel.clsResultat = new clsResultat();
-                clsTcutilisateupersonnel.clsResultat.SL_RESULTAT = "FALSE";
-                clsTcutilisateupersonnel.clsResultat.SL_MESSAGE = e.Message;
+                clsTcTableaudebordAdmin clsTableaudebordAdmin = new clsTcTableaudebordAdmin();
+                clsTableaudebordAdmin.clsResultat = new clsResultat();
+                clsTableaudebordAdmin.clsResultat.SL_RESULTAT = "FALSE";
+                clsTableaudebordAdmin.clsResultat.SL_MESSAGE = e.Message;
 
-                clsTcTableaudebordAdminList.Add(clsTcutilisateupersonnel);
+                clsTcTableaudebordAdminList.Add(clsTableaudebordAdmin);
             }
             finally
             {
