@@ -227,7 +227,9 @@ namespace GarbeRix.WCF.Tests
         {
             string agence = U(), login = U();
             Ok(s.pvgMajTcutilisateurs(new List<clsTcutilisateurs> { new clsTcutilisateurs { ID_AGENCE = agence, NOMPRENOMS_UTILISATEUR = "Awa Traore", TELEPHONE_UTILISATEUR = "0505050505", EMAIL_UTILISATEUR = "awa@x.ci", LOGIN_UTILISATEUR = login, MOTDEPASSE_UTILISATEUR1 = "secret", UP_CODETCUTILISATEURSPRIFILE = "01", clsObjetEnvoi = Op() } }));
-            string id = Assert.Single(s.pvgListeTcutilisateurs(P(agence)), x => x.LOGIN_UTILISATEUR == login).ID_UTILISATEUR;
+            var utilisateur = Assert.Single(s.pvgListeTcutilisateurs(P(agence)), x => x.LOGIN_UTILISATEUR == login);
+            Assert.Equal("", utilisateur.MOTDEPASSE_UTILISATEUR1);
+            string id = utilisateur.ID_UTILISATEUR;
             Assert.Equal(id, Assert.Single(s.pvgListeTcutilisateursCombo(P(agence))).ID_UTILISATEUR);
 
             var connecte = Assert.Single(s.pvgLogin(P(login, "secret")));

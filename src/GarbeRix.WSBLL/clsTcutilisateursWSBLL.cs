@@ -16,11 +16,11 @@ namespace GarbeRix.WSBLL
             return clsDonnee.pvgMiseajour("Tcutilisateurs", "ID_UTILISATEUR", clsTcutilisateurs);
         }
 
-        // OE_PARAM: [0] ID_AGENCE, empty for all.
+        // OE_PARAM: [0] ID_AGENCE, empty for all. The listing gives no password: MOTDEPASSE_UTILISATEUR1 comes back empty.
         public DataSet pvgChargerDansDataSet(clsDonnee clsDonnee, clsObjetEnvoi clsObjetEnvoi)
         {
             return clsDonnee.pvgChargerDansDataSet("SELECT ID_UTILISATEUR, ID_AGENCE, NOMPRENOMS_UTILISATEUR, TELEPHONE_UTILISATEUR, EMAIL_UTILISATEUR, " +
-                "LOGIN_UTILISATEUR, MOTDEPASSE_UTILISATEUR1 FROM Tcutilisateurs WHERE (@0 = '' OR ID_AGENCE = @0) ORDER BY ID_UTILISATEUR",
+                "LOGIN_UTILISATEUR, '' AS MOTDEPASSE_UTILISATEUR1 FROM Tcutilisateurs WHERE (@0 = '' OR ID_AGENCE = @0) ORDER BY ID_UTILISATEUR",
                 clsObjetEnvoi.OE_PARAM);
         }
 
